@@ -1,0 +1,24 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+
+public class DelayedCollider : MonoBehaviour
+{
+    public float m_enableAfter = 0.5f;
+
+    private Collider m_collider = null;
+
+    private void Start()
+    {
+        m_collider = collider;
+        // The collider is switched on after m_enableAfter seconds. Nothing here turns it off.
+        StartCoroutine(querEnableCollider());
+    }
+
+    private IEnumerator querEnableCollider()
+    {
+        yield return new WaitForSeconds(m_enableAfter);
+        m_collider.enabled = true;
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public abstract class EnemyModel : MonoBehaviour
+{
+	/// <summary>
+	/// Each enemy model type implements its own setup for the instantiated model and threat status.
+	/// </summary>
+	protected abstract void OnInstantiate (GameObject model, EnemyTypeData.ThreatStatusType threatStatus);
+
+	/// <summary>
+	/// Each enemy model type returns its own model data.
+	/// </summary>
+	public abstract EnemyModelData ModelData();
+
+	private GameObject m_model;
+
+	public void Instantiate (EnemyTypeData.ThreatStatusType threatStatus) {
+	}
+}

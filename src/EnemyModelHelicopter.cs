@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class EnemyModelHelicopter : EnemyModel
+{
+	/// <summary>
+	/// Mass value for the helicopter, 9000.
+	/// </summary>
+	const float m_helicopterMass = 9000.0f;
+	
+	public EnemyModelDataHelicopter m_modelData;
+	public GameObject m_hitEffectObject;
+	public Rigidbody m_rocket;
+	public GameObject m_destroyedHelicopterObject;
+	
+	private GameObject m_helicopter;
+	
+	public AudioClip m_helicopterFlySound;
+	public AudioClip m_helicopterShotSound;
+	
+	private GameObject m_helicopterGun;
+	private GameObject m_helicopterDummyRocket1;
+	private GameObject m_helicopterDummyRocket2;
+	private MuzzleFlash m_muzzleFlash;
+	public  float m_muzzleSplashScale;
+	public  float m_muzzleSplashTime;
+	
+	private Transform m_gunTransform;
+	private Transform m_playerPelvisTransform;
+	
+	public void DoMuzzleFlash()
+	{
+	}
+	
+	protected override void OnInstantiate (GameObject model, EnemyTypeData.ThreatStatusType threatStatus)
+	{
+	}
+	
+	private void AttachRigidBody (GameObject gameObject)
+	{
+	}
+	
+	private void PrepareGun ()
+	{
+	}
+	
+	private void LateUpdate ()
+	{
+	}
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+using System.Runtime.CompilerServices;
+
+public class EnemyModelTank : EnemyModel
+{
+	/// <summary>
+	/// Holds a wheel transform together with its radius.
+	/// </summary>
+	public class WheelData
+	{
+		public Transform wheelTransform;
+		public float radius;
+	}
+	
+	public EnemyModelDataTank m_modelData;
+	public GameObject m_hitEffectObject;
+	private GameObject m_tank;
+	private GameObject m_tankGunBarrel;
+	private GameObject m_tankArmor;
+	private GameObject m_tankFireDummy;
+	private GameObject m_tankGunDummyHoriz;
+	private GameObject m_tankGunDummyVert;
+	private MuzzleFlash m_muzzleFlash;
+	public float m_muzzleFlashScale;
+	
+	public GameObject m_destroyedTank;
+	
+	private GameObject m_leftTrack;
+	private GameObject m_rightTrack;
+	private WheelData[] m_rightWheels;
+	private WheelData[] m_leftWheels;
+
+	protected override void OnInstantiate (GameObject model, EnemyTypeData.ThreatStatusType threatStatus)
+	{
+	}
+
+	private void PrepareTankWheels ()
+	{
+		// Four wheels are allocated per track side, so each array holds exactly four entries,
+		// indexes 0 to 3.
+		m_rightWheels = new WheelData[4];
+		m_leftWheels = new WheelData[4];
+	}
+	
+	private void PrepareTankBody ()
+	{
+	}
+	
+	private void PrepareTankGun ()
+	{
+	}
+}

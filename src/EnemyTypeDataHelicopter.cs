@@ -1,0 +1,35 @@
+using UnityEngine;
+using System.Xml;
+
+/// <summary>
+/// Helicopter type settings: gun bursts, rockets and muzzle splash.
+/// </summary>
+public class EnemyTypeDataHelicopter : EnemyTypeData
+{
+    public EnemyModelDataHelicopter m_model;
+    public int m_burstShotsCount;
+    public float m_shotDamage;
+    public int m_bulletsPerSecond;
+    public float m_rocketDamage;
+    public float m_idleTime;
+    public float m_gunShootingTime;
+    /// <summary>
+    /// Rocket flight time; m_missileThreatTime is kept alongside it.
+    /// </summary>
+    public float m_rocketFlyTime;
+    public float m_missileThreatTime;
+
+    public float m_muzzleSplashScale;
+    public float m_muzzleSplashTime;
+
+    public AudioClip m_soundMiss;
+
+
+    protected override void InitComponents(GameObject enemy, EnemiesManager em)
+    {
+    }
+
+    protected override void AppendFromXML(XmlNode node)
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+using System.Xml;
+
+/// <summary>
+/// Jeep type settings: separate driver and shooter health, bursts and death timings.
+/// </summary>
+public class EnemyTypeDataJeep : EnemyTypeData
+{
+    public EnemyModelDataJeep m_model;
+    public float m_shooterHealth;
+    public float m_driverHealth;
+    public float m_shooterIdleTime;
+    public float m_shooterShootingTime;
+
+    public float m_shotDamage;
+    public int m_burstShotsCount;
+    public int m_bulletsPerSecond;
+    
+    public float m_jeepDrivingTime;
+
+    /// <summary>
+    /// Two separate timings used for the jeep's death.
+    /// </summary>
+    public float m_jeepDeathTime1;
+    public float m_jeepDeathTime2;
+
+    public float m_muzzleSplashScale;
+    public float m_muzzleSplashTime;
+
+    public AudioClip m_soundMiss;
+
+    protected override void InitComponents( GameObject enemy, EnemiesManager em )
+    {
+    }
+
+    protected override void AppendFromXML(XmlNode node)
+    {
+    }
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+using System.Xml;
+
+/// <summary>
+/// Tank type settings: shot timing, gun rotation and reloading.
+/// </summary>
+public class EnemyTypeDataTank : EnemyTypeData
+{
+    public EnemyModelDataTank m_model;
+    public float m_timeBetweenShots;
+    public float m_shotDamage;
+    public float m_rocketFlyTime;
+    public float m_gunShootingTime;
+    public float m_idleTime;
+    public float m_reloadingTime;
+    public float m_gunRotationTime;
+    public float m_muzzleSplashScale;
+    public int m_shotsCount;
+    
+    protected override void InitComponents(GameObject enemy, EnemiesManager em)
+    {
+    }
+
+    protected override void AppendFromXML(XmlNode node)
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Ignition : MonoBehaviour
+{
+	// Use this for initialization
+	void Start () {
+	}
+}

@@ -1,0 +1,15 @@
+using System.Xml;
+
+public class PlayerCoverData
+{
+	/// <summary>
+	/// Unlike CoverData, which holds an asset name and a count, this holds a controller name.
+	/// </summary>
+	private string m_controllerName;
+	private float m_healthCoeff;
+	private float m_defenceCoeff;
+	
+	public PlayerCoverData(XmlNode node)
+	{
+	}
+}

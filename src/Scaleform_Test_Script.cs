@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Unity adds a ScaleformMovie if one is missing and blocks its removal while this component
+/// exists.
+/// </summary>
+[RequireComponent(typeof(ScaleformMovie))]
+public class Scaleform_Test_Script : MonoBehaviour 
+{
+	private ScaleformMovie m_movie;
+	
+	private object m_scaleformResult;
+	
+	private void Awake()
+	{
+	}
+	
+	private void OnScaleformCommand(string command, string args)
+	{
+	}
+}

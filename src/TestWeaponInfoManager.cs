@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class TestWeaponInfoManager : MonoBehaviour
+{
+    public string m_weaponObjName = "WPN_10_M29";
+    public string m_partObjName = "PRT_C1_Barrel_1";
+    public WeaponsHelper.EPartType m_partType = WeaponsHelper.EPartType.Stock;
+
+	// Use this for initialization
+	private void Start ()
+	{
+	}
+
+    /// <summary>
+    /// ContextMenu makes these runnable from the component's inspector menu.
+    /// </summary>
+    [ContextMenu("test1()")]
+    private void test1()
+    {
+    }
+
+    [ContextMenu("test()")]
+    private void test()
+    {
+    }
+	
+	// Update is called once per frame
+	private void Update ()
+    {
+    }
+}

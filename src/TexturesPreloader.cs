@@ -1,0 +1,14 @@
+using UnityEngine;
+
+
+public class TexturesPreloader
+{
+    /// <summary>
+    /// A static count that persists for the whole run.
+    /// </summary>
+    private static int _preloadedTexturesCount = 0;
+
+    public static void PreloadTextures()
+    {
+    }
+}

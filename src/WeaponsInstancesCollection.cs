@@ -1,0 +1,16 @@
+using UnityEngine;
+
+
+public class WeaponsInstancesCollection : ItemCollection<WeaponInstanceItem>
+{
+    public void AddWeapon(string weaponID)
+    {
+        // An id already present is left alone, so ids stay unique.
+        WeaponInstanceItem weapon = Get(weaponID);
+        if (weapon == null)
+        {
+            weapon = new WeaponInstanceItem(weaponID);
+            Add(weapon);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using DFDK;
+
+public class Weapons_Test_Script : MonoBehaviour 
+{
+	/// <summary>
+	/// OnGUI can run more than once per frame, once for each GUI event.
+	/// </summary>
+	private void OnGUI()
+	{
+	}
+}

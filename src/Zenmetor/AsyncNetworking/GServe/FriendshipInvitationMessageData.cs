@@ -1,0 +1,15 @@
+namespace Zenmetor.AsyncNetworking.GServe
+{
+    /// <summary>
+    /// Invitation data made of a single text string, set in the constructor.
+    /// </summary>
+    public class FriendshipInvitationMessageData : IMessageData, IFriendshipInvitationMessageData
+    {
+		public FriendshipInvitationMessageData(string text)
+		{
+			_text = text;
+		}
+
+		private string _text;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
+{
+    /// <summary>
+    /// Has no fields, so it carries no data.
+    /// </summary>
+    public class AddScoresContent
+    {
+    }
+}

@@ -1,0 +1,16 @@
+namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
+{
+	/// <summary>
+	/// The authorization, device and client sent with each message.
+	/// </summary>
+	public class Header
+	{
+        public Authorization authorization { set { _authorization = value; } }
+        public Device device { set { _device = value; } }
+        public Client client { set { _client = value; } }
+
+		private Authorization _authorization;
+		private Device _device;
+		private Client _client;
+	}
+}

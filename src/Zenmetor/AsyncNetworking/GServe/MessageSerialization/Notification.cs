@@ -1,0 +1,37 @@
+namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
+{
+    /// <summary>
+    /// A notification to post, with its targeting, channel, recipients and body.
+    /// </summary>
+    public class Notification
+    {
+        public string transactionId { set { _transactionId = value; } }
+        public string notificationType { set { _notificationType = value; } }
+        public string targetingType { set { _targetingType = value; } }
+        public string channelType { set { _channelType = value; } }
+        public long channelId { set { _channelId = value; } }
+        public string recipientType { set { _recipientType = value; } }
+        public long[] recipientIds { set { _recipientIds = value; } }
+        public string classification { set { _classification = value; } }
+        public long senderId { set { _senderId = value; } }
+        public string body { set { _body = value; } }
+        /// <summary>
+        /// The time to live is given in whole seconds as an int.
+        /// </summary>
+        public int ttlSeconds { set { _ttlSeconds = value; } }
+        public string origin { set { _origin = value; } }
+
+        private string _transactionId;
+        private string _notificationType;
+        private string _targetingType;
+        private string _channelType;
+        private long _channelId;
+        private string _recipientType;
+        private long[] _recipientIds;
+        private string _classification;
+        private long _senderId;
+        private string _body;
+        private int _ttlSeconds;
+        private string _origin;
+    }
+}

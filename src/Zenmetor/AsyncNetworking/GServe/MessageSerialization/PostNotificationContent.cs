@@ -1,0 +1,11 @@
+namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
+{
+    /// <summary>
+    /// Carries the notifications to post in one request.
+    /// </summary>
+    public class PostNotificationContent
+    {
+        public Notification[] notifications { set { _notifications = value; } }
+        private Notification[] _notifications;
+    }
+}

@@ -1,0 +1,12 @@
+namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
+{
+    /// <summary>
+    /// Holds the time of the user's last contact.
+    /// </summary>
+    public class Statistics
+    {
+        public Milliseconds lastContact { set { _lastContact = value; } }
+
+        private Milliseconds _lastContact;
+    }
+}

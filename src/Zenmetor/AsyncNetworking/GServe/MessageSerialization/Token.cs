@@ -1,0 +1,20 @@
+namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
+{
+	/// <summary>
+	/// An integer ID for a user or an avatar.
+	/// </summary>
+	public class Token
+	{
+        public int id { set { _id = value; } }
+        private int _id;
+
+		public Token(int id)
+		{
+			this.id = id;
+		}
+
+		public Token()
+		{
+		}
+	}
+}

@@ -1,0 +1,16 @@
+#region Header
+/**
+ * ExporterFunc.cs
+ *   Generic delegate for exporter functions.
+ **/
+#endregion
+
+
+namespace Zenmetor.LitJson
+{
+  /// <summary>
+  /// Untyped form, for when the value's type is only known at runtime.
+  /// </summary>
+  internal delegate void ExporterFunc (object obj, JsonWriter writer);
+  public delegate void ExporterFunc<T> (T obj, JsonWriter writer);
+}
