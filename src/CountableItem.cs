@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 using System.Xml;
 
 public class CountableItem : Item
@@ -18,10 +19,19 @@ public class CountableItem : Item
 	}
 	
 	public int Quantity {
+		get { return m_quantity; }
 		set { m_quantity = value; }
+	}
+	
+	public override void FromNode(XmlNode node)
+	{
+		base.FromNode(node);
+		m_quantity = ReadInt(node, "quantity", 0);
 	}
 		
 	public override void ToNode(XmlNode node)
 	{
+		base.ToNode(node);
+		AddAtrribute(node, "quantity", m_quantity.ToString(CultureInfo.InvariantCulture));
 	}
 }

@@ -10,7 +10,19 @@ public class CoverData
 	private float m_defenceCoeff;
 	private int m_count;
 
+	/// <summary>
+	/// A missing coefficient leaves the cover's value unchanged (1); a missing count means one cover.
+	/// </summary>
 	public CoverData(XmlNode node)
 	{
+		m_assetName = Item.ReadString(node, "assetName", "");
+		m_healthCoeff = Item.ReadFloat(node, "healthCoeff", 1.0f);
+		m_defenceCoeff = Item.ReadFloat(node, "defenceCoeff", 1.0f);
+		m_count = Item.ReadInt(node, "count", 1);
 	}
+
+	public string AssetName { get { return m_assetName; } }
+	public float HealthCoeff { get { return m_healthCoeff; } }
+	public float DefenceCoeff { get { return m_defenceCoeff; } }
+	public int Count { get { return m_count; } }
 }

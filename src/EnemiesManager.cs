@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using CodeGenerated;
-using HutongGames.PlayMaker;
 using UnityEngine;
 
 /// <summary>

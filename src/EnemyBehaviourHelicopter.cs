@@ -1,5 +1,3 @@
-using CodeGenerated;
-using HutongGames.PlayMaker;
 using UnityEngine;
 
 /// <summary>
@@ -142,4 +140,9 @@ public class EnemyBehaviourHelicopter : EnemyBehaviour, IEnemyTarget
     {
     }
     #endregion Methods
+
+    public float GetHealthPercentage()
+    {
+        return 100f * m_health / m_healthTotal;
+    }
 }

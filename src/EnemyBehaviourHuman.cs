@@ -335,4 +335,9 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
     }
 
     #endregion
+
+    public float GetHealthPercentage()
+    {
+        return 100f * m_health / m_enemyType.m_health;
+    }
 }

@@ -1,5 +1,3 @@
-using CodeGenerated;
-using HutongGames.PlayMaker;
 using UnityEngine;
 
 /// <summary>
@@ -108,4 +106,9 @@ public class EnemyBehaviourJeep : EnemyBehaviour, IEnemyTarget
     }
 
     #endregion Methods
+
+    public float GetHealthPercentage()
+    {
+        return 100f * m_health / m_healthTotal;
+    }
 }

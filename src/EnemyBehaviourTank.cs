@@ -145,4 +145,9 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
     }
 
     #endregion Methods
+
+    public float GetHealthPercentage()
+    {
+        return 100f * m_health / m_healthTotal;
+    }
 }

@@ -30,4 +30,29 @@ public class EnemyInstanceHelicopter : EnemyInstance
 	private void Update ()
 	{
 	}
+
+	public override EnemyTypeData GetEnemyType ()
+	{
+		return m_enemyType;
+	}
+
+	public override bool TryToPlace ()
+	{
+		return true;
+	}
+
+	public override NavigationNode GetCurrentNavigationNode ()
+	{
+		return null;
+	}
+
+	public override bool Firing ()
+	{
+		return !IsDead();
+	}
+
+	public override bool IsDead ()
+	{
+		return m_behaviour.GetHealthPercentage() <= 0f;
+	}
 }

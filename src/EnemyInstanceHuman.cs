@@ -98,4 +98,29 @@ public class EnemyInstanceHuman : EnemyInstance
 	private void UpdateTweak ()
 	{
 	}
+
+	public override EnemyTypeData GetEnemyType ()
+	{
+		return m_enemyType;
+	}
+
+	public override bool TryToPlace ()
+	{
+		return true;
+	}
+
+	public override NavigationNode GetCurrentNavigationNode ()
+	{
+		return m_targetNode;
+	}
+
+	public override bool Firing ()
+	{
+		return m_walkState == WalkState.AtNode;
+	}
+
+	public override bool IsDead ()
+	{
+		return m_behaviour.GetHealthPercentage() <= 0f;
+	}
 }

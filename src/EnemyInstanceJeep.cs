@@ -95,4 +95,29 @@ public class EnemyInstanceJeep : EnemyInstance
 	public void OnPathEnd ()
 	{
 	}
+
+	public override EnemyTypeData GetEnemyType ()
+	{
+		return m_enemyType;
+	}
+
+	public override bool TryToPlace ()
+	{
+		return true;
+	}
+
+	public override NavigationNode GetCurrentNavigationNode ()
+	{
+		return m_spawnNode;
+	}
+
+	public override bool Firing ()
+	{
+		return m_state == State.Stop;
+	}
+
+	public override bool IsDead ()
+	{
+		return m_behaviour.GetHealthPercentage() <= 0f;
+	}
 }

@@ -36,4 +36,29 @@ public class EnemyInstanceTank : EnemyInstance
 	private void Update ()
 	{
 	}
+
+	public override EnemyTypeData GetEnemyType ()
+	{
+		return m_enemyType;
+	}
+
+	public override bool TryToPlace ()
+	{
+		return true;
+	}
+
+	public override NavigationNode GetCurrentNavigationNode ()
+	{
+		return null;
+	}
+
+	public override bool Firing ()
+	{
+		return !IsDead();
+	}
+
+	public override bool IsDead ()
+	{
+		return m_tankBehaviour.GetHealthPercentage() <= 0f;
+	}
 }

@@ -46,4 +46,9 @@ public class EnemyModelHelicopter : EnemyModel
 	private void LateUpdate ()
 	{
 	}
+
+	public override EnemyModelData ModelData ()
+	{
+		return m_modelData;
+	}
 }

@@ -150,4 +150,9 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 	public void OnCollide (GameObject source, Collision collision)
 	{
 	}
+
+	public override EnemyModelData ModelData ()
+	{
+		return m_modelData;
+	}
 }

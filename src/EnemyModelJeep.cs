@@ -62,4 +62,9 @@ public class EnemyModelJeep : EnemyModel
 	public void SetDrag (float value)
 	{
 	}
+
+	public override EnemyModelData ModelData ()
+	{
+		return m_modelData;
+	}
 }

@@ -49,4 +49,9 @@ public class EnemyModelTank : EnemyModel
 	private void PrepareTankGun ()
 	{
 	}
+
+	public override EnemyModelData ModelData ()
+	{
+		return m_modelData;
+	}
 }

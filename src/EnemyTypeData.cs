@@ -16,6 +16,7 @@ public abstract class EnemyTypeData : ScriptableObject
         Civilian,
         Kamikaze,
         Rocketeer,
+        TankMedium,
     }
 
     /// <summary>
@@ -25,7 +26,8 @@ public abstract class EnemyTypeData : ScriptableObject
     {
         OnFoot,
         OnWheel,
-        Flying
+        Flying,
+        SpecificDest
     }
 
     public ThreatStatusType m_threatStatus;

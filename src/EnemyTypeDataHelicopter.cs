@@ -32,4 +32,19 @@ public class EnemyTypeDataHelicopter : EnemyTypeData
     protected override void AppendFromXML(XmlNode node)
     {
     }
+
+    public override EnemyModelData Model()
+    {
+        return m_model;
+    }
+
+    public override eMoveType MoveType()
+    {
+        return eMoveType.Flying;
+    }
+
+    public override GameplayManager.GameEvent DeathEvent()
+    {
+        return GameplayManager.GameEvent.HelicopterDestroyed;
+    }
 }

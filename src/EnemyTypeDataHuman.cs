@@ -65,4 +65,19 @@ public class EnemyTypeDataHuman : EnemyTypeData
     private static void AppendAttributeDistance(XmlNode node, string attrName, ref NavigationNode.NodeDistanceType param)
     {
     }
+
+    public override EnemyModelData Model()
+    {
+        return m_model;
+    }
+
+    public override eMoveType MoveType()
+    {
+        return eMoveType.OnFoot;
+    }
+
+    public override GameplayManager.GameEvent DeathEvent()
+    {
+        return m_threatStatus == ThreatStatusType.Boss ? GameplayManager.GameEvent.BossKilled : GameplayManager.GameEvent.EnemyKilled;
+    }
 }

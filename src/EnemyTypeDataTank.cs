@@ -24,4 +24,19 @@ public class EnemyTypeDataTank : EnemyTypeData
     protected override void AppendFromXML(XmlNode node)
     {
     }
+
+    public override EnemyModelData Model()
+    {
+        return m_model;
+    }
+
+    public override eMoveType MoveType()
+    {
+        return eMoveType.OnWheel;
+    }
+
+    public override GameplayManager.GameEvent DeathEvent()
+    {
+        return GameplayManager.GameEvent.VehicleDestroyed;
+    }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 using System.Xml;
 using System.Runtime.CompilerServices;
 
@@ -23,10 +24,19 @@ public class GameStatisticsItem : Item
 	}
 	
 	public int Count {
+		get { return m_count; }
 		set { m_count = value; }
+	}
+
+	public override void FromNode(XmlNode node)
+	{
+		base.FromNode(node);
+		m_count = ReadInt(node, "count", 0);
 	}
 
 	public override void ToNode(XmlNode node)
 	{
+		base.ToNode(node);
+		AddAtrribute(node, "count", m_count.ToString(CultureInfo.InvariantCulture));
 	}
 }

@@ -1,3 +1,4 @@
+using System.Xml;
 using UnityEngine;
 
 public class IAPItem: Item
@@ -10,8 +11,25 @@ public class IAPItem: Item
 	{
 	}
 	
+	/// <summary>
+	/// The reward is read from the item's own soft and hard attributes.
+	/// </summary>
+	public override void FromNode(XmlNode node)
+	{
+		base.FromNode(node);
+		m_reward = new RewardData(node);
+		m_iap_product = ReadString(node, "iap_product", "");
+		m_price = ReadFloat(node, "price", 0.0f);
+	}
+	
+	public RewardData Reward { get { return m_reward; } }
+	public string Product { get { return m_iap_product; } }
+	
 	public float price 
 	{
+		get {
+			return m_price;
+		}
 		set {
 			m_price = value;
 		}

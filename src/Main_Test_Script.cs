@@ -1,5 +1,4 @@
 using UnityEngine;
-using DFDK;
 
 public class Main_Test_Script : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DFDK;
 
 public class Mission_Test_Script : MonoBehaviour 
 {

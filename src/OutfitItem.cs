@@ -1,3 +1,5 @@
+using System.Xml;
+
 public class OutfitItem : Item
 {
 	private string m_assetFilename;
@@ -6,4 +8,14 @@ public class OutfitItem : Item
 	public OutfitItem()
 	{
 	}
+
+	public override void FromNode(XmlNode node)
+	{
+		base.FromNode(node);
+		m_assetFilename = ReadString(node, "assetFilename", "");
+		m_armor_hp = ReadInt(node, "armor_hp", 0);
+	}
+
+	public string AssetFilename { get { return m_assetFilename; } }
+	public int ArmorHP { get { return m_armor_hp; } }
 }

@@ -11,5 +11,12 @@ public class PlayerCoverData
 	
 	public PlayerCoverData(XmlNode node)
 	{
+		m_controllerName = Item.ReadString(node, "controllerName", "");
+		m_healthCoeff = Item.ReadFloat(node, "healthCoeff", 1.0f);
+		m_defenceCoeff = Item.ReadFloat(node, "defenceCoeff", 1.0f);
 	}
+
+	public string ControllerName { get { return m_controllerName; } }
+	public float HealthCoeff { get { return m_healthCoeff; } }
+	public float DefenceCoeff { get { return m_defenceCoeff; } }
 }

@@ -15,5 +15,12 @@ public class PlayerHitsReactionData
 
 	public PlayerHitsReactionData(XmlNode node)
 	{
+		m_min_hit_damage_level = Item.ReadFloat(node, "min_hit_damage_level", 0.0f);
+		m_max_hit_damage_level = Item.ReadFloat(node, "max_hit_damage_level", 0.0f);
+		m_first_blood_health_level = Item.ReadFloat(node, "first_blood_health_level", 0.0f);
+		m_second_blood_health_level = Item.ReadFloat(node, "second_blood_health_level", 0.0f);
+		m_blood_fog_health_level = Item.ReadFloat(node, "blood_fog_health_level", 0.0f);
+		m_max_hit_damage_camera_delta = Item.ReadFloat(node, "max_hit_damage_camera_delta", 0.0f);
+		m_min_hit_damage_camera_delta = Item.ReadFloat(node, "min_hit_damage_camera_delta", 0.0f);
 	}
 }

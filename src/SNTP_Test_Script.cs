@@ -5,6 +5,11 @@ using GalsaVio.Components.SNTP;
 
 public class SNTP_Test_Script : MonoBehaviour
 {
+	/// <summary>
+	/// Environment variable naming the time server as host:port (e.g. 127.0.0.1:12300).
+	/// </summary>
+	public const string SERVER_SETTING = "SNTP_SERVER";
+	
 	private void OnGUI()
 	{
 	}
@@ -14,5 +19,33 @@ public class SNTP_Test_Script : MonoBehaviour
 	/// </summary>
 	public static void RequestTrueLocalTime(Action<DateTime> callback)
 	{
+		// The server comes from the setting; without it there is none, as in DailyBonus.
+		string setting = System.Environment.GetEnvironmentVariable(SERVER_SETTING);
+		if (string.IsNullOrEmpty(setting))
+		{
+			Debug.Log("RequestTrueLocalTime::ErrorNotSMTPServer::NoServers");
+			callback(DateTime.UtcNow);
+			return;
+		}
+		int colon = setting.LastIndexOf(':');
+		RemoteSNTPServer server = colon < 0
+			? new RemoteSNTPServer(setting)
+			: new RemoteSNTPServer(setting.Substring(0, colon), int.Parse(setting.Substring(colon + 1)));
+		
+		// The answer comes on a worker thread, and so does the callback.
+		SNTPClient client = new SNTPClient(server);
+		client.QueryServerCompleted += delegate(object sender, QueryServerCompletedEventArgs e)
+		{
+			if (e.Succeeded)
+			{
+				callback(DateTime.UtcNow + e.Data.LocalClockOffset);
+			}
+			else
+			{
+				Debug.Log("RequestTrueLocalTime::Error::" + e.ErrorData.ErrorText);
+				callback(DateTime.UtcNow);
+			}
+		};
+		client.QueryServerAsync();
 	}
 }

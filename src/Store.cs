@@ -1,3 +1,5 @@
+using System.Xml;
+
 public class Store : ItemCollection<StoreItem>
 {
     /// <summary>
@@ -7,4 +9,15 @@ public class Store : ItemCollection<StoreItem>
     public int tabBadge_equip;
     public int tabBadge_packs;
     public int tabBadge_bank;
+
+    /// <summary>
+    /// The store node's children are the items; its attributes hold the tabs' badge counts.
+    /// </summary>
+    public Store(XmlNode node) : base(node)
+    {
+        tabBadge_weapons = Item.ReadInt(node, "tabBadge_weapons", 0);
+        tabBadge_equip = Item.ReadInt(node, "tabBadge_equip", 0);
+        tabBadge_packs = Item.ReadInt(node, "tabBadge_packs", 0);
+        tabBadge_bank = Item.ReadInt(node, "tabBadge_bank", 0);
+    }
 }

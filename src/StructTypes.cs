@@ -4,6 +4,23 @@ using UnityEngine;
 /// A value type, so Copy and Reuse receive their source as a copy.
 /// </summary>
 public struct POINTER_INFO {
+    /// <summary>
+    /// EZ GUI's pointer events; NO_CHANGE is 0, the value of a fresh POINTER_INFO.
+    /// </summary>
+    public enum INPUT_EVENT
+    {
+        NO_CHANGE,
+        PRESS,
+        RELEASE,
+        TAP,
+        MOVE,
+        MOVE_OFF,
+        RELEASE_OFF,
+        DRAG
+    }
+
+    public INPUT_EVENT evt;
+
     public void Copy(POINTER_INFO ptr)
     {
     }

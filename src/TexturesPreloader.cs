@@ -10,5 +10,7 @@ public class TexturesPreloader
 
     public static void PreloadTextures()
     {
+        _preloadedTexturesCount += Resources.LoadAll("Textures", typeof(Texture2D)).Length;
+        Debug.Log("TexturesPreloader: " + _preloadedTexturesCount + " textures preloaded");
     }
 }

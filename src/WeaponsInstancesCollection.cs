@@ -1,8 +1,13 @@
+using System.Xml;
 using UnityEngine;
 
 
 public class WeaponsInstancesCollection : ItemCollection<WeaponInstanceItem>
 {
+    public WeaponsInstancesCollection() : base() { }
+
+    public WeaponsInstancesCollection(XmlNode node) : base(node) { }
+
     public void AddWeapon(string weaponID)
     {
         // An id already present is left alone, so ids stay unique.
@@ -11,6 +16,8 @@ public class WeaponsInstancesCollection : ItemCollection<WeaponInstanceItem>
         {
             weapon = new WeaponInstanceItem(weaponID);
             Add(weapon);
+            if (SaveManager.Instance != null)
+                SaveManager.Instance.SetDirty();
         }
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DFDK;
 
 public class Weapons_Test_Script : MonoBehaviour 
 {

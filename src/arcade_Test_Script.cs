@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DFDK;
 
 public class arcade_Test_Script : MonoBehaviour 
 {

@@ -7,6 +7,13 @@ namespace Zenmetor.AsyncNetworking
         string text { get; }
     }
 
+    /// <summary>
+    /// The data that a message carries: a DictionaryMessageData or a friendship invitation.
+    /// </summary>
+    public interface IMessageData
+    {
+    }
+
     public interface IServerMessage
     {
         IUserIdentity sender { get; }

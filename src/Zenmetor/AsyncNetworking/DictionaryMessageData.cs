@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Zenmetor.AsyncNetworking
 {
     /// <summary>
-    /// Message data made of a key-value dictionary. The dictionary can only be set.
+    /// Message data made of a key-value dictionary. The dictionary can be read and set.
     /// </summary>
     public class DictionaryMessageData : IMessageData
     {
@@ -11,7 +11,7 @@ namespace Zenmetor.AsyncNetworking
         {
         }
 
-        public Dictionary<string, object> dictionary { set { _dictionary = value; } }
+        public Dictionary<string, object> dictionary { get { return _dictionary; } set { _dictionary = value; } }
         private Dictionary<string, object> _dictionary;
     }
 }

@@ -24,5 +24,14 @@ namespace Zenmetor.AsyncNetworking
         Pending = 1,
         Success = 2,
         Failure = 3,
+        Cancelled = 4,
+
+        // The same statuses under the names that Request and CompositeRequest use.
+        Created = NotStarted,
+        InProgress = Pending,
+        Failed = Failure,
+        NOT_SENT = NotStarted,
+        EXECUTING = Pending,
+        SUCCESS = Success,
     }
 }

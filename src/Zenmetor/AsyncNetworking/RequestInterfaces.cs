@@ -2,6 +2,18 @@ using System.Collections.Generic;
 
 namespace Zenmetor.AsyncNetworking
 {
+    public interface IAcceptFriendshipInvitationRequest : IRequest
+    {
+    }
+
+    public interface IBreakFriendshipRequest : IRequest
+    {
+    }
+
+    public interface IDismissMessagesRequest : IRequest
+    {
+    }
+
     public interface IFindUserByNickRequest : IRequest
     {
         IUserIdentity user { get; }
@@ -61,6 +73,14 @@ namespace Zenmetor.AsyncNetworking
     /// Creation and login both yield the IUserIdentity that every other request takes as its
     /// executing user.
     /// </summary>
+    public interface ISendMessageRequest : IRequest
+    {
+    }
+
+    public interface ISubmitScoresRequest : IRequest
+    {
+    }
+
     public interface IUserCreationRequest : IRequest
     {
         IUserIdentity userIdentity { get; }
@@ -69,5 +89,13 @@ namespace Zenmetor.AsyncNetworking
     public interface IUserLoginRequest : IRequest
     {
         IUserIdentity userIdentity { get; }
+    }
+
+    public interface IWriteAlienSaveDataRequest : IRequest
+    {
+    }
+
+    public interface IWriteSaveDataRequest : IRequest
+    {
     }
 }

@@ -6,6 +6,8 @@
 #endregion
 
 
+using LitJson;
+
 namespace Zenmetor.LitJson
 {
   /// <summary>

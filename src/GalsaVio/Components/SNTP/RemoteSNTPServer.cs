@@ -45,6 +45,7 @@ namespace GalsaVio.Components.SNTP
 		[NotifyParentProperty(true)]
 		public string HostNameOrAddress
 		{
+			get { return _HostNameOrAddress; }
 			set { _HostNameOrAddress = value; }
 		}
 		
@@ -53,6 +54,7 @@ namespace GalsaVio.Components.SNTP
 		[DefaultValue(DefaultPort)]
 		public int Port
 		{
+			get { return _Port; }
 			set { _Port = value; }
 		}
 	}

@@ -52,8 +52,18 @@ namespace Zenmetor.AsyncNetworking.GServe
 
             // The handler is attached on every wrap. A child request that is wrapped again may
             // fire it more than once.
-            _currentRequest.finish += FinishCurrentRequestEventHandler;
+            _currentRequest.FinishRequest += FinishCurrentRequestEventHandler;
             _currentRequest.Execute(); // will copy over client state and record event(s)
+        }
+
+        /// <summary>
+        /// The step that a subclass runs itself; it is the request that Cancel reaches. Setting
+        /// null puts back the null request.
+        /// </summary>
+        protected Request NextRequest
+        {
+            get { return _currentRequest; }
+            set { _currentRequest = value ?? Request.NULL_REQUEST; }
         }
 
         public void Cancel()
@@ -90,7 +100,7 @@ namespace Zenmetor.AsyncNetworking.GServe
 
             // The subclass callback runs after the status and failure info have been copied, so it
             // sees the aggregated state.
-            _currentFinishRequestHandler(_currentRequest);
+            _currentFinishRequestHandler();
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using Zenmetor.AsyncNetworking.GServe.MessageSerialization;
+
 namespace Zenmetor.AsyncNetworking.GServe
 {
     public partial class FindUserByNickRequest : Request, IRequest, IFindUserByNickRequest
@@ -11,5 +13,30 @@ namespace Zenmetor.AsyncNetworking.GServe
         private UserIdentity _user;
         private GServeAsyncNetworking _networkingInstance;
         private string _uniqueGameNick;
+
+        public FindUserByNickRequest(GServeAsyncNetworking networkingInstance, UserIdentity userIdentity, string uniqueGameNick)
+            : base(networkingInstance)
+        {
+            _userIdentity = userIdentity;
+            _uniqueGameNick = uniqueGameNick;
+        }
+
+        public IUserIdentity user { get { return _user; } }
+
+        protected override int messageProtocolVersion { get { return 1; } }
+        protected override string serverUrlSuffix { get { return "/user/find"; } }
+
+        protected override Message message
+        {
+            get { return CreateMessage(_userIdentity, null, new Credential { handle = _uniqueGameNick }); }
+        }
+
+        protected override void handleResponse(ResponseMessage message)
+        {
+            if (FailedWithResponseError(message))
+                return;
+            _user = new UserIdentity(message.content.users[0]);
+            status = RequestStatus.Success;
+        }
     }
 }

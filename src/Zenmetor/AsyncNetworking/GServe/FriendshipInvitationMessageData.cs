@@ -10,6 +10,8 @@ namespace Zenmetor.AsyncNetworking.GServe
 			_text = text;
 		}
 
+		public string text { get { return _text; } }
+
 		private string _text;
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Zenmetor.AsyncNetworking.GServe.MessageSerialization;
 
 namespace Zenmetor.AsyncNetworking.GServe
 {
@@ -10,5 +11,34 @@ namespace Zenmetor.AsyncNetworking.GServe
         /// The same fields as the alien read, without _alien.
         /// </summary>
         private string[] _keys;
+
+        public ReadSaveDataRequest(GServeAsyncNetworking networkingInstance, UserIdentity executingUser, string[] keys)
+            : base(networkingInstance)
+        {
+            _executingUser = executingUser;
+            _keys = keys;
+        }
+
+        public Dictionary<string, object> data { get { return _data; } }
+
+        protected override int messageProtocolVersion { get { return 1; } }
+        protected override string serverUrlSuffix { get { return "/attributes/get"; } }
+
+        protected override Message message
+        {
+            get { return CreateMessage(_executingUser, null, new GetAttributesContent(ConstValues.SAVE_COLLECTION_NAME)); }
+        }
+
+        /// <summary>
+        /// Save data that was never written reads as empty.
+        /// </summary>
+        protected override void handleResponse(ResponseMessage message)
+        {
+            if (FailedWithResponseError(message))
+                return;
+            Collection collection = message.content.GetCollection(ConstValues.SAVE_COLLECTION_NAME);
+            _data = collection == null ? new Dictionary<string, object>() : collection.GetValues(_keys);
+            status = RequestStatus.Success;
+        }
     }
 }

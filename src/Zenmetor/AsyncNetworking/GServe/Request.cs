@@ -20,6 +20,12 @@ namespace Zenmetor.AsyncNetworking.GServe
 		#region Constants
 		public const string GENERAL_FAILURE_CODE_STRING = "GSERVE_GENERAL_REQUEST_ERROR";
 		public const string CANCELLED_REQUEST_STRING = "GSERVE_REQUEST_CANCELLED";
+		
+		/// <summary>
+		/// A request that is never executed: composites hold it while no child runs, so Cancel
+		/// always has something to call.
+		/// </summary>
+		public static readonly Request NULL_REQUEST = new NullRequest();
 		#endregion
 		
 		#region Status fields
@@ -53,6 +59,20 @@ namespace Zenmetor.AsyncNetworking.GServe
 		{
 			get;
 		}
+		
+		/// <summary>
+		/// The message that Execute sends, built when it is sent.
+		/// </summary>
+		protected abstract Message message
+		{
+			get;
+		}
+		
+		/// <summary>
+		/// Reads a response of this request's protocol version and ends the request (sets its
+		/// status), or starts its next step.
+		/// </summary>
+		protected abstract void handleResponse(ResponseMessage message);
 	
 		public Request(GServeAsyncNetworking networkingInstance)
 		{
@@ -77,7 +97,23 @@ namespace Zenmetor.AsyncNetworking.GServe
 					AppLogger.debug(this, "Request finished with error code: " +
 						_failureCode + " and error message:" + _failureDetails, LoggerSingleton.Level.Full);
 				}
+				
+				if((_status == RequestStatus.Success || _status == RequestStatus.Failed || _status == RequestStatus.Cancelled)
+					&& FinishRequest != null)
+				{
+					FinishRequest();
+				}
 			}
+		}
+		
+		public string failureCode
+		{
+			get { return _failureCode; }
+		}
+		
+		public string failureDetails
+		{
+			get { return _failureDetails; }
 		}
 		
 		/// <summary>
@@ -160,8 +196,9 @@ namespace Zenmetor.AsyncNetworking.GServe
 		private void UploadMessageEventHandler(object sender, UploadStringCompletedEventArgs e)
 		{			
 			// An upload error may still come with a JSON reply. If it parses and has a message, it
-			// is handled like a normal response.
-			if (e.Error != null)
+			// is handled like a normal response. A cancelled upload reports the abort as its error
+			// too, so it is left to the cancellation check below.
+			if (e.Error != null && !e.Cancelled)
 			{
                 bool parsed = false;
 
@@ -191,7 +228,7 @@ namespace Zenmetor.AsyncNetworking.GServe
 			}
 			else
 			{
-				// Cancellation is only checked when no error was reported.
+				// Reached with no error, or with the abort error of a cancelled upload.
 				if (e.Cancelled)
 				{
 					this.status = RequestStatus.Cancelled;
@@ -261,6 +298,35 @@ namespace Zenmetor.AsyncNetworking.GServe
 			this._failureCode = "";
 			this._failureDetails = "";
 		}
+		
+		/// <summary>
+		/// Ends the request as failed with the error that the response carries, if it carries one.
+		/// </summary>
+		protected bool FailedWithResponseError(ResponseMessage message)
+		{
+			if(message.content == null || message.content.error == null)
+				return false;
+			FailedWithError(message.content.error, message.content.details);
+			return true;
+		}
+		
+		/// <summary>
+		/// A message of this request's protocol version from executingUser, acting on alien's data
+		/// when alien is not null.
+		/// </summary>
+		protected Message CreateMessage(UserIdentity executingUser, UserIdentity alien, object content)
+		{
+			return _networkingInstance.CreateMessage(executingUser, alien, messageProtocolVersion, content);
+		}
+		
+		/// <summary>
+		/// Sends the next step of a request of several steps, from its handleResponse.
+		/// </summary>
+		protected void ExecuteNextStep()
+		{
+			this.status = RequestStatus.Created;
+			Execute();
+		}
 		#endregion
 		
 		#region Json wrapper classes for serializer
@@ -294,5 +360,14 @@ namespace Zenmetor.AsyncNetworking.GServe
 		}
 		
 		#endregion
+		
+		private class NullRequest : Request
+		{
+			public NullRequest() : base(null) { }
+			protected override int messageProtocolVersion { get { return 0; } }
+			protected override string serverUrlSuffix { get { return ""; } }
+			protected override Message message { get { return null; } }
+			protected override void handleResponse(ResponseMessage message) { }
+		}
 	}
 }

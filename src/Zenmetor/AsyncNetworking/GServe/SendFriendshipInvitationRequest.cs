@@ -30,7 +30,7 @@ namespace Zenmetor.AsyncNetworking.GServe
 		/// </summary>
 		public override void StartRequestSequence()
 		{
-			this.NextRequest = new SendFriendshipInvitationRequestStep2(_networkingInstance, _executingUser, _alien);
+			this.NextRequest = new SendFriendshipInvitationRequestStep2(_networkingInstance, _executingUser, _alien, _text);
 			this.NextRequest.FinishRequest += this.FinishSendMessageRequestEventHandler;
 			this.NextRequest.Execute();
 		}

@@ -22,5 +22,9 @@ namespace Zenmetor.AsyncNetworking.GServe
 			this._data = data;
 			this._notificationId = notificationId;
 		}
+		
+		public IUserIdentity sender { get { return _sender; } }
+		public IMessageData data { get { return _data; } }
+		public long notificationId { get { return _notificationId; } }
 	}
 }

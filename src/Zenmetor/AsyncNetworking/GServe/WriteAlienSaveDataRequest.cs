@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Zenmetor.AsyncNetworking.GServe.MessageSerialization;
 
 namespace Zenmetor.AsyncNetworking.GServe
 {
@@ -14,6 +15,56 @@ namespace Zenmetor.AsyncNetworking.GServe
         /// </summary>
         private State _currentState;
         private string _mutation;
+
+        public WriteAlienSaveDataRequest(GServeAsyncNetworking networkingInstance, UserIdentity executingUser, UserIdentity alien, Dictionary<string, object> data)
+            : base(networkingInstance)
+        {
+            _executingUser = executingUser;
+            _alien = alien;
+            _data = data;
+            _collectionName = ConstValues.SAVE_COLLECTION_NAME;
+        }
+
+        protected override int messageProtocolVersion { get { return 1; } }
+
+        protected override string serverUrlSuffix
+        {
+            get { return _currentState == State.ReadMutationState ? "/attributes/get" : "/attributes/set"; }
+        }
+
+        protected override Message message
+        {
+            get
+            {
+                if (_currentState == State.ReadMutationState)
+                    return CreateMessage(_executingUser, _alien, new GetAttributesContent(_collectionName));
+                return CreateMessage(_executingUser, _alien, new SetAttributesContent(
+                    new Collection(_alien.avatarId, _collectionName, _mutation, Collection.AttributesOf(_data))));
+            }
+        }
+
+        /// <summary>
+        /// A collection never written is at the default mutation. After the write, successful or
+        /// not, the next execution reads the mutation again.
+        /// </summary>
+        protected override void handleResponse(ResponseMessage message)
+        {
+            State state = _currentState;
+            _currentState = State.ReadMutationState;
+            if (FailedWithResponseError(message))
+                return;
+            if (state == State.ReadMutationState)
+            {
+                Collection collection = message.content.GetCollection(_collectionName);
+                _mutation = collection == null ? ConstValues.DEFAULT_MUTATION_STRING : collection.mutation;
+                _currentState = State.WriteSaveDataState;
+                ExecuteNextStep();
+            }
+            else
+            {
+                status = RequestStatus.Success;
+            }
+        }
 
         private enum State
         {

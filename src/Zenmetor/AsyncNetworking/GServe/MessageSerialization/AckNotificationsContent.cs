@@ -5,8 +5,8 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class AckNotificationsContent
     {
-        public long[] notificationIds { set { _notificationIds = value; } }
-        public long recipientId { set { _recipientId = value; } }
+        public long[] notificationIds { get { return _notificationIds; } set { _notificationIds = value; } }
+        public long recipientId { get { return _recipientId; } set { _recipientId = value; } }
 
         private long[] _notificationIds;
         private long _recipientId;

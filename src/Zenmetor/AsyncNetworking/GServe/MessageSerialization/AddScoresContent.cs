@@ -1,9 +1,14 @@
+using System.Collections.Generic;
+
 namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
 {
     /// <summary>
-    /// Has no fields, so it carries no data.
+    /// The score records to add: one collection per record, under the avatar it belongs to.
     /// </summary>
     public class AddScoresContent
     {
+        public List<Collection> collections { get { return _collections; } set { _collections = value; } }
+
+        private List<Collection> _collections;
     }
 }

@@ -5,12 +5,12 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class Authorization
     {
-        public Credential credential { set { _credential = value; } }
+        public Credential credential { get { return _credential; } set { _credential = value; } }
 
-        public Token avatar { set { _avatar = value; } }
-        public Token user { set { _user = value; } }
+        public Token avatar { get { return _avatar; } set { _avatar = value; } }
+        public Token user { get { return _user; } set { _user = value; } }
 
-        public Authorization[] proxies { set { _proxies = value; } }
+        public Authorization[] proxies { get { return _proxies; } set { _proxies = value; } }
 
         private Credential _credential;
         private Token _avatar;

@@ -6,9 +6,9 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class Client
     {
-        public string sku { set { _sku = value; } }
-        public InstallId installId { set { _installId = value; } }
-        public string version { set { _version = value; } }
+        public string sku { get { return _sku; } set { _sku = value; } }
+        public InstallId installId { get { return _installId; } set { _installId = value; } }
+        public string version { get { return _version; } set { _version = value; } }
 
         private string _sku;
         private InstallId _installId;

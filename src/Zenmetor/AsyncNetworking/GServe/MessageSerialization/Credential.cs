@@ -5,10 +5,10 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class Credential
     {
-        public string authority { set { _authority = value; } }
-        public string externalId { set { _externalId = value; } }
-        public string handle { set { _handle = value; } }
-        public ResponseUser user { set { _user = value; } }
+        public string authority { get { return _authority; } set { _authority = value; } }
+        public string externalId { get { return _externalId; } set { _externalId = value; } }
+        public string handle { get { return _handle; } set { _handle = value; } }
+        public ResponseUser user { get { return _user; } set { _user = value; } }
 
         private string _authority;
         private string _externalId;

@@ -5,9 +5,9 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class Device
     {
-        public string country { set { _country = value; } }
-        public string language { set { _language = value; } }
-        public string platform { set { _platform = value; } }
+        public string country { get { return _country; } set { _country = value; } }
+        public string language { get { return _language; } set { _language = value; } }
+        public string platform { get { return _platform; } set { _platform = value; } }
 
         private string _country;
         private string _language;

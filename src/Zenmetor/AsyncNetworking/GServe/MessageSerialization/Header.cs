@@ -5,9 +5,9 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
 	/// </summary>
 	public class Header
 	{
-        public Authorization authorization { set { _authorization = value; } }
-        public Device device { set { _device = value; } }
-        public Client client { set { _client = value; } }
+        public Authorization authorization { get { return _authorization; } set { _authorization = value; } }
+        public Device device { get { return _device; } set { _device = value; } }
+        public Client client { get { return _client; } set { _client = value; } }
 
 		private Authorization _authorization;
 		private Device _device;

@@ -5,8 +5,8 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class InstallId
     {
-        public string type { set { _type = value; } }
-        public string value { set { _value = value; } }
+        public string type { get { return _type; } set { _type = value; } }
+        public string value { get { return _value; } set { _value = value; } }
 
         private string _type;
         private string _value;

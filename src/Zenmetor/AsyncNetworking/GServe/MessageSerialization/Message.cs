@@ -5,12 +5,12 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class Message
     {
-        public Header header { set { _header = value; } }
-        public int version { set { _version = value; } }
-        public int sequence { set { _sequence = value; } }
-        public string conversation { set { _conversation = value; } }
-        public Timestamp timestamp { set { _timestamp = value; } }
-        public object content { set { _content = value; } }
+        public Header header { get { return _header; } set { _header = value; } }
+        public int version { get { return _version; } set { _version = value; } }
+        public int sequence { get { return _sequence; } set { _sequence = value; } }
+        public string conversation { get { return _conversation; } set { _conversation = value; } }
+        public Timestamp timestamp { get { return _timestamp; } set { _timestamp = value; } }
+        public object content { get { return _content; } set { _content = value; } }
 
         private Header _header;
         private int _version;

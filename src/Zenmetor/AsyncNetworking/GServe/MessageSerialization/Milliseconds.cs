@@ -5,7 +5,7 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class Milliseconds
     {
-        public long time { set { _time = value; } }
+        public long time { get { return _time; } set { _time = value; } }
 
         private long _time;
 

@@ -5,21 +5,21 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class Notification
     {
-        public string transactionId { set { _transactionId = value; } }
-        public string notificationType { set { _notificationType = value; } }
-        public string targetingType { set { _targetingType = value; } }
-        public string channelType { set { _channelType = value; } }
-        public long channelId { set { _channelId = value; } }
-        public string recipientType { set { _recipientType = value; } }
-        public long[] recipientIds { set { _recipientIds = value; } }
-        public string classification { set { _classification = value; } }
-        public long senderId { set { _senderId = value; } }
-        public string body { set { _body = value; } }
+        public string transactionId { get { return _transactionId; } set { _transactionId = value; } }
+        public string notificationType { get { return _notificationType; } set { _notificationType = value; } }
+        public string targetingType { get { return _targetingType; } set { _targetingType = value; } }
+        public string channelType { get { return _channelType; } set { _channelType = value; } }
+        public long channelId { get { return _channelId; } set { _channelId = value; } }
+        public string recipientType { get { return _recipientType; } set { _recipientType = value; } }
+        public long[] recipientIds { get { return _recipientIds; } set { _recipientIds = value; } }
+        public string classification { get { return _classification; } set { _classification = value; } }
+        public long senderId { get { return _senderId; } set { _senderId = value; } }
+        public string body { get { return _body; } set { _body = value; } }
         /// <summary>
         /// The time to live is given in whole seconds as an int.
         /// </summary>
-        public int ttlSeconds { set { _ttlSeconds = value; } }
-        public string origin { set { _origin = value; } }
+        public int ttlSeconds { get { return _ttlSeconds; } set { _ttlSeconds = value; } }
+        public string origin { get { return _origin; } set { _origin = value; } }
 
         private string _transactionId;
         private string _notificationType;

@@ -5,10 +5,10 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class PollNotificationsContent
     {
-        public string channelType { set { _channelType = value; } }
-        public long channelId { set { _channelId = value; } }
-        public string recipientType { set { _recipientType = value; } }
-        public long recipientId { set { _recipientId = value; } }
+        public string channelType { get { return _channelType; } set { _channelType = value; } }
+        public long channelId { get { return _channelId; } set { _channelId = value; } }
+        public string recipientType { get { return _recipientType; } set { _recipientType = value; } }
+        public long recipientId { get { return _recipientId; } set { _recipientId = value; } }
 
         private string _channelType;
         private long _channelId;

@@ -5,7 +5,7 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class PostNotificationContent
     {
-        public Notification[] notifications { set { _notifications = value; } }
+        public Notification[] notifications { get { return _notifications; } set { _notifications = value; } }
         private Notification[] _notifications;
     }
 }

@@ -5,9 +5,9 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
 	/// </summary>
 	public class Response
 	{
-        public ResponseMessage message { set { _message = value; } }
-        public int statusCode { set { _statusCode = value; } }
-        public string location { set { _location = value; } }
+        public ResponseMessage message { get { return _message; } set { _message = value; } }
+        public int statusCode { get { return _statusCode; } set { _statusCode = value; } }
+        public string location { get { return _location; } set { _location = value; } }
 
 		private ResponseMessage _message;
 		private int _statusCode;

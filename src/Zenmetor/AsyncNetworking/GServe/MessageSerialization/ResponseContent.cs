@@ -8,20 +8,20 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class ResponseContent
     {
-        public bool? success { set { _success = value; } }
-        public string category { set { _category = value; } }
-        public List<Collection> collections { set { _collections = value; } }
-        public InstallId installId { set { _installId = value; } }
-        public string playerFreshness { set { _playerFreshness = value; } }
-        public string sessionFreshness { set { _sessionFreshness = value; } }
-        public string error { set { _error = value; } }
-        public string details { set { _details = value; } }
-        public int? avatarId { set { _avatarId = value; } }
-        public int? userId { set { _userId = value; } }
-        public List<Credential> credentials { set { _credentials = value; } }
-        public List<ResponseUser> users { set { _users = value; } }
-        public string profile { set { _profile = value; } }
-        public ResponseNotification[] notifications { set { _notifications = value; } }
+        public bool? success { get { return _success; } set { _success = value; } }
+        public string category { get { return _category; } set { _category = value; } }
+        public List<Collection> collections { get { return _collections; } set { _collections = value; } }
+        public InstallId installId { get { return _installId; } set { _installId = value; } }
+        public string playerFreshness { get { return _playerFreshness; } set { _playerFreshness = value; } }
+        public string sessionFreshness { get { return _sessionFreshness; } set { _sessionFreshness = value; } }
+        public string error { get { return _error; } set { _error = value; } }
+        public string details { get { return _details; } set { _details = value; } }
+        public int? avatarId { get { return _avatarId; } set { _avatarId = value; } }
+        public int? userId { get { return _userId; } set { _userId = value; } }
+        public List<Credential> credentials { get { return _credentials; } set { _credentials = value; } }
+        public List<ResponseUser> users { get { return _users; } set { _users = value; } }
+        public string profile { get { return _profile; } set { _profile = value; } }
+        public ResponseNotification[] notifications { get { return _notifications; } set { _notifications = value; } }
 
         private bool? _success;
         private string _category;
@@ -37,5 +37,13 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
         private List<ResponseUser> _users;
         private string _profile;
         private ResponseNotification[] _notifications;
+
+        /// <summary>
+        /// The collection of that name in this response, or null when there is none.
+        /// </summary>
+        public Collection GetCollection(string name)
+        {
+            return _collections == null ? null : _collections.Find(delegate(Collection c) { return c.name == name; });
+        }
     }
 }

@@ -5,9 +5,9 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
 	/// </summary>
 	public class ResponseNotification
 	{
-        public long notificationId { set { _notificationId = value; } }
-        public string origin { set { _origin = value; } }
-        public string body { set { _body = value; } }
+        public long notificationId { get { return _notificationId; } set { _notificationId = value; } }
+        public string origin { get { return _origin; } set { _origin = value; } }
+        public string body { get { return _body; } set { _body = value; } }
 
 		private long _notificationId;
 		private string _origin;

@@ -7,10 +7,10 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class ResponseUser
     {
-        public List<Token> avatars { set { _avatars = value; } }
-        public string handle { set { _handle = value; } }
-        public int? id { set { _id = value; } }
-        public Statistics statistics { set { _statistics = value; } }
+        public List<Token> avatars { get { return _avatars; } set { _avatars = value; } }
+        public string handle { get { return _handle; } set { _handle = value; } }
+        public int? id { get { return _id; } set { _id = value; } }
+        public Statistics statistics { get { return _statistics; } set { _statistics = value; } }
 
         private List<Token> _avatars;
         private string _handle;

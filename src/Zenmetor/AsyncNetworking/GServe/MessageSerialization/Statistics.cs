@@ -5,7 +5,7 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class Statistics
     {
-        public Milliseconds lastContact { set { _lastContact = value; } }
+        public Milliseconds lastContact { get { return _lastContact; } set { _lastContact = value; } }
 
         private Milliseconds _lastContact;
     }

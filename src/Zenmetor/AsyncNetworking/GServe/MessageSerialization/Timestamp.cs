@@ -5,7 +5,7 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
     /// </summary>
     public class Timestamp
     {
-        public Milliseconds milliseconds { set { _milliseconds = value; } }
+        public Milliseconds milliseconds { get { return _milliseconds; } set { _milliseconds = value; } }
         private Milliseconds _milliseconds;
     }
 }

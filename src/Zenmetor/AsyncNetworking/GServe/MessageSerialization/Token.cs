@@ -5,7 +5,7 @@ namespace Zenmetor.AsyncNetworking.GServe.MessageSerialization
 	/// </summary>
 	public class Token
 	{
-        public int id { set { _id = value; } }
+        public int id { get { return _id; } set { _id = value; } }
         private int _id;
 
 		public Token(int id)

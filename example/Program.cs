@@ -1,0 +1,47 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+
+/// <summary>
+/// Starts the boot scene as a development build and plays the lines of standard input:
+/// "wait N" runs N seconds, "tap NAME" taps the button on the object NAME, anything else is a
+/// command to the active Scaleform movie. One second runs after each line, two at the end.
+/// </summary>
+public static class Program
+{
+	public static void Main()
+	{
+		Debug.isDebugBuild = true;
+		Scenes.Register();
+		EngineHost.LoadLevel(Scenes.INTRO);
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			line = line.Trim();
+			if (line.Length == 0)
+				continue;
+			string[] parts = line.Split(new char[] { ' ' }, 2);
+			string rest = parts.Length > 1 ? parts[1] : "";
+			if (parts[0] == "wait")
+				EngineHost.RunSeconds(float.Parse(rest, CultureInfo.InvariantCulture));
+			else if (parts[0] == "tap")
+				Tap(rest);
+			else if (ScaleformMovie.active != null)
+				ScaleformMovie.active.SendCommand(parts[0], rest);
+			else
+				Console.WriteLine("no Scaleform movie is active");
+			EngineHost.RunSeconds(1f);
+		}
+		EngineHost.RunSeconds(2f);
+	}
+
+	private static void Tap(string name)
+	{
+		GameObject target = GameObject.Find(name);
+		UIButton button = target != null ? target.GetComponent<UIButton>() : null;
+		if (button != null)
+			button.Tap();
+		else
+			Console.WriteLine("no button on " + name);
+	}
+}

@@ -1,0 +1,6 @@
+namespace Zenmetor.Burstly.Internal
+{
+	public interface IBurstlyAPI
+	{
+	}
+}

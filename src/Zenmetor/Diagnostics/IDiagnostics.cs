@@ -1,0 +1,9 @@
+namespace Zenmetor.Diagnostics
+{
+	public interface IDiagnostics
+	{
+		public interface IModeFactory
+		{
+		}
+	}
+}

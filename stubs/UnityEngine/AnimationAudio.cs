@@ -1,0 +1,387 @@
+// Stand-in for the engine's legacy Animation and its clips and states, and for AudioSource,
+// AudioClip and AudioListener. They keep their state (clip, time, speed, playing) and advance it
+// with the frame loop; nothing moves on screen and no sound is made.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum WrapMode
+	{
+		Default = 0,
+		Once = 1,
+		Clamp = 1,
+		Loop = 2,
+		PingPong = 4,
+		ClampForever = 8,
+	}
+
+	public enum PlayMode
+	{
+		StopSameLayer = 0,
+		StopAll = 4,
+	}
+
+	/// <summary>
+	/// length is settable here, as clips come from no asset file: the host gives a clip its length.
+	/// </summary>
+	public class AnimationClip : Object
+	{
+		public float length;
+		public float frameRate = 30f;
+		public WrapMode wrapMode = WrapMode.Default;
+	}
+
+	public class AnimationState
+	{
+		public AnimationClip clip;
+		public string name;
+		public bool enabled;
+		public float time;
+		public float speed = 1f;
+		public float weight;
+		public int layer;
+		public WrapMode wrapMode;
+
+		public float length { get { return clip.length; } }
+		public float normalizedTime
+		{
+			get { return clip.length > 0f ? time / clip.length : 0f; }
+			set { time = value * clip.length; }
+		}
+	}
+
+	/// <summary>
+	/// Plays clips by name. A playing state's time advances by deltaTime times its speed; a state
+	/// that does not loop stops (and rewinds) at its clip's end, ClampForever holds the end.
+	/// </summary>
+	public class Animation : Behaviour, IEnumerable
+	{
+		public AnimationClip clip;
+		public bool playAutomatically = true;
+		public WrapMode wrapMode = WrapMode.Default;
+		private List<AnimationClip> m_clips = new List<AnimationClip>();
+		private List<string> m_clipNames = new List<string>();
+		[NonSerialized]
+		private List<AnimationState> m_states;
+
+		private List<AnimationState> States
+		{
+			get
+			{
+				if (m_states == null)
+				{
+					m_states = new List<AnimationState>();
+					if (clip != null && !m_clips.Contains(clip))
+					{
+						m_clips.Add(clip);
+						m_clipNames.Add(clip.name);
+					}
+					for (int i = 0; i < m_clips.Count; i++)
+						m_states.Add(NewState(m_clips[i], m_clipNames[i]));
+				}
+				return m_states;
+			}
+		}
+
+		private AnimationState NewState(AnimationClip c, string stateName)
+		{
+			AnimationState s = new AnimationState();
+			s.clip = c;
+			s.name = stateName;
+			s.wrapMode = c.wrapMode != WrapMode.Default ? c.wrapMode : wrapMode;
+			return s;
+		}
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				foreach (AnimationState s in States)
+					if (s.name == name)
+						return s;
+				return null;
+			}
+		}
+
+		public bool isPlaying
+		{
+			get
+			{
+				foreach (AnimationState s in States)
+					if (s.enabled)
+						return true;
+				return false;
+			}
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return States.ToArray().GetEnumerator();
+		}
+
+		public void AddClip(AnimationClip clip, string newName)
+		{
+			m_clips.Add(clip);
+			m_clipNames.Add(newName);
+			AnimationState old = this[newName];
+			if (old != null)
+				States.Remove(old);
+			States.Add(NewState(clip, newName));
+		}
+
+		public void RemoveClip(string clipName)
+		{
+			AnimationState s = this[clipName];
+			if (s != null)
+				States.Remove(s);
+		}
+
+		public AnimationClip GetClip(string name)
+		{
+			AnimationState s = this[name];
+			return s != null ? s.clip : null;
+		}
+
+		public int GetClipCount()
+		{
+			return States.Count;
+		}
+
+		public bool IsPlaying(string name)
+		{
+			AnimationState s = this[name];
+			return s != null && s.enabled;
+		}
+
+		public bool Play()
+		{
+			return clip != null && Play(clip.name);
+		}
+
+		public bool Play(string animation)
+		{
+			return Play(animation, PlayMode.StopSameLayer);
+		}
+
+		public bool Play(string animation, PlayMode mode)
+		{
+			AnimationState state = this[animation];
+			if (state == null)
+			{
+				Console.Error.WriteLine("The animation state " + animation + " could not be played because it couldn't be found!");
+				return false;
+			}
+			foreach (AnimationState s in States)
+				if (s != state && (mode == PlayMode.StopAll || s.layer == state.layer))
+					s.enabled = false;
+			if (!state.enabled)
+				state.time = 0f;
+			state.enabled = true;
+			state.weight = 1f;
+			return true;
+		}
+
+		/// <summary>
+		/// No blending is shown, so a cross-fade plays the clip at once.
+		/// </summary>
+		public void CrossFade(string animation)
+		{
+			Play(animation);
+		}
+
+		public void CrossFade(string animation, float fadeLength)
+		{
+			Play(animation);
+		}
+
+		public void CrossFade(string animation, float fadeLength, PlayMode mode)
+		{
+			Play(animation, mode);
+		}
+
+		public void Stop()
+		{
+			foreach (AnimationState s in States)
+			{
+				s.enabled = false;
+				s.time = 0f;
+			}
+		}
+
+		public void Stop(string name)
+		{
+			AnimationState s = this[name];
+			if (s != null)
+			{
+				s.enabled = false;
+				s.time = 0f;
+			}
+		}
+
+		public void Rewind()
+		{
+			foreach (AnimationState s in States)
+				s.time = 0f;
+		}
+
+		private void OnEnable()
+		{
+			if (playAutomatically && clip != null)
+				Play(clip.name);
+		}
+
+		internal override void Tick(float deltaTime)
+		{
+			foreach (AnimationState s in States)
+			{
+				if (!s.enabled)
+					continue;
+				s.time += deltaTime * s.speed;
+				bool loops = s.wrapMode == WrapMode.Loop || s.wrapMode == WrapMode.PingPong || s.wrapMode == WrapMode.ClampForever;
+				if (!loops && (s.speed >= 0f ? s.time >= s.length : s.time <= 0f))
+				{
+					s.enabled = false;
+					s.time = 0f;
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Created with AudioClip.Create, whose samples and frequency give the length.
+	/// </summary>
+	public class AudioClip : Object
+	{
+		public int samples;
+		public int channels = 1;
+		public int frequency = 44100;
+
+		public float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
+
+		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool _3D, bool stream)
+		{
+			AudioClip c = new AudioClip();
+			c.m_name = name;
+			c.samples = lengthSamples;
+			c.channels = channels;
+			c.frequency = frequency;
+			return c;
+		}
+	}
+
+	public enum AudioRolloffMode
+	{
+		Logarithmic = 0,
+		Linear = 1,
+		Custom = 2,
+	}
+
+	/// <summary>
+	/// Plays its clip silently: time advances by deltaTime times pitch; at the clip's end it loops
+	/// or stops. With playOnAwake it starts when first enabled.
+	/// </summary>
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f;
+		public float pitch = 1f;
+		public bool loop;
+		public bool mute;
+		public bool playOnAwake = true;
+		public bool ignoreListenerPause;
+		public bool bypassEffects;
+		public bool bypassListenerEffects;
+		public float minDistance = 1f;
+		public float maxDistance = 500f;
+		public AudioRolloffMode rolloffMode = AudioRolloffMode.Logarithmic;
+		public float time;
+		private bool m_playing;
+		private bool m_played;
+
+		public bool isPlaying { get { return m_playing; } }
+
+		public void Play()
+		{
+			m_playing = clip != null;
+			time = 0f;
+		}
+
+		public void Stop()
+		{
+			m_playing = false;
+			time = 0f;
+		}
+
+		public void Pause()
+		{
+			m_playing = false;
+		}
+
+		/// <summary>
+		/// A one-shot plays over the current clip and changes none of its state.
+		/// </summary>
+		public void PlayOneShot(AudioClip clip)
+		{
+		}
+
+		public void PlayOneShot(AudioClip clip, float volumeScale)
+		{
+		}
+
+		/// <summary>
+		/// A temporary object holds the playing clip and is destroyed when the clip ends.
+		/// </summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			PlayClipAtPoint(clip, position, 1f);
+		}
+
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
+		{
+			GameObject go = new GameObject("One shot audio");
+			go.transform.position = position;
+			AudioSource source = go.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.volume = volume;
+			source.Play();
+			Object.Destroy(go, clip != null ? clip.length : 0f);
+		}
+
+		private void OnEnable()
+		{
+			if (playOnAwake && !m_played)
+			{
+				m_played = true;
+				if (clip != null)
+					Play();
+			}
+		}
+
+		internal override void Tick(float deltaTime)
+		{
+			if (!m_playing)
+				return;
+			if (clip == null)
+			{
+				m_playing = false;
+				return;
+			}
+			time += deltaTime * pitch;
+			if (time >= clip.length)
+			{
+				if (loop && clip.length > 0f)
+					time %= clip.length;
+				else
+					Stop();
+			}
+		}
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static float volume = 1f;
+		public static bool pause;
+	}
+}

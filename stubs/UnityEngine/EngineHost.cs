@@ -1,0 +1,55 @@
+// Not an engine API: the stand-in's host side, through which a program or a test plays the part
+// of the engine's player (scene builders in place of scene files, and frames on demand).
+using System;
+
+namespace UnityEngine
+{
+	public static class EngineHost
+	{
+		/// <summary>
+		/// The builder creates the scene's GameObjects; Application.LoadLevel(name) runs it.
+		/// Registration order gives the level indexes.
+		/// </summary>
+		public static void RegisterScene(string name, Action builder)
+		{
+			if (!Engine.Scenes.ContainsKey(name))
+				Engine.SceneOrder.Add(name);
+			Engine.Scenes[name] = builder;
+		}
+
+		/// <summary>
+		/// What Application.LoadLevel does; called during a frame it takes effect at that frame's end.
+		/// </summary>
+		public static void LoadLevel(string name)
+		{
+			Engine.LoadLevel(name);
+		}
+
+		/// <summary>
+		/// One 1/30 s frame.
+		/// </summary>
+		public static void RunFrame()
+		{
+			Engine.RunFrame();
+		}
+
+		/// <summary>
+		/// Frames until that much simulated (unscaled) time has passed.
+		/// </summary>
+		public static void RunSeconds(float seconds)
+		{
+			int frames = (int)Math.Ceiling(seconds / Engine.Step - 1e-4);
+			for (int i = 0; i < frames; i++)
+				Engine.RunFrame();
+		}
+
+		/// <summary>
+		/// Destroys every object (DontDestroyOnLoad ones too), forgets the scenes and sets time back
+		/// to 0.
+		/// </summary>
+		public static void Reset()
+		{
+			Engine.Reset();
+		}
+	}
+}
