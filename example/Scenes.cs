@@ -20,11 +20,20 @@ public static class Scenes
 		new GameObject("Config").AddComponent<Config>();
 		new GameObject("TextManager").AddComponent<TextManager>();
 		new GameObject("SaveManager").AddComponent<SaveManager>();
-		new GameObject("MusicController").AddComponent<MusicController>();
+		MusicController music = new GameObject("MusicController").AddComponent<MusicController>();
+		music.m_sources = new AudioClip[] { Clip("music_menu"), Clip("music_game") };
 		new GameObject("MenuSounds").AddComponent<MenuSounds>();
 		new GameObject("QualitySetter").AddComponent<QualitySetter>();
 		new GameObject("ZenmetorAdIntegration").AddComponent<Zenmetor.Burstly.Burstly>();
 		new GameObject("Intro").AddComponent<Intro>();
+	}
+
+	/// <summary>
+	/// A blank one-second clip in place of the scene's sound asset.
+	/// </summary>
+	private static AudioClip Clip(string name)
+	{
+		return AudioClip.Create(name, 44100, 1, 44100, false, false);
 	}
 
 	private static void BuildMenu()

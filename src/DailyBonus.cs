@@ -121,6 +121,14 @@ public class DailyBonus : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// The save data holds the count of consecutive days.
+	/// </summary>
+	void OnLoadSaveData(string saveData)
+	{
+		int.TryParse(saveData, out _consequtiveDays);
+	}
+	
 	void ResetAndStartPending()
 	{
 		_pending = false;

@@ -1,18 +1,26 @@
 /// <summary>
-/// One logger of type T for the whole program; messages below Level are dropped.
+/// The levels a message is logged at: a message is shown while its level is not above the
+/// logger's; a message at Disabled is never shown.
+/// </summary>
+public class LoggerSingleton
+{
+	public enum Level
+	{
+		Disabled,
+		Error,
+		Info,
+		Full,
+	}
+}
+
+/// <summary>
+/// One logger of type T for the whole program.
 /// </summary>
 public class LoggerSingleton<T> where T : LoggerSingleton<T>, new()
 {
-	public enum LogLevel
-	{
-		Debug,
-		Warning,
-		Error,
-	}
-
 	private static T m_Instance;
 
-	public LogLevel Level = LogLevel.Debug;
+	public static LoggerSingleton.Level level = LoggerSingleton.Level.Info;
 
 	public static T Instance
 	{
@@ -24,16 +32,20 @@ public class LoggerSingleton<T> where T : LoggerSingleton<T>, new()
 		}
 	}
 
+	public static void debug(object sender, string message, LoggerSingleton.Level messageLevel)
+	{
+		if (messageLevel != LoggerSingleton.Level.Disabled && messageLevel <= level)
+			global::Debug.Log(sender.GetType().Name + ": " + message);
+	}
+
 	public void Debug(string message)
 	{
-		if (Level <= LogLevel.Debug)
-			global::Debug.Log(message);
+		debug(this, message, LoggerSingleton.Level.Info);
 	}
 
 	public void Warning(string message)
 	{
-		if (Level <= LogLevel.Warning)
-			global::Debug.LogWarning(message);
+		global::Debug.LogWarning(message);
 	}
 
 	public void Error(string message)

@@ -53,7 +53,7 @@ public static class GServeExample
 		
 		IUserIdentity found = Run("alice finds bob" + tag, one.CreateFindUserByNickRequest(alice, "bob" + tag), r => Nick(r.user)).user;
 		Run("alice finds nobody" + tag, one.CreateFindUserByNickRequest(alice, "nobody" + tag), r => Nick(r.user));
-		Run("alice invites bob", one.CreateSendFriendshipInvitationRequest(alice, found, "be my wingman"), r => one.friendshipStatuses[(UserIdentity)found].ToString());
+		Run("alice invites bob", one.CreateSendFriendshipInvitationRequest(alice, found, "be my wingman"), r => "");
 		Run("alice's outgoing invitations", one.CreateOutgoingFriendshipInvitationsRequest(alice), r => string.Join(", ", Array.ConvertAll(r.invitations, i => Nick(i.alien) + " \"" + i.data.text + "\"")));
 		received = Run("bob receives messages", two.CreateReceiveMessagesRequest(bob), r => Text(r.messages));
 		Run("bob accepts the invitation", two.CreateAcceptFriendshipInvitationRequest(bob, received.messages[0]), r => two.friendshipStatuses[(UserIdentity)received.messages[0].sender].ToString());
@@ -81,10 +81,12 @@ public static class GServeExample
 	/// </summary>
 	private static T Finish<T>(string what, T request, Func<T, string> result) where T : IRequest
 	{
-		while (request.status == RequestStatus.NotStarted || request.status == RequestStatus.Pending)
+		while (request.status == RequestStatus.Created || request.status == RequestStatus.InProgress)
 			Thread.Sleep(10);
-		bool success = request.status == RequestStatus.Success;
-		Console.WriteLine(what + ": " + (success ? "Success " + result(request) : "Failed " + request.failureCode + " (" + request.failureDetails + ")"));
+		if (request.status == RequestStatus.Success)
+			Console.WriteLine((what + ": Success " + result(request)).TrimEnd());
+		else
+			Console.WriteLine(what + ": " + request.status + " " + request.failureCode + " (" + request.failureDetails + ")");
 		return request;
 	}
 	

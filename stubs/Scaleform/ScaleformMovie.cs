@@ -46,6 +46,8 @@ public class ScaleformMovie : MonoBehaviour
 			return (bool)arg ? "true" : "false";
 		if (arg is string)
 			return (string)arg;
+		if (arg is DictionaryEntry)
+			return Format(((DictionaryEntry)arg).Key) + ": " + Format(((DictionaryEntry)arg).Value);
 		IEnumerable list = arg as IEnumerable;
 		if (list != null)
 		{

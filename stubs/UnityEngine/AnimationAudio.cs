@@ -73,13 +73,14 @@ namespace UnityEngine
 				if (m_states == null)
 				{
 					m_states = new List<AnimationState>();
-					if (clip != null && !m_clips.Contains(clip))
-					{
-						m_clips.Add(clip);
-						m_clipNames.Add(clip.name);
-					}
 					for (int i = 0; i < m_clips.Count; i++)
 						m_states.Add(NewState(m_clips[i], m_clipNames[i]));
+				}
+				if (clip != null && !m_clips.Contains(clip))
+				{
+					m_clips.Add(clip);
+					m_clipNames.Add(clip.name);
+					m_states.Add(NewState(clip, clip.name));
 				}
 				return m_states;
 			}

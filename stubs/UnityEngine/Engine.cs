@@ -21,6 +21,7 @@ namespace UnityEngine
 		private static readonly Dictionary<KeyValuePair<Type, string>, List<MethodInfo>> s_methods = new Dictionary<KeyValuePair<Type, string>, List<MethodInfo>>();
 
 		internal static bool InFrame;
+		private static bool s_loading;
 		internal static string PendingLevel;
 		internal static string LoadedLevelName = "";
 		internal static int LoadedLevel = -1;
@@ -198,7 +199,7 @@ namespace UnityEngine
 			{
 				string level = PendingLevel;
 				PendingLevel = null;
-				LoadLevelNow(level);
+				LoadLevel(level);
 			}
 		}
 
@@ -208,12 +209,23 @@ namespace UnityEngine
 			Components.RemoveAll(c => c.m_destroyed);
 		}
 
+		/// <summary>
+		/// During a frame, or while a scene is being built, the load waits until that ends.
+		/// </summary>
 		internal static void LoadLevel(string name)
 		{
-			if (InFrame)
+			if (InFrame || s_loading)
+			{
 				PendingLevel = name;
-			else
-				LoadLevelNow(name);
+				return;
+			}
+			LoadLevelNow(name);
+			while (PendingLevel != null)
+			{
+				string level = PendingLevel;
+				PendingLevel = null;
+				LoadLevelNow(level);
+			}
 		}
 
 		private static void LoadLevelNow(string name)
@@ -231,22 +243,28 @@ namespace UnityEngine
 			LoadedLevelName = name;
 			LoadedLevel = SceneOrder.IndexOf(name);
 			LevelLoadTime = Time;
+			s_loading = true;
 			try
 			{
 				builder();
+				foreach (Component c in Components.ToArray())
+					if (c is MonoBehaviour && c.IsRunning)
+						Send(c, "OnLevelWasLoaded", LoadedLevel, true);
 			}
 			catch (Exception e)
 			{
 				Report(e);
 			}
-			foreach (Component c in Components.ToArray())
-				if (c is MonoBehaviour && c.IsRunning)
-					Send(c, "OnLevelWasLoaded", LoadedLevel, true);
+			finally
+			{
+				s_loading = false;
+			}
 		}
 
 		internal static void Reset()
 		{
 			InFrame = false;
+			s_loading = false;
 			foreach (GameObject go in Objects.ToArray())
 				if (!go.m_destroyed && go.transform.parent == null)
 					go.DestroyNow();

@@ -253,91 +253,37 @@ namespace UnityEngine
 		public const int DefaultRaycastLayers = ~(1 << 2);
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
-		public static bool Raycast(Vector3 origin, Vector3 direction)
-		{
-			RaycastHit hit;
-			return Raycast(new Ray(origin, direction), out hit, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance)
-		{
-			RaycastHit hit;
-			return Raycast(new Ray(origin, direction), out hit, distance, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask)
+		public static bool Raycast(Vector3 origin, Vector3 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			RaycastHit hit;
 			return Raycast(new Ray(origin, direction), out hit, distance, layerMask);
 		}
 
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
-		{
-			return Raycast(new Ray(origin, direction), out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
-		{
-			return Raycast(new Ray(origin, direction), out hitInfo, distance, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			return Raycast(new Ray(origin, direction), out hitInfo, distance, layerMask);
 		}
 
-		public static bool Raycast(Ray ray)
-		{
-			RaycastHit hit;
-			return Raycast(ray, out hit, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, float distance)
-		{
-			RaycastHit hit;
-			return Raycast(ray, out hit, distance, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, float distance, int layerMask)
+		public static bool Raycast(Ray ray, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			RaycastHit hit;
 			return Raycast(ray, out hit, distance, layerMask);
 		}
 
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
-		{
-			return Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
-		{
-			return Raycast(ray, out hitInfo, distance, DefaultRaycastLayers);
-		}
-
 		/// <summary>
 		/// The nearest hit among enabled colliders of active objects on the mask's layers.
 		/// </summary>
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			RaycastHit[] hits = RaycastAll(ray, distance, layerMask);
 			hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
 			return hits.Length > 0;
 		}
 
-		public static RaycastHit[] RaycastAll(Ray ray)
-		{
-			return RaycastAll(ray, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static RaycastHit[] RaycastAll(Ray ray, float distance)
-		{
-			return RaycastAll(ray, distance, DefaultRaycastLayers);
-		}
-
 		/// <summary>
 		/// Sorted nearest first.
 		/// </summary>
-		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
+		public static RaycastHit[] RaycastAll(Ray ray, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			List<RaycastHit> hits = new List<RaycastHit>();
 			foreach (Collider c in Colliders(layerMask))
@@ -350,12 +296,7 @@ namespace UnityEngine
 			return hits.ToArray();
 		}
 
-		public static Collider[] OverlapSphere(Vector3 position, float radius)
-		{
-			return OverlapSphere(position, radius, -1);
-		}
-
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
+		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1)
 		{
 			List<Collider> found = new List<Collider>();
 			foreach (Collider c in Colliders(layerMask))

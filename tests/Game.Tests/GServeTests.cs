@@ -151,7 +151,7 @@ public class GServeTests : IDisposable
 	private static T Wait<T>(T request) where T : IRequest
 	{
 		DateTime end = DateTime.UtcNow.AddSeconds(10);
-		while ((request.status == RequestStatus.NotStarted || request.status == RequestStatus.Pending) && DateTime.UtcNow < end)
+		while ((request.status == RequestStatus.Created || request.status == RequestStatus.InProgress) && DateTime.UtcNow < end)
 			Thread.Sleep(5);
 		return request;
 	}

@@ -26,7 +26,8 @@ namespace Zenmetor.AsyncNetworking
         Failure = 3,
         Cancelled = 4,
 
-        // The same statuses under the names that Request and CompositeRequest use.
+        // The same statuses under Request's names, the full set with Cancelled that callers use,
+        // and under the names that CompositeRequest first used.
         Created = NotStarted,
         InProgress = Pending,
         Failed = Failure,
