@@ -1,8 +1,9 @@
 using UnityEngine;
-using Xunit;
 
 namespace Game.Tests
 {
+	using Xunit;
+
 	public class BootTests
 	{
 		[Fact]

@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using Xunit;
 using Zenmetor.AsyncNetworking;
 using Zenmetor.AsyncNetworking.GServe;
+
+namespace Game.Tests;
+
+using Xunit;
 
 public class GServeTests : IDisposable
 {

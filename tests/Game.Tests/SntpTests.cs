@@ -3,6 +3,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using GalsaVio.Components.SNTP;
+
+namespace Game.Tests;
+
 using Xunit;
 
 public class SntpTests
@@ -12,7 +15,7 @@ public class SntpTests
 	{
 		SntpServer server = new SntpServer();
 		int port = server.Start(0);
-		Environment.SetEnvironmentVariable(SNTP_Test_Script.SERVER_SETTING, "127.0.0.1:" + port);
+		System.Environment.SetEnvironmentVariable(SNTP_Test_Script.SERVER_SETTING, "127.0.0.1:" + port);
 		try
 		{
 			DateTime trueTime = DateTime.MinValue;
@@ -29,7 +32,7 @@ public class SntpTests
 		}
 		finally
 		{
-			Environment.SetEnvironmentVariable(SNTP_Test_Script.SERVER_SETTING, null);
+			System.Environment.SetEnvironmentVariable(SNTP_Test_Script.SERVER_SETTING, null);
 			server.Stop();
 		}
 	}
