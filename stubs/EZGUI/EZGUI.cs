@@ -23,26 +23,12 @@ public class EZTransitionList
 
 public class SpriteText : MonoBehaviour
 {
-	public string text = "";
-	public Color color = Color.white;
-
-	public string Text
-	{
-		get { return text; }
-		set { text = value; }
-	}
-
-	public void SetColor(Color c)
-	{
-		color = c;
-	}
 }
 
 public class UIButton : MonoBehaviour
 {
 	private readonly List<EZInputDelegate> m_inputDelegates = new List<EZInputDelegate>();
 	private bool m_controlIsEnabled = true;
-	public string text = "";
 
 	/// <summary>
 	/// A disabled control ignores taps.
@@ -53,20 +39,9 @@ public class UIButton : MonoBehaviour
 		set { m_controlIsEnabled = value; }
 	}
 
-	public string Text
-	{
-		get { return text; }
-		set { text = value; }
-	}
-
 	public void AddInputDelegate(EZInputDelegate del)
 	{
 		m_inputDelegates.Add(del);
-	}
-
-	public void RemoveInputDelegate(EZInputDelegate del)
-	{
-		m_inputDelegates.Remove(del);
 	}
 
 	/// <summary>

@@ -4,21 +4,13 @@ namespace PlayHaven
 {
 	public class Error
 	{
-		public int code;
-		public string description;
 	}
 
 	public class Purchase
 	{
-		public string productIdentifier;
-		public int quantity;
-		public string receipt;
 	}
 
 	public class Reward
 	{
-		public string name;
-		public int quantity;
-		public string receipt;
 	}
 }

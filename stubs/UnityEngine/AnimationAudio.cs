@@ -1,8 +1,7 @@
-// Stand-in for the engine's legacy Animation and its clips and states, and for AudioSource,
-// AudioClip and AudioListener. They keep their state (clip, time, speed, playing) and advance it
-// with the frame loop; nothing moves on screen and no sound is made.
+// Stand-in for the engine's legacy Animation and its clips and states, and for AudioSource and
+// AudioClip. They keep their state (clip, time, speed, playing) and advance it with the frame
+// loop; nothing moves on screen and no sound is made.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,8 +9,6 @@ namespace UnityEngine
 	public enum WrapMode
 	{
 		Default = 0,
-		Once = 1,
-		Clamp = 1,
 		Loop = 2,
 		PingPong = 4,
 		ClampForever = 8,
@@ -29,7 +26,6 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length;
-		public float frameRate = 30f;
 		public WrapMode wrapMode = WrapMode.Default;
 	}
 
@@ -40,23 +36,17 @@ namespace UnityEngine
 		public bool enabled;
 		public float time;
 		public float speed = 1f;
-		public float weight;
 		public int layer;
 		public WrapMode wrapMode;
 
 		public float length { get { return clip.length; } }
-		public float normalizedTime
-		{
-			get { return clip.length > 0f ? time / clip.length : 0f; }
-			set { time = value * clip.length; }
-		}
 	}
 
 	/// <summary>
 	/// Plays clips by name. A playing state's time advances by deltaTime times its speed; a state
 	/// that does not loop stops (and rewinds) at its clip's end, ClampForever holds the end.
 	/// </summary>
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
 		public bool playAutomatically = true;
@@ -117,50 +107,6 @@ namespace UnityEngine
 			}
 		}
 
-		public IEnumerator GetEnumerator()
-		{
-			return States.ToArray().GetEnumerator();
-		}
-
-		public void AddClip(AnimationClip clip, string newName)
-		{
-			m_clips.Add(clip);
-			m_clipNames.Add(newName);
-			AnimationState old = this[newName];
-			if (old != null)
-				States.Remove(old);
-			States.Add(NewState(clip, newName));
-		}
-
-		public void RemoveClip(string clipName)
-		{
-			AnimationState s = this[clipName];
-			if (s != null)
-				States.Remove(s);
-		}
-
-		public AnimationClip GetClip(string name)
-		{
-			AnimationState s = this[name];
-			return s != null ? s.clip : null;
-		}
-
-		public int GetClipCount()
-		{
-			return States.Count;
-		}
-
-		public bool IsPlaying(string name)
-		{
-			AnimationState s = this[name];
-			return s != null && s.enabled;
-		}
-
-		public bool Play()
-		{
-			return clip != null && Play(clip.name);
-		}
-
 		public bool Play(string animation)
 		{
 			return Play(animation, PlayMode.StopSameLayer);
@@ -180,51 +126,7 @@ namespace UnityEngine
 			if (!state.enabled)
 				state.time = 0f;
 			state.enabled = true;
-			state.weight = 1f;
 			return true;
-		}
-
-		/// <summary>
-		/// No blending is shown, so a cross-fade plays the clip at once.
-		/// </summary>
-		public void CrossFade(string animation)
-		{
-			Play(animation);
-		}
-
-		public void CrossFade(string animation, float fadeLength)
-		{
-			Play(animation);
-		}
-
-		public void CrossFade(string animation, float fadeLength, PlayMode mode)
-		{
-			Play(animation, mode);
-		}
-
-		public void Stop()
-		{
-			foreach (AnimationState s in States)
-			{
-				s.enabled = false;
-				s.time = 0f;
-			}
-		}
-
-		public void Stop(string name)
-		{
-			AnimationState s = this[name];
-			if (s != null)
-			{
-				s.enabled = false;
-				s.time = 0f;
-			}
-		}
-
-		public void Rewind()
-		{
-			foreach (AnimationState s in States)
-				s.time = 0f;
 		}
 
 		private void OnEnable()
@@ -256,7 +158,6 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		public int samples;
-		public int channels = 1;
 		public int frequency = 44100;
 
 		public float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
@@ -266,7 +167,6 @@ namespace UnityEngine
 			AudioClip c = new AudioClip();
 			c.m_name = name;
 			c.samples = lengthSamples;
-			c.channels = channels;
 			c.frequency = frequency;
 			return c;
 		}
@@ -276,7 +176,6 @@ namespace UnityEngine
 	{
 		Logarithmic = 0,
 		Linear = 1,
-		Custom = 2,
 	}
 
 	/// <summary>
@@ -289,7 +188,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
 		public bool playOnAwake = true;
 		public bool ignoreListenerPause;
 		public bool bypassEffects;
@@ -320,36 +218,6 @@ namespace UnityEngine
 			m_playing = false;
 		}
 
-		/// <summary>
-		/// A one-shot plays over the current clip and changes none of its state.
-		/// </summary>
-		public void PlayOneShot(AudioClip clip)
-		{
-		}
-
-		public void PlayOneShot(AudioClip clip, float volumeScale)
-		{
-		}
-
-		/// <summary>
-		/// A temporary object holds the playing clip and is destroyed when the clip ends.
-		/// </summary>
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
-		{
-			PlayClipAtPoint(clip, position, 1f);
-		}
-
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
-		{
-			GameObject go = new GameObject("One shot audio");
-			go.transform.position = position;
-			AudioSource source = go.AddComponent<AudioSource>();
-			source.clip = clip;
-			source.volume = volume;
-			source.Play();
-			Object.Destroy(go, clip != null ? clip.length : 0f);
-		}
-
 		private void OnEnable()
 		{
 			if (playOnAwake && !m_played)
@@ -378,11 +246,5 @@ namespace UnityEngine
 					Stop();
 			}
 		}
-	}
-
-	public class AudioListener : Behaviour
-	{
-		public static float volume = 1f;
-		public static bool pause;
 	}
 }

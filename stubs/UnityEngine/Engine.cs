@@ -27,10 +27,6 @@ namespace UnityEngine
 		internal static int LoadedLevel = -1;
 		internal static int FrameCount;
 		internal static double Time;
-		internal static double RealTime;
-		internal static double LevelLoadTime;
-		internal static float DeltaTime = Step;
-		internal static float TimeScale = 1f;
 
 		/// <summary>
 		/// Methods of that name with no or one parameter, the most derived type's first.
@@ -106,9 +102,7 @@ namespace UnityEngine
 				return;
 			InFrame = true;
 			FrameCount++;
-			DeltaTime = Step * TimeScale;
-			Time += DeltaTime;
-			RealTime += Step;
+			Time += Step;
 			try
 			{
 				Phase(null);
@@ -117,7 +111,7 @@ namespace UnityEngine
 				StepCoroutines();
 				foreach (Component c in Components.ToArray())
 					if (c.IsRunning)
-						c.Tick(DeltaTime);
+						c.Tick(Step);
 				Phase("LateUpdate");
 				Phase("OnGUI");
 			}
@@ -242,7 +236,6 @@ namespace UnityEngine
 			Compact();
 			LoadedLevelName = name;
 			LoadedLevel = SceneOrder.IndexOf(name);
-			LevelLoadTime = Time;
 			s_loading = true;
 			try
 			{
@@ -279,10 +272,6 @@ namespace UnityEngine
 			LoadedLevel = -1;
 			FrameCount = 0;
 			Time = 0;
-			RealTime = 0;
-			LevelLoadTime = 0;
-			DeltaTime = Step;
-			TimeScale = 1f;
 			Resources.s_cache.Clear();
 			PlayerPrefs.s_file = null;
 		}
@@ -296,20 +285,15 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour m_owner;
-		internal IEnumerator m_routine;
-		internal string m_methodName;
-		internal bool m_isInvoke;
 		internal bool m_done;
 		internal int m_lastFrame;
 		private readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
 		private double m_waitUntil = -1;
 		private Coroutine m_waitFor;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			m_owner = owner;
-			m_routine = routine;
-			m_methodName = methodName;
 			m_stack.Push(routine);
 		}
 
@@ -370,12 +354,5 @@ namespace UnityEngine
 		{
 			m_seconds = seconds;
 		}
-	}
-
-	/// <summary>
-	/// Waits one frame, like null.
-	/// </summary>
-	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the engine's object model: Object (a destroyed one equals null), GameObject,
-// Component, Behaviour, MonoBehaviour (coroutines, Invoke), ScriptableObject, messages and the
+// Component, Behaviour, MonoBehaviour (coroutines), ScriptableObject, messages and the
 // script attributes.
 using System;
 using System.Collections;
@@ -25,7 +25,6 @@ namespace UnityEngine
 		public string name
 		{
 			get { Component c = this as Component; return c != null ? c.gameObject.m_name : m_name; }
-			set { Component c = this as Component; if (c != null) c.gameObject.m_name = value; else m_name = value; }
 		}
 
 		public int GetInstanceID()
@@ -63,11 +62,6 @@ namespace UnityEngine
 		public override int GetHashCode()
 		{
 			return m_instanceID;
-		}
-
-		public override string ToString()
-		{
-			return name + " (" + GetType().FullName + ")";
 		}
 
 		/// <summary>
@@ -123,31 +117,16 @@ namespace UnityEngine
 			return result;
 		}
 
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			return (T[])FindObjectsOfType(typeof(T));
-		}
-
 		public static Object FindObjectOfType(Type type)
 		{
 			Object[] all = FindObjectsOfType(type);
 			return all.Length > 0 ? all[0] : null;
 		}
 
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
-		}
-
 		public static Object Instantiate(Object original)
 		{
 			Transform t = Source(original);
 			return t != null ? Clone(original, t.position, t.rotation) : Copy(original);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Source(original) != null ? Clone(original, position, rotation) : Copy(original);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
@@ -271,18 +250,8 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name) : this(name, false)
 		{
-		}
-
-		public GameObject(string name, params Type[] components) : this(name, false)
-		{
-			foreach (Type t in components)
-				AddComponent(t);
 		}
 
 		/// <summary>
@@ -309,22 +278,8 @@ namespace UnityEngine
 		{
 			get { return m_activeSelf && !m_isAsset && (m_transform.m_parent == null || m_transform.m_parent.gameObject.activeInHierarchy); }
 		}
-		/// <summary>
-		/// The engine's older name: reads activeInHierarchy, sets activeSelf.
-		/// </summary>
-		public bool active
-		{
-			get { return activeInHierarchy; }
-			set { SetActive(value); }
-		}
 
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public void SetActive(bool value)
 		{
@@ -345,11 +300,6 @@ namespace UnityEngine
 				child.gameObject.RefreshActive();
 		}
 
-		public bool CompareTag(string tag)
-		{
-			return this.tag == tag;
-		}
-
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)AddComponent(typeof(T));
@@ -362,9 +312,8 @@ namespace UnityEngine
 		public Component AddComponent(Type componentType)
 		{
 			foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type t in new Type[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-					if (t != null && !t.IsAbstract && GetComponent(t) == null)
-						AddComponent(t);
+				if (req.m_Type0 != null && !req.m_Type0.IsAbstract && GetComponent(req.m_Type0) == null)
+					AddComponent(req.m_Type0);
 			Component c = AddComponentInternal(componentType);
 			c.RefreshState();
 			return c;
@@ -396,14 +345,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_components)
-				if (c.GetType().Name == type && !c.m_destroyed)
-					return c;
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return (T[])(object)GetComponents(typeof(T));
@@ -411,7 +352,7 @@ namespace UnityEngine
 
 		public Component[] GetComponents(Type type)
 		{
-			return Collect(type, false, false);
+			return Collect(type, false);
 		}
 
 		public T GetComponentInChildren<T>()
@@ -424,45 +365,30 @@ namespace UnityEngine
 		/// </summary>
 		public Component GetComponentInChildren(Type type)
 		{
-			Component[] all = Collect(type, true, false);
+			Component[] all = Collect(type, true);
 			return all.Length > 0 ? all[0] : null;
 		}
 
-		public T[] GetComponentsInChildren<T>()
-		{
-			return GetComponentsInChildren<T>(false);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			return (T[])(object)Collect(typeof(T), true, includeInactive);
-		}
-
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-		{
-			return Collect(type, true, includeInactive);
-		}
-
-		private Component[] Collect(Type type, bool children, bool includeInactive)
+		private Component[] Collect(Type type, bool children)
 		{
 			List<Component> found = new List<Component>();
-			Collect(type, children, includeInactive, found);
+			Collect(type, children, found);
 			Array result = Array.CreateInstance(type, found.Count);
 			for (int i = 0; i < found.Count; i++)
 				result.SetValue(found[i], i);
 			return result as Component[] ?? found.ToArray();
 		}
 
-		private void Collect(Type type, bool children, bool includeInactive, List<Component> found)
+		private void Collect(Type type, bool children, List<Component> found)
 		{
-			if (children && !includeInactive && !activeInHierarchy)
+			if (children && !activeInHierarchy)
 				return;
 			foreach (Component c in m_components)
 				if (type.IsInstanceOfType(c) && !c.m_destroyed)
 					found.Add(c);
 			if (children)
 				foreach (Transform child in m_transform.m_children)
-					child.gameObject.Collect(type, true, includeInactive, found);
+					child.gameObject.Collect(type, true, found);
 		}
 
 		public void SendMessage(string methodName, SendMessageOptions options)
@@ -483,11 +409,6 @@ namespace UnityEngine
 						received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Console.Error.WriteLine("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			BroadcastMessage(methodName, null, options);
 		}
 
 		/// <summary>
@@ -523,17 +444,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static GameObject FindWithTag(string tag)
-		{
-			GameObject[] all = FindGameObjectsWithTag(tag);
-			return all.Length > 0 ? all[0] : null;
-		}
-
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			return FindWithTag(tag);
-		}
-
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> found = new List<GameObject>();
@@ -564,14 +474,9 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return m_gameObject; } }
 		public Transform transform { get { return m_gameObject.transform; } }
-		public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
-
-		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		internal virtual bool IsEnabled { get { return true; } }
@@ -631,19 +536,10 @@ namespace UnityEngine
 
 		public bool CompareTag(string tag) { return m_gameObject.tag == tag; }
 		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
-		public Component[] GetComponents(Type type) { return m_gameObject.GetComponents(type); }
-		public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(); }
 		public Component GetComponentInChildren(Type type) { return m_gameObject.GetComponentInChildren(type); }
-		public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return m_gameObject.GetComponentsInChildren(type, includeInactive); }
 
 		public void SendMessage(string methodName, SendMessageOptions options) { m_gameObject.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_gameObject.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, options); }
 		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_gameObject.BroadcastMessage(methodName, parameter, options); }
 	}
 
@@ -662,40 +558,18 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout = true;
-
-		public static void print(object message)
-		{
-			Console.WriteLine(message);
-		}
-
 		/// <summary>
 		/// Runs the routine to its first yield now; the frame loop resumes it. An inactive object
 		/// cannot start one.
 		/// </summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			return Start(routine, null, false);
+			return Start(routine);
 		}
 
-		public Coroutine StartCoroutine(string methodName)
+		private Coroutine Start(IEnumerator routine)
 		{
-			return StartCoroutine(methodName, null);
-		}
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			foreach (MethodInfo m in Engine.FindMethods(GetType(), methodName))
-				if (typeof(IEnumerator).IsAssignableFrom(m.ReturnType) && m.GetParameters().Length == (value != null ? 1 : 0))
-					return Start((IEnumerator)m.Invoke(this, value != null ? new object[] { value } : null), methodName, false);
-			Console.Error.WriteLine("Coroutine '" + methodName + "' couldn't be started!");
-			return null;
-		}
-
-		private Coroutine Start(IEnumerator routine, string methodName, bool isInvoke)
-		{
-			Coroutine co = new Coroutine(this, routine, methodName);
-			co.m_isInvoke = isInvoke;
+			Coroutine co = new Coroutine(this, routine);
 			if (!gameObject.activeInHierarchy)
 			{
 				Console.Error.WriteLine("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
@@ -708,71 +582,13 @@ namespace UnityEngine
 				Engine.Coroutines.Add(co);
 			return co;
 		}
-
-		private void Stop(Predicate<Coroutine> match)
-		{
-			foreach (Coroutine co in Engine.Coroutines)
-				if ((object)co.m_owner == this && match(co))
-					co.m_done = true;
-		}
-
-		public void StopCoroutine(string methodName) { Stop(co => !co.m_isInvoke && co.m_methodName == methodName); }
-		public void StopCoroutine(IEnumerator routine) { Stop(co => co.m_routine == routine); }
-		public void StopCoroutine(Coroutine routine) { Stop(co => co == routine); }
-		public void StopAllCoroutines() { Stop(co => !co.m_isInvoke); }
-
-		public void Invoke(string methodName, float time)
-		{
-			Start(InvokeRoutine(methodName, time, -1f), methodName, true);
-		}
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			Start(InvokeRoutine(methodName, time, repeatRate), methodName, true);
-		}
-
-		public void CancelInvoke() { Stop(co => co.m_isInvoke); }
-		public void CancelInvoke(string methodName) { Stop(co => co.m_isInvoke && co.m_methodName == methodName); }
-
-		public bool IsInvoking(string methodName)
-		{
-			foreach (Coroutine co in Engine.Coroutines)
-				if ((object)co.m_owner == this && co.m_isInvoke && !co.m_done && co.m_methodName == methodName)
-					return true;
-			return false;
-		}
-
-		private IEnumerator InvokeRoutine(string methodName, float time, float repeatRate)
-		{
-			yield return new WaitForSeconds(time);
-			while (true)
-			{
-				Engine.Message(this, methodName);
-				if (repeatRate < 0f)
-					yield break;
-				yield return new WaitForSeconds(repeatRate);
-			}
-		}
 	}
 
 	/// <summary>
-	/// A data object outside the scene; CreateInstance runs its Awake and OnEnable.
+	/// A data object outside the scene.
 	/// </summary>
 	public class ScriptableObject : Object
 	{
-		public static ScriptableObject CreateInstance(Type type)
-		{
-			ScriptableObject so = (ScriptableObject)Activator.CreateInstance(type, true);
-			so.m_name = "";
-			Engine.Message(so, "Awake");
-			Engine.Message(so, "OnEnable");
-			return so;
-		}
-
-		public static T CreateInstance<T>() where T : ScriptableObject
-		{
-			return (T)CreateInstance(typeof(T));
-		}
 	}
 
 	public class MissingComponentException : Exception
@@ -786,12 +602,8 @@ namespace UnityEngine
 	public sealed class RequireComponent : Attribute
 	{
 		public Type m_Type0;
-		public Type m_Type1;
-		public Type m_Type2;
 
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
 	}
 
 	/// <summary>
@@ -816,11 +628,6 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute
 	{
 	}
 }

@@ -1,40 +1,16 @@
-// Stand-in for the engine's physics: colliders as world-space boxes, rigidbodies that keep their
-// state, and Physics queries (Raycast, RaycastAll, OverlapSphere) tested against those boxes.
-// No body is simulated.
+// Stand-in for the engine's physics: colliders as world-space boxes and Physics queries (Raycast,
+// RaycastAll) tested against those boxes. No body is simulated.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode
-	{
-		Force = 0,
-		Impulse = 1,
-		VelocityChange = 2,
-		Acceleration = 5,
-	}
-
 	/// <summary>
 	/// Its world bounds are a unit box at its transform, scaled by it.
 	/// </summary>
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
-
-		public Rigidbody attachedRigidbody
-		{
-			get
-			{
-				for (Transform t = transform; t != null; t = t.parent)
-				{
-					Rigidbody r = t.GetComponent<Rigidbody>();
-					if (r != null)
-						return r;
-				}
-				return null;
-			}
-		}
 
 		public virtual Bounds bounds
 		{
@@ -44,11 +20,6 @@ namespace UnityEngine
 		internal static Vector3 Abs(Vector3 v)
 		{
 			return new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z));
-		}
-
-		internal static float MaxAbs(Vector3 v)
-		{
-			return Math.Max(Math.Abs(v.x), Math.Max(Math.Abs(v.y), Math.Abs(v.z)));
 		}
 
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
@@ -61,28 +32,6 @@ namespace UnityEngine
 				return false;
 			hitInfo = new RaycastHit(this, ray.GetPoint(d), d, box);
 			return true;
-		}
-	}
-
-	public class BoxCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public Vector3 size = Vector3.one;
-
-		public override Bounds bounds
-		{
-			get { return new Bounds(transform.TransformPoint(center), Abs(Vector3.Scale(size, transform.lossyScale))); }
-		}
-	}
-
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-
-		public override Bounds bounds
-		{
-			get { float r = radius * MaxAbs(transform.lossyScale); return new Bounds(transform.TransformPoint(center), Vector3.one * 2f * r); }
 		}
 	}
 
@@ -108,94 +57,23 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshCollider : Collider
-	{
-	}
-
-	/// <summary>
-	/// Keeps velocity and mass; forces change the velocity. Nothing moves it.
-	/// </summary>
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
-		public Vector3 angularVelocity;
-		public float mass = 1f;
-		public float drag;
-		public float angularDrag = 0.05f;
-		public bool useGravity = true;
-		public bool isKinematic;
-		public bool freezeRotation;
-		public bool detectCollisions = true;
-
-		public void AddForce(Vector3 force)
-		{
-			AddForce(force, ForceMode.Force);
-		}
-
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			if (isKinematic)
-				return;
-			switch (mode)
-			{
-				case ForceMode.Force: velocity += force * (Time.fixedDeltaTime / mass); break;
-				case ForceMode.Impulse: velocity += force / mass; break;
-				case ForceMode.VelocityChange: velocity += force; break;
-				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-			}
-		}
-
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
-		{
-			Vector3 d = transform.position - explosionPosition;
-			float m = d.magnitude;
-			if (explosionRadius > 0f && m > explosionRadius)
-				return;
-			float falloff = explosionRadius > 0f ? 1f - m / explosionRadius : 1f;
-			AddForce((m > 0f ? d / m : Vector3.up) * explosionForce * falloff, ForceMode.Impulse);
-		}
-
-		public void Sleep()
-		{
-			velocity = Vector3.zero;
-			angularVelocity = Vector3.zero;
-		}
-
-		public void WakeUp()
-		{
-		}
-	}
-
-	public struct ContactPoint
-	{
-		public Vector3 point;
-		public Vector3 normal;
-		public Collider thisCollider;
-		public Collider otherCollider;
 	}
 
 	public class Collision
 	{
-		public Collider collider;
-		public Vector3 relativeVelocity;
-		public ContactPoint[] contacts = new ContactPoint[0];
-
-		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 	}
 
 	public struct RaycastHit
 	{
 		private Collider m_collider;
-		public Vector3 point;
 		public Vector3 normal;
 		public float distance;
 
 		internal RaycastHit(Collider collider, Vector3 point, float distance, Bounds box)
 		{
 			m_collider = collider;
-			this.point = point;
 			this.distance = distance;
 			// The normal is the box face the point lies on.
 			Vector3 rel = point - box.center, ext = box.extents;
@@ -212,7 +90,6 @@ namespace UnityEngine
 
 		public Collider collider { get { return m_collider; } }
 		public Transform transform { get { return m_collider != null ? m_collider.transform : null; } }
-		public Rigidbody rigidbody { get { return m_collider != null ? m_collider.attachedRigidbody : null; } }
 	}
 
 	/// <summary>
@@ -222,12 +99,6 @@ namespace UnityEngine
 	public struct LayerMask
 	{
 		private static readonly List<string> s_names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "", "", "" };
-		private int m_Mask;
-
-		public int value { get { return m_Mask; } set { m_Mask = value; } }
-
-		public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
-		public static implicit operator LayerMask(int intVal) { LayerMask m = new LayerMask(); m.m_Mask = intVal; return m; }
 
 		public static int NameToLayer(string layerName)
 		{
@@ -241,34 +112,11 @@ namespace UnityEngine
 			s_names.Add(layerName);
 			return s_names.Count - 1;
 		}
-
-		public static string LayerToName(int layer)
-		{
-			return layer >= 0 && layer < s_names.Count ? s_names[layer] : "";
-		}
 	}
 
 	public static class Physics
 	{
 		public const int DefaultRaycastLayers = ~(1 << 2);
-		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(new Ray(origin, direction), out hit, distance, layerMask);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(new Ray(origin, direction), out hitInfo, distance, layerMask);
-		}
-
-		public static bool Raycast(Ray ray, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(ray, out hit, distance, layerMask);
-		}
 
 		/// <summary>
 		/// The nearest hit among enabled colliders of active objects on the mask's layers.
@@ -294,21 +142,6 @@ namespace UnityEngine
 			}
 			hits.Sort((a, b) => a.distance.CompareTo(b.distance));
 			return hits.ToArray();
-		}
-
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1)
-		{
-			List<Collider> found = new List<Collider>();
-			foreach (Collider c in Colliders(layerMask))
-			{
-				Bounds b = c.bounds;
-				Vector3 lo = b.min, hi = b.max, closest = Vector3.zero;
-				for (int i = 0; i < 3; i++)
-					closest[i] = Mathf.Clamp(position[i], lo[i], hi[i]);
-				if ((closest - position).sqrMagnitude <= radius * radius)
-					found.Add(c);
-			}
-			return found.ToArray();
 		}
 
 		private static List<Collider> Colliders(int layerMask)

@@ -1,5 +1,5 @@
 // Stand-in for the engine's rendering side: renderers, materials, shaders, textures, cameras,
-// lights, Graphics and Gizmos. They keep the state scripts set and read; nothing is drawn.
+// lights and Gizmos. They keep the state scripts set and read; nothing is drawn.
 using System;
 using System.Collections.Generic;
 
@@ -8,9 +8,7 @@ namespace UnityEngine
 	public enum RenderingPath
 	{
 		UsePlayerSettings = -1,
-		VertexLit = 0,
 		Forward = 1,
-		DeferredLighting = 2,
 	}
 
 	public class Shader : Object
@@ -26,52 +24,30 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// No image is ever loaded, so a texture has no size.
+	/// </summary>
 	public class Texture : Object
 	{
-		internal int m_width;
-		internal int m_height;
-
-		public virtual int width { get { return m_width; } set { m_width = value; } }
-		public virtual int height { get { return m_height; } set { m_height = value; } }
+		public virtual int width { get { return 0; } }
+		public virtual int height { get { return 0; } }
 	}
 
 	public class Texture2D : Texture
 	{
-		private Color[] m_pixels;
-
-		public Texture2D(int width, int height)
-		{
-			m_width = width;
-			m_height = height;
-			m_pixels = new Color[width * height];
-		}
-
-		public void SetPixel(int x, int y, Color color) { m_pixels[y * m_width + x] = color; }
-		public Color GetPixel(int x, int y) { return m_pixels[y * m_width + x]; }
-		public void Apply() { }
 	}
 
 	public class RenderTexture : Texture
 	{
-		public static RenderTexture active;
-		public int depth;
-
-		public RenderTexture(int width, int height, int depth)
-		{
-			m_width = width;
-			m_height = height;
-			this.depth = depth;
-		}
 	}
 
 	/// <summary>
-	/// Properties by name; color and mainTexture are "_Color" and "_MainTex".
+	/// Properties by name.
 	/// </summary>
 	public class Material : Object
 	{
 		private readonly Dictionary<string, object> m_properties = new Dictionary<string, object>();
 		public Shader shader;
-		public int renderQueue;
 
 		public Material(Shader shader)
 		{
@@ -85,18 +61,7 @@ namespace UnityEngine
 			m_properties = new Dictionary<string, object>(source.m_properties);
 		}
 
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-
-		public bool HasProperty(string propertyName) { return m_properties.ContainsKey(propertyName); }
-		public void SetColor(string propertyName, Color color) { m_properties[propertyName] = color; }
-		public Color GetColor(string propertyName) { object v; return m_properties.TryGetValue(propertyName, out v) ? (Color)v : Color.white; }
-		public void SetFloat(string propertyName, float value) { m_properties[propertyName] = value; }
-		public float GetFloat(string propertyName) { object v; return m_properties.TryGetValue(propertyName, out v) ? (float)v : 0f; }
 		public void SetVector(string propertyName, Vector4 vector) { m_properties[propertyName] = vector; }
-		public Vector4 GetVector(string propertyName) { object v; return m_properties.TryGetValue(propertyName, out v) ? (Vector4)v : Vector4.zero; }
-		public void SetTexture(string propertyName, Texture texture) { m_properties[propertyName] = texture; }
-		public Texture GetTexture(string propertyName) { object v; return m_properties.TryGetValue(propertyName, out v) ? (Texture)v : null; }
 	}
 
 	/// <summary>
@@ -106,16 +71,8 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public bool castShadows = true;
-		public bool receiveShadows = true;
 		private Material m_sharedMaterial;
 		private bool m_ownMaterial;
-
-		public Material sharedMaterial
-		{
-			get { return m_sharedMaterial; }
-			set { m_sharedMaterial = value; m_ownMaterial = false; }
-		}
 
 		public Material material
 		{
@@ -128,58 +85,20 @@ namespace UnityEngine
 				}
 				return m_sharedMaterial;
 			}
-			set { sharedMaterial = value; }
 		}
-
-		public Material[] materials
-		{
-			get { return new Material[] { material }; }
-			set { material = value.Length > 0 ? value[0] : null; }
-		}
-
-		/// <summary>
-		/// A unit box at the transform, scaled by it.
-		/// </summary>
-		public Bounds bounds
-		{
-			get { Vector3 s = transform.lossyScale; return new Bounds(transform.position, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z))); }
-		}
-	}
-
-	public class MeshRenderer : Renderer
-	{
 	}
 
 	public class SkinnedMeshRenderer : Renderer
 	{
-		public Transform[] bones = new Transform[0];
-		public Transform rootBone;
 	}
 
 	public class LineRenderer : Renderer
 	{
-		private Vector3[] m_positions = new Vector3[0];
-		public bool useWorldSpace = true;
-		internal float m_startWidth = 1f, m_endWidth = 1f;
-		internal Color m_startColor = Color.white, m_endColor = Color.white;
-
-		public void SetVertexCount(int count) { Array.Resize(ref m_positions, count); }
-		public void SetPosition(int index, Vector3 position) { m_positions[index] = position; }
-		public void SetWidth(float start, float end) { m_startWidth = start; m_endWidth = end; }
-		public void SetColors(Color start, Color end) { m_startColor = start; m_endColor = end; }
 	}
 
 	public class SpriteRenderer : Renderer
 	{
 		public Color color = Color.white;
-	}
-
-	public enum CameraClearFlags
-	{
-		Skybox = 1,
-		SolidColor = 2,
-		Depth = 3,
-		Nothing = 4,
 	}
 
 	/// <summary>
@@ -193,15 +112,8 @@ namespace UnityEngine
 		public float farClipPlane = 1000f;
 		public bool orthographic;
 		public float orthographicSize = 5f;
-		public float depth;
-		public int cullingMask = -1;
-		public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
 		public RenderingPath renderingPath = RenderingPath.UsePlayerSettings;
-		public RenderTexture targetTexture;
 		public Rect rect = new Rect(0f, 0f, 1f, 1f);
-		internal Shader m_replacementShader;
-		internal string m_replacementTag;
 
 		public static Camera main
 		{
@@ -241,19 +153,14 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// Nothing is rendered, so no shader is replaced.
+		/// </summary>
 		public void SetReplacementShader(Shader shader, string replacementTag)
 		{
-			m_replacementShader = shader;
-			m_replacementTag = replacementTag;
 		}
 
 		public void ResetReplacementShader()
-		{
-			m_replacementShader = null;
-			m_replacementTag = null;
-		}
-
-		public void Render()
 		{
 		}
 
@@ -265,31 +172,11 @@ namespace UnityEngine
 			return orthographic ? orthographicSize : (float)Math.Tan(fieldOfView * Mathf.Deg2Rad * 0.5f) * depth;
 		}
 
-		public Vector3 WorldToViewportPoint(Vector3 position)
-		{
-			Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-			float h = HalfHeight(local.z);
-			if (h == 0f)
-				return new Vector3(0.5f, 0.5f, local.z);
-			return new Vector3(0.5f + local.x / (h * aspect) * 0.5f, 0.5f + local.y / h * 0.5f, local.z);
-		}
-
 		public Vector3 ViewportToWorldPoint(Vector3 position)
 		{
 			float h = HalfHeight(position.z);
 			Vector3 local = new Vector3((position.x - 0.5f) * 2f * h * aspect, (position.y - 0.5f) * 2f * h, position.z);
 			return transform.position + transform.rotation * local;
-		}
-
-		public Vector3 WorldToScreenPoint(Vector3 position)
-		{
-			Vector3 v = WorldToViewportPoint(position);
-			return new Vector3(Screen.width * (rect.x + v.x * rect.width), Screen.height * (rect.y + v.y * rect.height), v.z);
-		}
-
-		public Vector3 ScreenToWorldPoint(Vector3 position)
-		{
-			return ViewportToWorldPoint(ScreenToViewportPoint(position));
 		}
 
 		public Vector3 ScreenToViewportPoint(Vector3 position)
@@ -307,29 +194,8 @@ namespace UnityEngine
 		}
 	}
 
-	public enum LightType
-	{
-		Spot = 0,
-		Directional = 1,
-		Point = 2,
-	}
-
 	public class Light : Behaviour
 	{
-		public LightType type = LightType.Point;
-		public Color color = Color.white;
-		public float intensity = 1f;
-		public float range = 10f;
-		public float spotAngle = 30f;
-	}
-
-	/// <summary>
-	/// Draws nothing.
-	/// </summary>
-	public static class Graphics
-	{
-		public static void Blit(Texture source, RenderTexture dest) { }
-		public static void Blit(Texture source, RenderTexture dest, Material mat) { }
 	}
 
 	/// <summary>
@@ -340,9 +206,5 @@ namespace UnityEngine
 		public static Color color = Color.white;
 
 		public static void DrawSphere(Vector3 center, float radius) { }
-		public static void DrawWireSphere(Vector3 center, float radius) { }
-		public static void DrawLine(Vector3 from, Vector3 to) { }
-		public static void DrawCube(Vector3 center, Vector3 size) { }
-		public static void DrawWireCube(Vector3 center, Vector3 size) { }
 	}
 }
