@@ -99,8 +99,8 @@ public class SntpServer
 			WriteTimestamp(reply, 40, DateTime.UtcNow);
 			try
 			{
-				m_socket.Send(reply, reply.Length, client);
 				Interlocked.Increment(ref m_answered);
+				m_socket.Send(reply, reply.Length, client);
 			}
 			catch (SocketException)
 			{
