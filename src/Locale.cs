@@ -2,11 +2,7 @@ using System.Collections;
 using System.Xml;
 
 public class Locale
-{
-	/// <summary>
-	/// The node's id attribute names the locale; each string child maps its id to its text.
-	/// </summary>
-	public Locale(XmlNode node)
+{public Locale(XmlNode node)
 	{
 		m_localeId = Item.ReadString(node, "id", "");
 		m_strings = new Hashtable();
@@ -20,9 +16,6 @@ public class Locale
 	public string Id { get { return m_localeId; } }
 	public int Count { get { return m_strings.Count; } }
 
-	/// <summary>
-	/// The text with the given id, or null when the table has none.
-	/// </summary>
 	public string GetString(string id)
 	{
 		return m_strings[id] as string;

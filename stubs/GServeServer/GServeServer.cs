@@ -1,3 +1,8 @@
+// Stand-in for the GServe game server that Zenmetor.AsyncNetworking.GServe talks to: an HTTP
+// server on 127.0.0.1 that keeps users with one avatar each, attribute collections with their
+// mutations, scores and notifications in memory, and answers each message by its URL path. The
+// header's credential names the executing user (handle: nick, externalId: password); its first
+// proxy, if any, is the other user whose data a read acts on.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -9,13 +14,6 @@ using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading;
 
-/// <summary>
-/// Stands in for the GServe game server that Zenmetor.AsyncNetworking.GServe talks to: an HTTP
-/// server on 127.0.0.1 that keeps users with one avatar each, attribute collections with their
-/// mutations, scores and notifications in memory, and answers each message by its URL path.
-/// The header's credential names the executing user (handle: nick, externalId: password); its
-/// first proxy, if any, is the other user whose data a read acts on.
-/// </summary>
 public class GServeServer
 {
 	public const int PROTOCOL_VERSION = 1;

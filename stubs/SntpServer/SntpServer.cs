@@ -1,12 +1,10 @@
+// Stand-in for a public SNTP time server (RFC 4330): answers client requests on 127.0.0.1 UDP with
+// this machine's clock, as a stratum-1 server whose reference is its local clock (LOCL).
 using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 
-/// <summary>
-/// Stands in for a public SNTP time server (RFC 4330): answers client requests on 127.0.0.1 UDP
-/// with this machine's clock, as a stratum-1 server whose reference is its local clock (LOCL).
-/// </summary>
 public class SntpServer
 {
 	private static readonly DateTime Epoch = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc);

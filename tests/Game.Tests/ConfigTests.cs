@@ -70,7 +70,7 @@ namespace Game.Tests
 			Assert.Equal("STAT_ZOOM", svd.Stats[3].Name);
 			Assert.Equal(1, config.Store.tabBadge_packs);
 			Assert.Equal(10, config.IAPList.Get("iap_hc_10").Reward.Hard);
-			Assert.Equal("com.zenmetor.modwarsniper.HC_10", config.IAPList.ProductIDs[0]);
+			Assert.Equal("hc_10", config.IAPList.ProductIDs[0]);
 			Assert.Equal(3, config.Packs.Get("pack_starter").Items[0].Quantity);
 			Assert.Equal(7, config.DailyBonusConfig.DaysCount);
 			Assert.Equal(5, config.DailyBonusConfig.GetReward(9).Hard);

@@ -22,8 +22,9 @@ namespace Game.Tests
 		[Fact]
 		public void FirstStartCreatesTheSaveAndChangesAreWrittenAfterTheDelay()
 		{
-			string file = Path.Combine(TestEngine.Fresh(), "modwarsniper_save.dat");
+			string dir = TestEngine.Fresh();
 			SaveManager save = Boot();
+			string file = Directory.GetFiles(dir, "*_save.dat")[0];
 			Assert.True(File.Exists(file));
 			Assert.DoesNotContain("<save", File.ReadAllText(file));
 			int soft = Config.Instance.InitialReward.Soft;

@@ -69,10 +69,6 @@ namespace Zenmetor.AsyncNetworking
         IServerMessage[] messages { get; }
     }
 
-    /// <summary>
-    /// Creation and login both yield the IUserIdentity that every other request takes as its
-    /// executing user.
-    /// </summary>
     public interface ISendMessageRequest : IRequest
     {
     }
@@ -81,6 +77,10 @@ namespace Zenmetor.AsyncNetworking
     {
     }
 
+    /// <summary>
+    /// Creation and login both yield the IUserIdentity that every other request takes as its
+    /// executing user.
+    /// </summary>
     public interface IUserCreationRequest : IRequest
     {
         IUserIdentity userIdentity { get; }
