@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -22,9 +23,13 @@ public static class Scenes
 		new GameObject("SaveManager").AddComponent<SaveManager>();
 		MusicController music = new GameObject("MusicController").AddComponent<MusicController>();
 		music.m_sources = new AudioClip[] { Clip("music_menu"), Clip("music_game") };
-		new GameObject("MenuSounds").AddComponent<MenuSounds>();
+		MenuSounds sounds = new GameObject("MenuSounds").AddComponent<MenuSounds>();
+		foreach (FieldInfo f in typeof(MenuSounds).GetFields())
+			if (f.FieldType == typeof(AudioClip))
+				f.SetValue(sounds, Clip(f.Name));
+		sounds.IntroVoiceovers = new AudioClip[0];
 		new GameObject("QualitySetter").AddComponent<QualitySetter>();
-		new GameObject("ZenmetorAdIntegration").AddComponent<Zenmetor.Burstly.Burstly>();
+		Object.DontDestroyOnLoad(new GameObject("ZenmetorAdIntegration").AddComponent<Zenmetor.Burstly.Burstly>());
 		new GameObject("Intro").AddComponent<Intro>();
 	}
 
@@ -39,10 +44,20 @@ public static class Scenes
 	private static void BuildMenu()
 	{
 		GameObject camera = new GameObject("MenuCamera");
-		camera.AddComponent<Camera>();
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>().orthographic = true;
 		PixelPerfectCamera pixelCamera = camera.AddComponent<PixelPerfectCamera>();
-		GameObject menu = new GameObject("Menu");
-		menu.AddComponent<ScaleformMovie>();
-		menu.AddComponent<Menu>().m_PCamera = pixelCamera;
+		GameObject map = new GameObject("MapBackground");
+		map.AddComponent<MenuBG_SizeScript>();
+		GameObject menuObject = new GameObject("Menu");
+		menuObject.AddComponent<ScaleformMovie>();
+		Menu menu = menuObject.AddComponent<Menu>();
+		menu.m_PCamera = pixelCamera;
+		menu.m_mapBackgroundTr = map.transform;
+		GameObject button = new GameObject("OpenFeintButton");
+		button.AddComponent<UIButton>();
+		UIButtonDelegate openFeint = button.AddComponent<UIButtonDelegate>();
+		openFeint.m_scriptToInvoke = menu;
+		openFeint.m_invokeMethod = "OnOpenfeintPressed";
 	}
 }

@@ -67,6 +67,7 @@ public class DailyBonus : MonoBehaviour
 	void Start()
 	{
 		
+		DontDestroyOnLoad(gameObject);
 	}
 	
 	void Update()
@@ -96,6 +97,8 @@ public class DailyBonus : MonoBehaviour
 			Burstly _burstly = GameObject.Find("ZenmetorAdIntegration").GetComponent<Burstly>() as Burstly;
 			_burstly.SetInitialConsequentialDays(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, new BurstlyConsequentialDays(0, currDateTime));
 			_burstly.SaveInitialConsequentialDays();
+			// The first start is the first day.
+			GiveReward();
 			_pending = false;
 			return;
 		}
@@ -111,6 +114,26 @@ public class DailyBonus : MonoBehaviour
 			_consequtiveDays = 0;
 		}									
 		
+		// A new day: the count and the date are stored, and the day's reward is given.
+		if ((currDateTime - prevDateTime).Days >= 1)
+		{
+			Burstly.Json.SetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, currDateTime);
+			Burstly.Json.SetInitialConsequentialDays(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, new BurstlyConsequentialDays(_consequtiveDays, currDateTime));
+			Burstly.Json.SaveInitialConsequentialDays();
+			GiveReward();
+		}
+	}
+	
+	/// <summary>
+	/// Day 1 after zero consecutive days; the menu, when there is one, shows the bonus.
+	/// </summary>
+	void GiveReward()
+	{
+		int day = _consequtiveDays + 1;
+		SaveManager.Instance.ApplyReward(Config.Instance.DailyBonusConfig.GetReward(day));
+		Menu menu = FindObjectOfType(typeof(Menu)) as Menu;
+		if (menu != null)
+			menu.gameObject.SendMessage("ShowDailyBonus", day);
 	}
 	
 	void OnApplicationPause(bool pause) 

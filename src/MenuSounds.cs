@@ -44,12 +44,24 @@ public class MenuSounds : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// sound names one of the clip fields above.
+    /// </summary>
     public static void Play(string sound)
     {
+        if (s_instance != null)
+            AudioManager.Play(typeof(MenuSounds).GetField(sound).GetValue(s_instance) as AudioClip);
     }
 
+    /// <summary>
+    /// sound names one of IntroVoiceovers; nothing plays with sound off.
+    /// </summary>
     public static void PlayVoiceover(string sound)
     {
+        if (s_instance == null)
+            return;
+        if (m_VO_AudioSource == null)
+            m_VO_AudioSource = s_instance.gameObject.AddComponent<AudioSource>();
     	// The voiceover source is static and null-checked. A voiceover still playing is paused
     	// here.
     	if (m_VO_AudioSource != null)
@@ -58,6 +70,12 @@ public class MenuSounds : MonoBehaviour
     			m_VO_AudioSource.Pause();
     	}
     	
+        AudioClip clip = System.Array.Find(s_instance.IntroVoiceovers, c => c.name == sound);
+        if (clip != null && SaveManager.Instance.settingsSound)
+        {
+            m_VO_AudioSource.clip = clip;
+            m_VO_AudioSource.Play();
+        }
     } 
 
     /// <summary>

@@ -98,6 +98,11 @@ public class MusicController : MonoBehaviour
 	void Update () 
 	{
 		// m_clips is only built in Start for the surviving instance.
+		if (m_clips == null)
+		{
+			return;
+		}
+
 		foreach (Clip c in m_clips)
 		{
 			c.Update(Time.deltaTime);
@@ -141,6 +146,7 @@ public class MusicController : MonoBehaviour
 		// methods depend on m_clips staying null for it.
 		if (s_instance == this)
 		{
+			m_startVolume = 1.0f;
 			m_clips = new Clip[m_sources.Length];
 			for (int i = 0; i < m_sources.Length; i++)
 			{
@@ -163,8 +169,7 @@ public class MusicController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Needs at least two clips. m_startVolume is never assigned here, so enabling fades clip 0 to
-	/// 0.
+	/// Needs at least two clips. Enabling fades clip 0 to m_startVolume, set in Start.
 	/// </summary>
 	public void Enable(bool enable)
 	{

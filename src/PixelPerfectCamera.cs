@@ -16,15 +16,25 @@ public class PixelPerfectCamera : MonoBehaviour
 
     private void Awake()
     {        
+        m_referenceWUtoPX = worldUnitsPerPixel;
+        Update();
     }
 
     private void UpdateTrackedPlacements()
     {
+        m_trackedPlacements = (HUD_Placement[])FindObjectsOfType(typeof(HUD_Placement));
     }
 
     // Update is called once per frame
+    /// <summary>
+    /// With autoScale a world unit keeps its size against the reference height.
+    /// </summary>
     private void Update()
     {        
+        if (autoScale)
+            worldUnitsPerPixel = m_referenceWUtoPX * referenceHeightPx / Screen.height;
+        camera.orthographicSize = Screen.height * worldUnitsPerPixel / 2f;
+        UpdateTrackedPlacements();
     }
 
     private void OnDrawGizmos()

@@ -529,6 +529,12 @@ public class SaveManager : MonoBehaviour
 		}
 	}
 	
+	public bool tutorialRewarded
+	{
+		get { return GetValue<bool>("tutorial_rewarded", false); }
+		set { SetValue("tutorial_rewarded", value); }
+	}
+	
 	public bool facebookLoginAwarded
     {
         get

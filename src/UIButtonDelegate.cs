@@ -17,12 +17,14 @@ public class UIButtonDelegate : MonoBehaviour
         // GetMethod finds public methods only and returns null when no match exists.
         // m_scriptToInvoke must be set before Start.
         m_methodInfo = m_scriptToInvoke.GetType().GetMethod(m_invokeMethod);
+        GetComponent<UIButton>().AddInputDelegate(inputDelegate);
     }
 
     private void inputDelegate(ref POINTER_INFO ptr)
     {
         if (ptr.evt == POINTER_INFO.INPUT_EVENT.TAP)
         {
+            m_methodInfo.Invoke(m_scriptToInvoke, m_methodInfo.GetParameters().Length == 0 ? null : m_params);
         }
     }
 

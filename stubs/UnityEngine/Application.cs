@@ -32,6 +32,19 @@ namespace UnityEngine
 		{
 			Engine.LoadLevel(name);
 		}
+
+		/// <summary>
+		/// Prints the request; the host ends at the end of its input.
+		/// </summary>
+		public static void Quit()
+		{
+			Console.WriteLine("application: Quit()");
+		}
+
+		public static void OpenURL(string url)
+		{
+			Console.WriteLine("application: OpenURL(" + url + ")");
+		}
 	}
 
 	public class TextAsset : Object
@@ -189,6 +202,7 @@ namespace UnityEngine
 		}
 
 		public static string GetString(string key, string defaultValue) { object v = Get(key); return v is string ? (string)v : defaultValue; }
+		public static int GetInt(string key, int defaultValue) { object v = Get(key); return v is int ? (int)v : defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
 
@@ -206,6 +220,19 @@ namespace UnityEngine
 			}
 			doc.Save(s_file);
 		}
+	}
+
+	public enum KeyCode
+	{
+		Escape = 27,
+	}
+
+	/// <summary>
+	/// The host has no keyboard, so no key is ever down.
+	/// </summary>
+	public static class Input
+	{
+		public static bool GetKeyDown(KeyCode key) { return false; }
 	}
 
 	public static class SystemInfo

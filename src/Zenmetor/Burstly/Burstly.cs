@@ -81,6 +81,11 @@ namespace Zenmetor.Burstly
 			PlayerPrefs.Save();
 		}
 
+		public static int ConsequentialDays(BurstlyNativeIdentifier id)
+		{
+			return PlayerPrefs.GetInt("Burstly.ConsequentialDays." + id, 0);
+		}
+
 		public void SetInitialConsequentialDays(BurstlyNativeIdentifier id, BurstlyConsequentialDays days)
 		{
 			m_initialDays[id] = days;
