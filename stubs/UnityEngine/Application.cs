@@ -33,9 +33,6 @@ namespace UnityEngine
 			Engine.LoadLevel(name);
 		}
 
-		/// <summary>
-		/// Prints the request; the host ends at the end of its input.
-		/// </summary>
 		public static void Quit()
 		{
 			Console.WriteLine("application: Quit()");

@@ -9,9 +9,6 @@ namespace Game.Tests
 
 	public class MenuTests
 	{
-		/// <summary>
-		/// The boot scene, then the menu; a new save folder when fresh.
-		/// </summary>
 		private static SaveManager Boot(bool fresh)
 		{
 			if (fresh)
@@ -25,9 +22,7 @@ namespace Game.Tests
 			return SaveManager.Instance;
 		}
 
-		/// <summary>
-		/// A click in the menu movie; returns what the screen printed.
-		/// </summary>
+		// A click in the menu movie, and what the screen printed.
 		private static string Say(string command, string args)
 		{
 			StringWriter screen = new StringWriter();
@@ -66,9 +61,7 @@ namespace Game.Tests
 			Assert.Null(save.weaponInstances.Get("wpn_svd"));
 		}
 
-		/// <summary>
-		/// The soft currency a new start gives when the last bonus was that long ago.
-		/// </summary>
+		// The soft currency a new start gives, the last bonus being that many hours ago.
 		private static int BonusAfter(int hours)
 		{
 			int soft = SaveManager.Instance.softCurrency;
