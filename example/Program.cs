@@ -3,17 +3,18 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// Starts the boot scene as a development build and plays the lines of standard input:
-/// "wait N" runs N seconds, "tap NAME" taps the button on the object NAME, anything else is a
-/// command to the active Scaleform movie. One second runs after each line, two at the end.
+/// Starts the boot scene (or the scene named by the first argument) as a development build and
+/// plays the lines of standard input: "wait N" runs N seconds, "tap NAME" taps the button on the
+/// object NAME, "click TEXT" presses the OnGUI control captioned TEXT, anything else is a command
+/// to the active Scaleform movie. One second runs after each line, two at the end.
 /// </summary>
 public static class Program
 {
-	public static void Main()
+	public static void Main(string[] args)
 	{
 		Debug.isDebugBuild = true;
 		Scenes.Register();
-		EngineHost.LoadLevel(Scenes.INTRO);
+		EngineHost.LoadLevel(args.Length > 0 ? args[0] : Scenes.INTRO);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -26,6 +27,8 @@ public static class Program
 				EngineHost.RunSeconds(float.Parse(rest, CultureInfo.InvariantCulture));
 			else if (parts[0] == "tap")
 				Tap(rest);
+			else if (parts[0] == "click")
+				EngineHost.Click(rest);
 			else if (ScaleformMovie.active != null)
 				ScaleformMovie.active.SendCommand(parts[0], rest);
 			else

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 /// <summary>
@@ -8,14 +9,25 @@ public static class Scenes
 {
 	public const string INTRO = "Intro";
 	public const string MENU = "Menu";
+	public const string TEST = "Test";
 
 	public static void Register()
 	{
 		EngineHost.RegisterScene(INTRO, BuildIntro);
 		EngineHost.RegisterScene(MENU, BuildMenu);
+		EngineHost.RegisterScene(TEST, BuildTest);
 	}
 
 	private static void BuildIntro()
+	{
+		BuildServices();
+		new GameObject("Intro").AddComponent<Intro>();
+	}
+
+	/// <summary>
+	/// The objects that the boot scene's code keeps.
+	/// </summary>
+	private static void BuildServices()
 	{
 		new GameObject("Config").AddComponent<Config>();
 		new GameObject("TextManager").AddComponent<TextManager>();
@@ -25,7 +37,22 @@ public static class Scenes
 		new GameObject("MenuSounds").AddComponent<MenuSounds>();
 		new GameObject("QualitySetter").AddComponent<QualitySetter>();
 		new GameObject("ZenmetorAdIntegration").AddComponent<Zenmetor.Burstly.Burstly>();
-		new GameObject("Intro").AddComponent<Intro>();
+	}
+
+	/// <summary>
+	/// The debug screens.
+	/// </summary>
+	private static void BuildTest()
+	{
+		BuildServices();
+		GameObject panels = new GameObject("TestPanels");
+		foreach (Type panel in new Type[] { typeof(Main_Test_Script), typeof(Mission_Test_Script), typeof(arcade_Test_Script), typeof(Missions_Test_Script), typeof(Weapons_Test_Script), typeof(Weapon_Test_script), typeof(DLC_Test_Script), typeof(IAP_Test_Script), typeof(Facebook_Test_Script), typeof(SNTP_Test_Script), typeof(TestWeaponInfoManager) })
+			panels.AddComponent(panel);
+		GameObject movie = new GameObject("TestMovie");
+		movie.AddComponent<Scaleform_Test_Script>();
+		GameObject model = new GameObject("WeaponModel");
+		model.AddComponent<Rotator>();
+		movie.AddComponent<MenuTest>().m_model = model;
 	}
 
 	/// <summary>

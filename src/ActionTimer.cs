@@ -12,14 +12,20 @@ public class ActionTimer : MonoBehaviour
 	/// </summary>
 	private void Start()
 	{
+		// m_time is now the moment it fires.
+		m_time += Time.time;
 	}
 
 	private void onTimer()
 	{
+		m_object.SendMessage(m_method);
+		enabled = false;
 	}
 
 	
 	private void Update()
 	{
+		if (Time.time >= m_time)
+			onTimer();
 	}
 }

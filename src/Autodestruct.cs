@@ -11,9 +11,16 @@ public class Autodestruct : MonoBehaviour
 	
 	private void Start()
 	{
+		// m_time is now the moment it dies.
+		m_time += Time.time;
 	}
 	
 	private void Update()
 	{
+		if (Time.time < m_time)
+			return;
+		if (m_detachChildren)
+			transform.DetachChildren();
+		Destroy(gameObject);
 	}
 }

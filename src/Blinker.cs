@@ -8,6 +8,7 @@ public class Blinker : MonoBehaviour {
 	
 	// Use this for initialization
 	private void Start () {
+		StartCoroutine(blinkAndDie());
 	}
 	
 	/// <summary>

@@ -4,6 +4,7 @@ public class DLC_Test_Script : MonoBehaviour
 {
 	private void Start()
 	{
+		Const.InitDlcIfNeeded();
 	}
 
 	/// <summary>
@@ -11,5 +12,7 @@ public class DLC_Test_Script : MonoBehaviour
 	/// </summary>
 	private void OnGUI()
 	{
+		GUILayout.Label("DLC " + Const.DLC_SERVER_CONTENT_URL_PRODUCTION);
+		GUILayout.Label("DLC dev " + Const.DLC_SERVER_CONTENT_URL_DEVELOPMENT);
 	}
 }

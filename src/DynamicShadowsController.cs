@@ -16,6 +16,9 @@ public class DynamicShadowsController : MonoBehaviour
     private void OnDestroy()
     {
         ShadowController shadowController = (ShadowController)GetComponentInChildren(typeof(ShadowController));
+        // Gone already when a level unloads.
+        if (shadowController == null)
+            return;
         Renderer shadowRenderer = (Renderer)shadowController.gameObject.GetComponentInChildren(typeof(Renderer));
         // Reading .material creates a per-renderer copy, and destroying it here releases that
         // copy.

@@ -13,6 +13,18 @@ public class ImageEffectBase : MonoBehaviour
 
 	protected void Start()
 	{
+		if (shader == null)
+			enabled = false;
+	}
+
+	protected Material material
+	{
+		get
+		{
+			if (m_Material == null)
+				m_Material = new Material(shader);
+			return m_Material;
+		}
 	}
 
 	protected void OnDisable()

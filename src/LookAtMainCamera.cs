@@ -8,5 +8,6 @@ public class LookAtMainCamera : MonoBehaviour
 
     private void Update()
     {
+        transform.LookAt(Camera.main.transform.position);
     }
 }

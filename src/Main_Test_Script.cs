@@ -12,6 +12,7 @@ public class Main_Test_Script : MonoBehaviour
 
 	private void Start()
 	{
+		m_build_tag = Const.VERSION_MAJOR + "." + Const.VERSION_MINOR + "." + Const.VERSION_MICRO + (Debug.isDebugBuild ? " debug" : " release");
 	}
 
 	private void Update()
@@ -20,5 +21,8 @@ public class Main_Test_Script : MonoBehaviour
 
 	private void OnGUI()
 	{
+		GUILayout.Label("Build " + m_build_tag);
+		dbg_unlock_all_weapons = GUILayout.Toggle(dbg_unlock_all_weapons, "Unlock all weapons");
+		dbg_run_menu_tutorial = GUILayout.Toggle(dbg_run_menu_tutorial, "Run menu tutorial");
 	}
 }

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public class MaterialColor : MonoBehaviour
 {
+    public Color m_color = Color.white;
+
+
     // Use this for initialization
     void Start()
     {
@@ -11,5 +14,6 @@ public class MaterialColor : MonoBehaviour
 
     public void AssignColorToRendererMaterial()
     {
+        renderer.material.color = m_color;
     }
 }

@@ -8,6 +8,7 @@ public class Mission_Test_Script : MonoBehaviour
 
     private void Start()
     {
+        m_locations = Config.Instance.Locations;
     }
 
 	/// <summary>
@@ -15,9 +16,37 @@ public class Mission_Test_Script : MonoBehaviour
 	/// </summary>
 	private void Update() 
 	{
+		m_scheduleRunMission = Run(m_scheduleRunMission);
 	}
 
     private void OnGUI()
     {
+        m_scheduleRunMission = Choose(m_locations, MissionData.Type.Base) ?? m_scheduleRunMission;
+    }
+
+    /// <summary>
+    /// As Menu.PlayLocationMission does; returns null.
+    /// </summary>
+    public static MissionData Run(MissionData mission)
+    {
+        if (mission != null)
+        {
+            GameplayManager.CurrentMission = mission;
+            Application.LoadLevel(Config.Instance.GetLocation(mission.LocationId).LevelToLoad);
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The mission whose button was clicked, or null.
+    /// </summary>
+    public static MissionData Choose(List<LocationData> locations, MissionData.Type type)
+    {
+        MissionData chosen = null;
+        foreach (LocationData location in locations)
+            foreach (MissionData mission in Config.Instance.GetMissions(location.LocationId, type))
+                if (GUILayout.Button(mission.IdString))
+                    chosen = mission;
+        return chosen;
     }
 }

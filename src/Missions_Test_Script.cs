@@ -9,5 +9,9 @@ public class Missions_Test_Script : MonoBehaviour
 	
 	private void Start() 
 	{
+		foreach (LocationData location in Config.Instance.Locations)
+			foreach (MissionData.Type type in new MissionData.Type[] { MissionData.Type.Base, MissionData.Type.Arcade })
+				foreach (MissionData mission in Config.Instance.GetMissions(location.LocationId, type))
+					Debug.Log(location.LocationId + ": " + type + " mission " + mission.IdString);
 	}
 }

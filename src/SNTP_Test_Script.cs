@@ -10,8 +10,14 @@ public class SNTP_Test_Script : MonoBehaviour
 	/// </summary>
 	public const string SERVER_SETTING = "SNTP_SERVER";
 	
+	private string m_trueTime;
+	
 	private void OnGUI()
 	{
+		if (GUILayout.Button("RequestTrueLocalTime"))
+			RequestTrueLocalTime(delegate(DateTime time) { m_trueTime = time.ToString("u"); });
+		if (m_trueTime != null)
+			GUILayout.Label("True time: " + m_trueTime);
 	}
 
 	/// <summary>

@@ -13,9 +13,11 @@ public class Scaleform_Test_Script : MonoBehaviour
 	
 	private void Awake()
 	{
+		m_movie = GetComponent<ScaleformMovie>();
 	}
 	
 	private void OnScaleformCommand(string command, string args)
 	{
+		m_scaleformResult = m_movie.Call(command, args);
 	}
 }

@@ -10,5 +10,6 @@ public class SepiaToneEffect : ImageEffectBase
 	/// </summary>
 	private void OnRenderImage(RenderTexture source, RenderTexture destination)
 	{
+		Graphics.Blit(source, destination, material);
 	}
 }

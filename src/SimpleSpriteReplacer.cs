@@ -20,5 +20,6 @@ public class SimpleSpriteReplacer : MonoBehaviour
 
     void Start()
     {
+        renderer.material.mainTexture = Resources.Load(m_imageAsset, typeof(Texture2D)) as Texture2D;
     }
 }

@@ -12,6 +12,7 @@ public class SplinePath : MonoBehaviour
 
     private void Awake()
     {
+        nodes = new sSplineAnimation(path, 2.0f, SplineInterpolationType.SplinICAtmullRom, false).sampleLoop(betweenNodeCount);
     }
 
     private void Update() {

@@ -20,15 +20,23 @@ public struct POINTER_INFO {
     }
 
     public INPUT_EVENT evt;
+    public int actionID;
 
     public void Copy(POINTER_INFO ptr)
     {
+        this = ptr;
     }
+    /// <summary>
+    /// Takes ptr's event and keeps this pointer's action.
+    /// </summary>
     public void Reuse(POINTER_INFO ptr)
     {
+        evt = ptr.evt;
     }
     public void Reset(int actID)
     {
+        this = new POINTER_INFO();
+        actionID = actID;
     }
 }
 

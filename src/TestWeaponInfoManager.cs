@@ -9,6 +9,9 @@ public class TestWeaponInfoManager : MonoBehaviour
 	// Use this for initialization
 	private void Start ()
 	{
+		CfgWeaponItem weapon = Config.Instance.Weapons.Items.Find(w => w.AssetFilename == m_weaponObjName);
+		WeaponPartItem part = Config.Instance.WeaponsParts.Items.Find(p => p.AssetFilename == m_partObjName);
+		Debug.Log(m_weaponObjName + ": " + (weapon != null ? weapon.Id : "none") + ", " + m_partObjName + ": " + (part != null ? part.Type + " " + part.Id : "none"));
 	}
 
     /// <summary>

@@ -9,5 +9,6 @@ public class TintEffect : ImageEffectBase
 	/// </summary>
 	private void OnRenderImage(RenderTexture source, RenderTexture destination)
 	{
+		Graphics.Blit(source, destination, material);
 	}
 }

@@ -9,13 +9,21 @@ public class Weapon_Test_script : MonoBehaviour
 
 	private void Start()
 	{
+		LoadWeapon();
 	}
 
 	private void LoadWeapon()
 	{
+		if (WeaponID == null)
+			return;
+		foreach (Transform child in transform)
+			Destroy(child.gameObject);
+		Rotator.LoadWeaponModel(WeaponID, transform);
+		WeaponID = null;
 	}
 	
 	private void Update()
 	{
+		LoadWeapon();
 	}
 }

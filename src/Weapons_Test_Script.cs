@@ -7,5 +7,8 @@ public class Weapons_Test_Script : MonoBehaviour
 	/// </summary>
 	private void OnGUI()
 	{
+		foreach (CfgWeaponItem weapon in Config.Instance.Weapons.Items)
+			if (GUILayout.Button(weapon.Id))
+				Weapon_Test_script.WeaponID = weapon.Id;
 	}
 }

@@ -8,6 +8,7 @@ public class arcade_Test_Script : MonoBehaviour
 
     private void Start()
     {
+        m_locations = Config.Instance.Locations;
     }
 
     /// <summary>
@@ -15,9 +16,11 @@ public class arcade_Test_Script : MonoBehaviour
     /// </summary>
     private void Update()
     {
+        m_scheduleRunMission = Mission_Test_Script.Run(m_scheduleRunMission);
     }
     
     private void OnGUI()
     {
+        m_scheduleRunMission = Mission_Test_Script.Choose(m_locations, MissionData.Type.Arcade) ?? m_scheduleRunMission;
     }
 }

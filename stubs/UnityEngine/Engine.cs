@@ -114,6 +114,7 @@ namespace UnityEngine
 						c.Tick(Step);
 				Phase("LateUpdate");
 				Phase("OnGUI");
+				GUILayout.EndFrame();
 			}
 			finally
 			{

@@ -26,6 +26,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// The OnGUI button or toggle captioned text is pressed in the next frame.
+		/// </summary>
+		public static void Click(string text)
+		{
+			GUILayout.s_click = text;
+		}
+
+		/// <summary>
 		/// One 1/30 s frame.
 		/// </summary>
 		public static void RunFrame()

@@ -96,6 +96,13 @@ namespace UnityEngine
 
 		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
+		public static Quaternion AngleAxis(float angle, Vector3 axis)
+		{
+			float half = angle * Mathf.Deg2Rad * 0.5f, sin = (float)Math.Sin(half);
+			Vector3 a = axis.normalized;
+			return new Quaternion(a.x * sin, a.y * sin, a.z * sin, (float)Math.Cos(half));
+		}
+
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(

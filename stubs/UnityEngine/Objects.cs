@@ -369,6 +369,11 @@ namespace UnityEngine
 			return all.Length > 0 ? all[0] : null;
 		}
 
+		public T[] GetComponentsInChildren<T>()
+		{
+			return (T[])(object)Collect(typeof(T), true);
+		}
+
 		private Component[] Collect(Type type, bool children)
 		{
 			List<Component> found = new List<Component>();

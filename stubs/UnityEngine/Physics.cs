@@ -59,6 +59,7 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
+		public Vector3 angularVelocity;
 	}
 
 	public class Collision

@@ -48,6 +48,8 @@ namespace UnityEngine
 	{
 		private readonly Dictionary<string, object> m_properties = new Dictionary<string, object>();
 		public Shader shader;
+		public Color color = Color.white;
+		public Texture mainTexture;
 
 		public Material(Shader shader)
 		{
@@ -57,6 +59,8 @@ namespace UnityEngine
 		public Material(Material source)
 		{
 			shader = source.shader;
+			color = source.color;
+			mainTexture = source.mainTexture;
 			m_name = source.m_name;
 			m_properties = new Dictionary<string, object>(source.m_properties);
 		}
@@ -73,6 +77,14 @@ namespace UnityEngine
 		public bool enabled = true;
 		private Material m_sharedMaterial;
 		private bool m_ownMaterial;
+
+		/// <summary>
+		/// As a Collider's.
+		/// </summary>
+		public Bounds bounds
+		{
+			get { return new Bounds(transform.position, Collider.Abs(transform.lossyScale)); }
+		}
 
 		public Material material
 		{
@@ -196,6 +208,11 @@ namespace UnityEngine
 
 	public class Light : Behaviour
 	{
+	}
+
+	public static class Graphics
+	{
+		public static void Blit(Texture source, RenderTexture dest, Material mat) { }
 	}
 
 	/// <summary>

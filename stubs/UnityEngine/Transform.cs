@@ -99,6 +99,12 @@ namespace UnityEngine
 			return b == 0f ? a : a / b;
 		}
 
+		public void DetachChildren()
+		{
+			foreach (Transform child in m_children.ToArray())
+				child.parent = null;
+		}
+
 		public Transform root
 		{
 			get { Transform t = this; while (t.m_parent != null) t = t.m_parent; return t; }
