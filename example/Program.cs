@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// Starts the boot scene as a development build and plays the lines of standard input:
-/// "wait N" runs N seconds, "tap NAME" taps the button on the object NAME, anything else is a
-/// command to the active Scaleform movie. One second runs after each line, two at the end.
+/// "wait N" runs N seconds, "tap NAME" taps the button on the object NAME, "shoot NAME" is the
+/// player's shot at the object NAME, anything else is a command to the active Scaleform movie.
+/// One second runs after each line, two at the end.
 /// </summary>
 public static class Program
 {
@@ -26,6 +27,8 @@ public static class Program
 				EngineHost.RunSeconds(float.Parse(rest, CultureInfo.InvariantCulture));
 			else if (parts[0] == "tap")
 				Tap(rest);
+			else if (parts[0] == "shoot")
+				Shoot(rest);
 			else if (ScaleformMovie.active != null)
 				ScaleformMovie.active.SendCommand(parts[0], rest);
 			else
@@ -33,6 +36,22 @@ public static class Program
 			EngineHost.RunSeconds(1f);
 		}
 		EngineHost.RunSeconds(2f);
+	}
+
+	/// <summary>
+	/// A touch on the object: the player's shot at its first collider's centre (or its position).
+	/// </summary>
+	private static void Shoot(string name)
+	{
+		GameObject target = GameObject.Find(name);
+		Component player = (Component)UnityEngine.Object.FindObjectOfType(typeof(PlayerModelBehaviour));
+		if (target == null || player == null)
+		{
+			Console.WriteLine("nothing to shoot at " + name);
+			return;
+		}
+		Collider collider = target.GetComponentInChildren<Collider>();
+		player.gameObject.SendMessage("Shoot", collider != null ? collider.bounds.center : target.transform.position);
 	}
 
 	private static void Tap(string name)

@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Xml;
 using UnityEngine;
 
 /// <summary>
@@ -13,6 +15,10 @@ public static class Scenes
 	{
 		EngineHost.RegisterScene(INTRO, BuildIntro);
 		EngineHost.RegisterScene(MENU, BuildMenu);
+		XmlDocument config = new XmlDocument();
+		config.LoadXml(((TextAsset)Resources.Load("config")).text);
+		foreach (XmlElement location in config.SelectNodes("//location"))
+			EngineHost.RegisterScene(location.GetAttribute("level_to_load"), BuildLevel);
 	}
 
 	private static void BuildIntro()
@@ -44,5 +50,132 @@ public static class Scenes
 		GameObject menu = new GameObject("Menu");
 		menu.AddComponent<ScaleformMovie>();
 		menu.AddComponent<Menu>().m_PCamera = pixelCamera;
+	}
+
+	/// <summary>
+	/// A level: the assets the code loads, the ground, a cover, the paths the waves name, the player,
+	/// the camera rig and the mission's managers. Enemies come from +z.
+	/// </summary>
+	private static void BuildLevel()
+	{
+		EnemiesManagerData enemies = new EnemiesManagerData();
+		enemies.ShadowPrefab = EngineHost.Asset("Shadow");
+		enemies.ShadowPrefab.AddComponent<Renderer>();
+		enemies.ShadowPrefab.AddComponent<EnemyShadow>();
+		enemies.RagdollPrefab = EngineHost.Asset("Ragdoll");
+		enemies.RagdollPrefab.AddComponent<Rigidbody>();
+		enemies.RagdollPrefab.AddComponent<RagdollCollider>();
+		EngineHost.SetResource("EnemiesManagerData", enemies);
+		PlayerData sounds = new PlayerData { m_hitSound = Clip("hit"), SoundWin = Clip("win"), SoundLose = Clip("lose") };
+		EngineHost.SetResource("PlayerData", sounds);
+		EngineHost.SetResource("Enemies/Soldier", Soldier());
+		foreach (string node in new string[] { "Above", "Center", "Side" })
+			EngineHost.SetResource("NavigationNode_Cover_" + node, EngineHost.Asset(node).AddComponent<NavigationNode>().gameObject);
+
+		GameObject ground = new GameObject("Ground");
+		ground.AddComponent<Collider>();
+		ground.transform.position = new Vector3(0f, -0.5f, 50f);
+		ground.transform.localScale = new Vector3(200f, 1f, 200f);
+		GameObject cover = new GameObject("Sandbags");
+		cover.tag = "Cover";
+		cover.transform.position = new Vector3(5f, 0f, 33f);
+		Path("PathLeft", -1f);
+		Path("PathRight", 1f);
+
+		GameObject player = new GameObject("Player");
+		player.layer = LayerMask.NameToLayer("Player");
+		player.AddComponent<CapsuleCollider>().center = Vector3.up;
+		player.AddComponent<AudioSource>();
+		player.AddComponent<LowHealthBeep>();
+		GameObject target = new GameObject("Target");
+		target.transform.parent = player.transform;
+		target.transform.localPosition = new Vector3(0f, 1.2f, 0f);
+		player.AddComponent<PlayerModelBehaviour>().m_target = target.transform;
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.transform.position = new Vector3(0f, 1.6f, 0f);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<WelsatraCharacterCamera>();
+		camera.AddComponent<CameraQuake>();
+		AudioSource beep = new GameObject("BeepMusic").AddComponent<AudioSource>();
+		beep.playOnAwake = false;
+		beep.loop = true;
+		beep.clip = Clip("beep");
+
+		GameObject gameplay = new GameObject("Gameplay");
+		gameplay.AddComponent<AudioSource>();
+		gameplay.AddComponent<EnemiesManager>().m_wavesFilename = "Waves";
+		gameplay.AddComponent<GameplayManager>();
+	}
+
+	/// <summary>
+	/// Two spawn nodes far off, a walk node, a medium and a far fire node, all linked through the
+	/// walk node, on the player's left (-1) or right (1).
+	/// </summary>
+	private static void Path(string name, float side)
+	{
+		GameObject root = new GameObject(name);
+		root.SetActive(false);
+		root.AddComponent<NavigationPath>();
+		NavigationNode walk = Node(root, NavigationNode.NodeType.Walk, NavigationNode.NodeDistanceType.Unknown, new Vector3(6f * side, 0f, 45f));
+		Node(root, NavigationNode.NodeType.Spawn, NavigationNode.NodeDistanceType.Unknown, new Vector3(10f * side, 0f, 60f)).AddLinkedNode(walk);
+		Node(root, NavigationNode.NodeType.Spawn, NavigationNode.NodeDistanceType.Unknown, new Vector3(4f * side, 0f, 62f)).AddLinkedNode(walk);
+		Node(root, NavigationNode.NodeType.Fire, NavigationNode.NodeDistanceType.Medium, new Vector3(4f * side, 0f, 30f)).AddLinkedNode(walk);
+		Node(root, NavigationNode.NodeType.Fire, NavigationNode.NodeDistanceType.Far, new Vector3(9f * side, 0f, 50f)).AddLinkedNode(walk);
+		root.SetActive(true);
+	}
+
+	private static NavigationNode Node(GameObject path, NavigationNode.NodeType type, NavigationNode.NodeDistanceType distance, Vector3 position)
+	{
+		GameObject go = new GameObject(path.name + "_" + type + path.transform.childCount);
+		go.transform.parent = path.transform;
+		go.transform.position = position;
+		NavigationNode node = go.AddComponent<NavigationNode>();
+		node.m_nodeType = type;
+		node.m_nodeDistanceType = distance;
+		return node;
+	}
+
+	/// <summary>
+	/// The soldier's type asset, the general one, which the waves file refines: its model is a
+	/// skeleton whose Body and Head are hit on the enemies' layer, with hands, a rifle and a clip
+	/// for each animation that the model data names.
+	/// </summary>
+	private static EnemyTypeDataHuman Soldier()
+	{
+		GameObject model = EngineHost.Asset("Soldier");
+		Animation animation = model.AddComponent<Animation>();
+		EnemyModelDataHuman data = new EnemyModelDataHuman();
+		data.m_model = model;
+		data.m_weapon = EngineHost.Asset("Rifle");
+		data.m_bodyParts = new GameObject[] { Part(model, "Body", 1f, 1.2f, 0.3f), Part(model, "Head", 1.75f, 0.3f, 0.15f) };
+		EngineHost.Asset("LeftHand", model.transform);
+		EngineHost.Asset("RightHand", model.transform);
+		foreach (FieldInfo field in typeof(EnemyModelDataHuman).GetFields())
+			if (field.FieldType == typeof(AnimationClip[]))
+			{
+				AnimationClip clip = new AnimationClip { length = 1f };
+				clip.name = field.Name.Substring(2);
+				animation.AddClip(clip, clip.name);
+				field.SetValue(data, new AnimationClip[] { clip });
+			}
+		return new EnemyTypeDataHuman
+		{
+			m_model = data, m_health = 100f, m_trailType = BulletTrailsManager.ETrailType.Bullet,
+			m_targetDistance = NavigationNode.NodeDistanceType.Medium, m_runSpeed = 4f, m_shotDamage = 3f, m_shotsCount = 3,
+			m_clipSize = 9, m_bulletsPerSecond = 4f, m_aimDuration = 1.5f, m_checkDuration = 1.5f, m_reloadDuration = 2f,
+			m_woundRecoverDuration = 1f, m_grenadeProbability = 0.2f, m_grenadeDamage = 15f, m_rocketFlyTime = 1.5f,
+		};
+	}
+
+	private static GameObject Part(GameObject model, string name, float y, float height, float radius)
+	{
+		GameObject part = EngineHost.Asset(name, model.transform);
+		part.layer = LayerMask.NameToLayer(Environment.LayerEnemies);
+		part.transform.localPosition = new Vector3(0f, y, 0f);
+		CapsuleCollider collider = part.AddComponent<CapsuleCollider>();
+		collider.height = height;
+		collider.radius = radius;
+		return part;
 	}
 }

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml;
 using UnityEngine;
 
 /// <summary>
@@ -148,73 +149,194 @@ public class EnemiesManager : MonoBehaviour
 
     public void Awake()
     {
+        Instance = this;
+        m_enemiesManagerData = (EnemiesManagerData)Resources.Load("EnemiesManagerData", typeof(EnemiesManagerData));
+        m_inactiveEnemies = new List<EnemyInstance>();
+        m_activeEnemies = new List<EnemyInstance>();
     }
 
     public void Start()
     {
+        if (m_wavesToPlay == null)
+            return;
+        FillEnemiesPoolFromChilds();
+        CreateEnemiesPool();
+        ResetWaves();
     }
+
+    public EnemiesManagerData Data { get { return m_enemiesManagerData; } }
+
+    public bool GrenadeAllowed { get { return m_grenadeAllowed; } }
 
     private void ShowWaveNumber()
     {
+        Debug.Log(string.Format(TextManager.GetString("MSG_WAVE"), m_currentWaveID + 1));
     }
 
     private void FillEnemiesPoolFromChilds()
     {
+        foreach (Transform child in transform)
+        {
+            EnemyInstance enemy = child.GetComponent<EnemyInstance>();
+            if (enemy != null)
+                m_inactiveEnemies.Add(enemy);
+        }
     }
 
     public void Update()
     {
+        if (m_currentWave == null)
+            return;
+        m_grenadeAllowed = Time.time >= m_grenadeDeniedUntil;
+        UpdateEnemiesWaves();
+        if ((m_curBoxDropDeltaTime += Time.deltaTime) < m_boxDropTime)
+            return;
+        m_curBoxDropDeltaTime = 0f;
+        ESDManager esd = (ESDManager)FindObjectOfType(typeof(ESDManager));
+        if (esd != null)
+            esd.DropBox();
     }
 
     public void ActivateEnemy(EnemyInstance enemy)
     {
+        m_inactiveEnemies.Remove(enemy);
+        m_activeEnemies.Add(enemy);
+        enemy.gameObject.SetActive(true);
+        Debug.Log(enemy.name + " spawns (" + enemy.GetEnemyType().m_threatStatus + ")");
+        enemy.gameObject.SendMessage("OnSpawn");
     }
 
     public void DeactivateEnemy(EnemyInstance enemy)
     {
+        UnregisterFiringTicket(enemy);
+        m_activeEnemies.Remove(enemy);
+        m_inactiveEnemies.Add(enemy);
+        enemy.gameObject.SetActive(false);
     }
 
+    /// <summary>
+    /// A shot is heard: everyone turns to the player.
+    /// </summary>
     public void AlertAllEnemies()
     {
+        foreach (EnemyInstance enemy in m_activeEnemies)
+            if (!enemy.IsDead())
+                enemy.gameObject.SendMessage("DoRotateToFacePlayer", SendMessageOptions.DontRequireReceiver);
     }
 
+    /// <summary>
+    /// As many of each type as its largest group.
+    /// </summary>
     private void CreateEnemiesPool()
     {
+        foreach (IGrouping<EnemyTypeData, WaveGroup> groups in m_wavesToPlay.SelectMany(w => w.m_groups).GroupBy(g => g.m_type))
+            CreatePoolEnemyInstance(groups.Key, groups.Max(g => g.m_count));
     }
 
     private void CreatePoolEnemyInstance(EnemyTypeData enemyType, int enemyCount)
     {
+        for (int i = m_inactiveEnemies.Count(e => e.GetEnemyType() == enemyType); i < enemyCount; i++)
+            CreateEnemyInstance(enemyType);
     }
 
+    /// <summary>
+    /// An inactive enemy under the manager, named after its type and number.
+    /// </summary>
     private void CreateEnemyInstance(EnemyTypeData enemyType)
     {
+        GameObject enemy = new GameObject(enemyType.name + "_" + (m_inactiveEnemies.Concat(m_activeEnemies).Count(e => e.GetEnemyType() == enemyType) + 1));
+        enemy.SetActive(false);
+        enemy.transform.parent = transform;
+        enemyType.CreateComponents(enemy, this);
+        EnemyInstance instance = enemy.GetComponent<EnemyInstance>();
+        instance.Set(enemyType, null);
+        m_inactiveEnemies.Add(instance);
     }
 
+    /// <summary>
+    /// Drops the waiting enemies of types that no wave left to play has.
+    /// </summary>
     private void FreePoolFromObsoleteEnemies()
     {
+        foreach (EnemyInstance enemy in m_inactiveEnemies.ToArray())
+            if (!m_wavesToPlay.Skip(m_currentWaveID).Any(w => w.m_groups.Any(g => g.m_type == enemy.GetEnemyType())))
+                RemoveEnemyFromPool(enemy);
     }
 
     private void RemoveEnemyFromPool(EnemyInstance enemy)
     {
+        m_inactiveEnemies.Remove(enemy);
+        Destroy(enemy.gameObject);
     }
 
     /// <summary>
     /// Будет вызван при каждом появлении новой группы юнитов.
+    /// A due group places one enemy a frame while its path has a free place.
     /// </summary>
     private void SpawnEnemiesWave()
     {
+        foreach (WaveGroup group in m_currentWave.m_groups)
+        {
+            if (group.m_spawnsLeft <= 0 || m_waveTime < group.m_timeLeftBeforeSpawn)
+                continue;
+            if (!m_inactiveEnemies.Any(e => e.GetEnemyType() == group.m_type))
+                CreateEnemyInstance(group.m_type);
+            EnemyInstance enemy = m_inactiveEnemies.First(e => e.GetEnemyType() == group.m_type);
+            enemy.Set(group.m_type, group.m_path);
+            if (!enemy.TryToPlace())
+                continue;
+            group.m_spawnsLeft--;
+            ActivateEnemy(enemy);
+        }
     }
 
+    /// <summary>
+    /// After the rest the wave starts; it ends when no more than m_enemiesLeftBeforeSwitch are left
+    /// (none for the last), and the mission (beside the manager) hears of it.
+    /// </summary>
     private void UpdateEnemiesWaves()
     {
+        float previousTime = m_waveTime;
+        m_waveTime += Time.deltaTime;
+        if (m_waveTime < 0f)
+            return;
+        if (previousTime < 0f)
+            ShowWaveNumber();
+        SpawnEnemiesWave();
+        bool last = m_currentWaveID == m_wavesToPlay.Count - 1;
+        int left = m_activeEnemies.Count(e => !e.IsDead()) + m_currentWave.m_groups.Sum(g => g.m_spawnsLeft);
+        if (left > (last ? 0 : m_currentWave.m_enemiesLeftBeforeSwitch))
+            return;
+        SendMessage("OnWaveEnd", SendMessageOptions.DontRequireReceiver);
+        if (!last)
+        {
+            StartWave(m_currentWaveID + 1);
+            FreePoolFromObsoleteEnemies();
+            return;
+        }
+        m_currentWave = null;
+        SendMessage("OnLastWaveEnd", SendMessageOptions.DontRequireReceiver);
+    }
+
+    private void StartWave(int waveID)
+    {
+        m_currentWaveID = waveID;
+        m_currentWave = m_wavesToPlay[waveID];
+        AssignPropertiesFromWave(m_currentWave);
+        m_waveTime = -Random.Range(m_peaceTime, m_warTime);
     }
 
     public void OnCoverDestroyed(GameObject cover)
     {
+        foreach (EnemyInstance enemy in m_activeEnemies)
+            enemy.gameObject.SendMessage("OnCoverDestroyed", cover, SendMessageOptions.DontRequireReceiver);
     }
 
     public void ResetWaves()
     {
+        foreach (WaveGroup group in m_wavesToPlay.SelectMany(w => w.m_groups))
+            group.m_spawnsLeft = group.m_count;
+        StartWave(0);
     }
 
     /// <summary>
@@ -225,6 +347,8 @@ public class EnemiesManager : MonoBehaviour
     /// </param>
     public void LoadFromXML(string[] wavesNames)
     {
+        m_wavesToPlay = wavesNames.Select(name => new Wave { m_name = name }).ToList();
+        LoadEnemiesDataFromXML();
     }
 
     /// <summary>
@@ -232,25 +356,73 @@ public class EnemiesManager : MonoBehaviour
     /// </summary>
     public void UnregisterFiringTicket(EnemyInstance enemy)
     {
+        m_firingTickets.Remove(enemy);
+    }
+
+    /// <summary>
+    /// At most m_maxShootingCount enemies hold one at a time.
+    /// </summary>
+    public bool RegisterFiringTicket(EnemyInstance enemy)
+    {
+        if (!m_firingTickets.Contains(enemy) && m_firingTickets.Count < m_maxShootingCount)
+            m_firingTickets.Add(enemy);
+        return m_firingTickets.Contains(enemy);
     }
 
     private void AssignPropertiesFromWave(Wave wave)
     {
+        m_peaceTime = wave.m_peaceTime;
+        m_warTime = wave.m_warTime;
+        m_maxShootingCount = wave.m_shootersCount;
+        DenyGrenadeThrowing(wave.m_grenadeTimer);
     }
 
     private void DenyGrenadeThrowing(float byTime)
     {
+        m_grenadeAllowed = false;
+        m_grenadeDeniedUntil = Time.time + byTime;
     }
 
     public void GrenadeThrowed()
     {
+        DenyGrenadeThrowing(m_currentWave != null ? m_currentWave.m_grenadeTimer : 0f);
     }
 
     /// <summary>
     /// Парсинг полной иерархии волн, их групп, которые содержат в себе типы юнитов.
+    /// The file's enemy nodes by name, each type made once; attributes are the fields' names
+    /// without m_.
     /// </summary>
     private void LoadEnemiesDataFromXML()
     {
+        XmlDocument doc = new XmlDocument();
+        doc.LoadXml(((TextAsset)Resources.Load(m_wavesFilename, typeof(TextAsset))).text);
+        foreach (XmlNode node in doc.SelectNodes("//enemy"))
+            m_enemiesXmlNodes[Item.ReadString(node, "name", "")] = node;
+        Dictionary<string, EnemyTypeData> types = new Dictionary<string, EnemyTypeData>();
+        foreach (Wave wave in m_wavesToPlay)
+        {
+            XmlNode node = doc.SelectSingleNode("//wave[@name='" + wave.m_name + "']");
+            wave.m_enemiesLeftBeforeSwitch = Item.ReadInt(node, "enemiesLeftBeforeSwitch", 0);
+            wave.m_peaceTime = Item.ReadInt(node, "peaceTime", 0);
+            wave.m_warTime = Item.ReadInt(node, "warTime", 0);
+            wave.m_shootersCount = Item.ReadInt(node, "shootersCount", 1);
+            wave.m_grenadeTimer = Item.ReadInt(node, "grenadeTimer", 0);
+            wave.m_folded = Item.ReadBool(node, "folded", false);
+            foreach (XmlNode groupNode in node.SelectNodes("group"))
+            {
+                string typeName = Item.ReadString(groupNode, "type", "");
+                if (!types.ContainsKey(typeName))
+                    types[typeName] = EnemyTypeData.FromXML((XmlNode)m_enemiesXmlNodes[typeName]);
+                WaveGroup group = new WaveGroup();
+                group.m_type = types[typeName];
+                group.m_path = GameObject.Find(Item.ReadString(groupNode, "path", "")).GetComponent<BasePath>();
+                group.m_count = Item.ReadInt(groupNode, "count", 1);
+                group.m_spawnsLeft = group.m_count;
+                group.m_timeLeftBeforeSpawn = Item.ReadFloat(groupNode, "timeLeftBeforeSpawn", 0f);
+                wave.m_groups.Add(group);
+            }
+        }
     }
 
     /// <summary>
@@ -272,6 +444,12 @@ public class EnemiesManager : MonoBehaviour
     private Wave m_currentWave;
 
     private bool m_grenadeAllowed;
+    private float m_grenadeDeniedUntil;
+
+    /// <summary>
+    /// Seconds since the current wave started; below 0 during the rest before it.
+    /// </summary>
+    private float m_waveTime;
 
     /// <summary>
     /// XML nodes of enemy types, stored in a non-generic Hashtable.

@@ -7,6 +7,7 @@ public abstract class EnemyBehaviour : MonoBehaviour
 {
     public void Instantiate()
     {
+        OnInstantiate();
     }
 
     public abstract void OnInstantiate();

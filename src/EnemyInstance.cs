@@ -11,6 +11,8 @@ public abstract class EnemyInstance : MonoBehaviour
     /// </summary>
     public void Set(EnemyTypeData enemyType, BasePath path)
     {
+        SetEnemyType(enemyType);
+        SetPath(path);
     }
 
     /// <summary>

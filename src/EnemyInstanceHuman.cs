@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
@@ -34,69 +35,201 @@ public class EnemyInstanceHuman : EnemyInstance
 	private EnemyBehaviourHuman m_behaviour;
 	//tweaking variables
 	private float m_tweakTimeLeft;
+	private Vector3 m_tweakTarget;
 
 	protected override void SetEnemyType (EnemyTypeData enemyType)
 	{
+		m_enemyType = (EnemyTypeDataHuman)enemyType;
 	}
 
 	protected override void SetPath (BasePath path)
 	{
+		m_navigationMesh = path as NavigationPath;
 	}
 
 	private void Awake ()
 	{
+		m_transform = transform;
+		m_behaviour = GetComponent<EnemyBehaviourHuman>();
 	}
 
 	public override void OnSpawn ()
 	{
+		m_targetNode = m_spawnNode;
+		m_targetNodeID = 0;
+		SetWalkState(WalkState.Spawn);
 	}
 
 	public void OnDead ()
 	{
+		m_spawnNode.RemoveOccupant(this);
+		m_fireNode.RemoveOccupant(this);
 	}
 
 	public void Update ()
 	{
+		if (IsDead())
+			return;
+		if (m_walkState == WalkState.Spawn || m_walkState == WalkState.AtNode)
+			MoveToNextNode();
+		else if (m_walkState == WalkState.Moving)
+			UpdateWalkState();
+		else
+			UpdateEnemyAtEnd();
+		UpdateTweak();
 	}
 
 	private void SetWalkState (WalkState state)
 	{
+		m_walkState = state;
+		m_timeLeftToChangePosition = m_enemyType.m_changePositionsTime;
 	}
 
+	/// <summary>
+	/// A kamikaze runs at the player; a soldier at a cover node hides first.
+	/// </summary>
 	private void Attack ()
 	{
+		if (m_enemyType.m_threatStatus == EnemyTypeData.ThreatStatusType.Kamikaze)
+			m_behaviour.PrepareSuicide();
+		else if (m_targetNode.m_nodeCoverType != NavigationNode.NodeCoverType.None)
+			m_behaviour.CoverEnter();
+		else
+			m_behaviour.Fire();
 	}
 
 	private void OnNode ()
 	{
+		SetWalkState(WalkState.AtNode);
 	}
 
 	private void OnEnd ()
 	{
+		SetWalkState(WalkState.AtEnd);
+		SetPositionTweak(m_targetNode.transform.position);
+		Attack();
 	}
 
 	private void MoveToNextNode ()
 	{
+		m_spawnNode.RemoveOccupant(this);
+		m_targetNode = m_movingPath[++m_targetNodeID];
+		m_prevDistanceToTarget = float.MaxValue;
+		m_behaviour.RunTo(m_targetNode.transform.position);
+		SetWalkState(WalkState.Moving);
 	}
 
+	/// <summary>
+	/// A node is reached within half a metre, or once the distance grows again.
+	/// </summary>
 	private void UpdateWalkState ()
 	{
+		float distance = Vector3.Distance(m_transform.position, m_targetNode.transform.position);
+		if (distance < 0.5f || distance > m_prevDistanceToTarget)
+		{
+			if (m_targetNodeID == m_movingPath.Count - 1)
+				OnEnd();
+			else
+				OnNode();
+		}
+		m_prevDistanceToTarget = distance;
 	}
 
+	/// <summary>
+	/// A type that changes positions runs to another free fire node now and then.
+	/// </summary>
 	private void UpdateEnemyAtEnd ()
 	{
+		if (!m_enemyType.m_changePositions || (m_timeLeftToChangePosition -= Time.deltaTime) > 0f)
+			return;
+		NavigationNode fireNode = m_fireNode;
+		if (!PlanRoute(m_targetNode))
+			return;
+		fireNode.RemoveOccupant(this);
+		Debug.Log(name + " changes position");
+		MoveToNextNode();
 	}
 
 	private void OnCoverDestroyed (GameObject cover)
 	{
+		if (m_targetNode == null || m_targetNode.transform.parent != cover.transform)
+			return;
+		m_fireNode.RemoveOccupant(this);
+		m_fireNode = m_targetNode.m_linkedNodes.Find(n => n.transform.parent != cover.transform);
+		m_fireNode.AddOccupant(this);
+		m_movingPath = new List<NavigationNode> { m_targetNode, m_fireNode };
+		m_targetNodeID = 0;
+		MoveToNextNode();
 	}
 
 	private void SetPositionTweak (Vector3 targetPos)
 	{
+		m_tweakTarget = targetPos;
+		m_tweakTimeLeft = TWEAK_TIME;
 	}
 
 	private void UpdateTweak ()
 	{
+		if (m_tweakTimeLeft <= 0f)
+			return;
+		m_transform.position = Vector3.LerpUnclamped(m_transform.position, m_tweakTarget, Mathf.Min(1f, Time.deltaTime / m_tweakTimeLeft));
+		m_tweakTimeLeft -= Time.deltaTime;
+	}
+
+	/// <summary>
+	/// Picks a free fire node of the type's distance (else any free one), and a free cover node
+	/// beside it for a type that takes covers, and the route there; the last node is reserved.
+	/// </summary>
+	private bool PlanRoute (NavigationNode from)
+	{
+		List<NavigationNode> free = m_navigationMesh.FireNodes.FindAll(n => n.IsFree());
+		List<NavigationNode> wanted = free.FindAll(n => n.m_nodeDistanceType == m_enemyType.m_targetDistance);
+		if (wanted.Count > 0)
+			free = wanted;
+		if (free.Count == 0)
+			return false;
+		NavigationNode fireNode = free[Random.Range(0, free.Count)];
+		m_movingPath = FindRoute(from, fireNode);
+		NavigationNode cover = fireNode.m_linkedNodes.Find(n => n.m_nodeCoverType != NavigationNode.NodeCoverType.None && n.IsFree());
+		if (m_enemyType.m_allowCovers && cover != null)
+			m_movingPath.Add(cover);
+		m_fireNode = m_movingPath[m_movingPath.Count - 1];
+		m_fireNode.AddOccupant(this);
+		m_targetNodeID = 0;
+		return true;
+	}
+
+	/// <summary>
+	/// A* over the linked nodes.
+	/// </summary>
+	private static List<NavigationNode> FindRoute (NavigationNode from, NavigationNode to)
+	{
+		List<NavigationNode> open = new List<NavigationNode> { from }, closed = new List<NavigationNode>();
+		from.m_passedDistance = 0f;
+		from.m_pathParentNode = null;
+		while (open.Count > 0 && !closed.Contains(to))
+		{
+			NavigationNode node = open.OrderBy(n => n.m_euristic).First();
+			open.Remove(node);
+			closed.Add(node);
+			foreach (NavigationNode next in node.m_linkedNodes)
+			{
+				float passed = node.m_passedDistance + Vector3.Distance(node.transform.position, next.transform.position);
+				if (closed.Contains(next) || open.Contains(next) && next.m_passedDistance <= passed)
+					continue;
+				next.m_passedDistance = passed;
+				next.m_distanceToFinish = Vector3.Distance(next.transform.position, to.transform.position);
+				next.m_euristic = passed + next.m_distanceToFinish;
+				next.m_pathParentNode = node;
+				if (!open.Contains(next))
+					open.Add(next);
+			}
+		}
+		List<NavigationNode> route = new List<NavigationNode>();
+		for (NavigationNode node = to; node != from; node = node.m_pathParentNode)
+			route.Insert(0, node);
+		route.Insert(0, from);
+		return route;
 	}
 
 	public override EnemyTypeData GetEnemyType ()
@@ -104,19 +237,33 @@ public class EnemyInstanceHuman : EnemyInstance
 		return m_enemyType;
 	}
 
+	/// <summary>
+	/// Stands on a free spawn node, with a free fire node to go to.
+	/// </summary>
 	public override bool TryToPlace ()
 	{
+		m_spawnNode = m_navigationMesh.SpawnNodes.Find(n => n.IsFree());
+		if (m_spawnNode == null || !PlanRoute(m_spawnNode))
+			return false;
+		m_spawnNode.AddOccupant(this);
+		transform.position = m_spawnNode.transform.position;
 		return true;
 	}
 
+	/// <summary>
+	/// None while running between nodes.
+	/// </summary>
 	public override NavigationNode GetCurrentNavigationNode ()
 	{
-		return m_targetNode;
+		return m_walkState == WalkState.Moving ? null : m_targetNode;
 	}
 
+	/// <summary>
+	/// At its fire node, or on the way for a type that shoots while passing the nodes.
+	/// </summary>
 	public override bool Firing ()
 	{
-		return m_walkState == WalkState.AtNode;
+		return !IsDead() && (m_walkState == WalkState.AtEnd || m_enemyType.m_shootDuringPassPoints);
 	}
 
 	public override bool IsDead ()

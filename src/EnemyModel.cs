@@ -15,5 +15,10 @@ public abstract class EnemyModel : MonoBehaviour
 	private GameObject m_model;
 
 	public void Instantiate (EnemyTypeData.ThreatStatusType threatStatus) {
+		m_model = (GameObject)Instantiate(ModelData().m_model);
+		m_model.transform.parent = transform;
+		m_model.transform.localPosition = Vector3.zero;
+		m_model.transform.localRotation = Quaternion.identity;
+		OnInstantiate(m_model, threatStatus);
 	}
 }

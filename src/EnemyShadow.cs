@@ -23,13 +23,27 @@ public class EnemyShadow : MonoBehaviour
 
 	public void SetShadowSource (Transform t)
 	{
+		m_shadowSourceTransform = t;
 	}
 
 	private void Start ()
 	{
+		m_transform = transform;
+		m_renderer = renderer;
+		m_layerMask = Physics.DefaultRaycastLayers & ~(1 << LayerMask.NameToLayer(Environment.LayerEnemies));
 	}
 
+	/// <summary>
+	/// Lies on the ground below its source, smaller the higher the source is; none out of reach.
+	/// </summary>
 	private void Update ()
 	{
+		RaycastHit hit;
+		m_renderer.enabled = Physics.Raycast(new Ray(m_shadowSourceTransform.position, Vector3.up * -1f), out hit, PICK_DISTANCE, m_layerMask);
+		if (!m_renderer.enabled)
+			return;
+		m_transform.position = hit.point + Vector3.up * SHADOW_GAP;
+		float t = (hit.distance - MIN_SHADOW_DISTANCE) / (MAX_SHADOW_DISTANCE - MIN_SHADOW_DISTANCE);
+		m_transform.localScale = Vector3.one * Mathf.Lerp(SCALE_AT_MIN_SHADOW_DISTANCE, SCALE_AT_MAX_SHADOW_DISTANCE, t);
 	}
 }

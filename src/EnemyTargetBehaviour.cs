@@ -11,13 +11,27 @@ public class EnemyTargetBehaviour : MonoBehaviour
 
 	private void Start ()
 	{
+		m_defence = GetComponent<Defence>();
 	}
 
+	/// <summary>
+	/// The hit gets this part and, against this weapon type, the part's defence.
+	/// </summary>
 	public void onHit (HitParametersObject hitParams)
 	{
+		hitParams.bodyPart = bodyPart;
+		if (m_defence != null)
+			foreach (Defence.DefenceItem item in m_defence.m_parameters)
+				if (item.m_weaponType == hitParams.weaponType)
+					hitParams.damage *= item.m_damageCoeff;
+		enemyBase.OnHit(hitParams);
+		if (enemyBase.GetHealthPercentage() > 0f)
+			ShowHealth();
 	}
 
 	public void ShowHealth ()
 	{
+		m_showHealthBar = true;
+		Debug.Log(((Component)enemyBase).name + " hit (" + bodyPart + "), health " + Mathf.Max(0f, enemyBase.GetHealthPercentage()) + "%");
 	}
 }

@@ -51,12 +51,48 @@ public class EnemyTypeDataHuman : EnemyTypeData
     public AudioClip m_soundMiss;
     public float m_woundRecoverDuration;
     
+    /// <summary>
+    /// With the behaviour's tuning that a prefab would hold.
+    /// </summary>
     protected override void InitComponents(GameObject enemy, EnemiesManager em)
     {
+        if (m_scale > 0f)
+            enemy.transform.localScale = Vector3.one * m_scale;
+        enemy.AddComponent<AudioSource>();
+        enemy.AddComponent<EnemyInstanceHuman>();
+        EnemyModelHuman model = enemy.AddComponent<EnemyModelHuman>();
+        model.m_modelData = m_model;
+        model.m_hitEffectObject = em.m_humanHitEffectPrefab;
+        model.m_ragdoll = em.Data.RagdollPrefab;
+        if (em.Data.ShadowPrefab != null)
+            model.m_shadow = ((GameObject)Instantiate(em.Data.ShadowPrefab)).GetComponent<EnemyShadow>();
+        EnemyBehaviourHuman behaviour = enemy.AddComponent<EnemyBehaviourHuman>();
+        behaviour.m_layAfterDeathTime = 2f;
+        behaviour.m_rotationTime = 0.3f;
+        behaviour.minThrowGrenadeDist = 10f;
+        behaviour.maxThrowGrenadeDist = 40f;
+        if (m_hasLaserPointer)
+        {
+            EnemyLaserPointer laser = enemy.AddComponent<EnemyLaserPointer>();
+            laser.m_lineRendererMaterial = m_laserPointerMaterial;
+            laser.m_startWidth = m_laserPointerStartWidth;
+            laser.m_endWidth = m_laserPointerEndWidth;
+            laser.m_timeToAiming = m_laserPointerTimeToPlayer;
+            laser.m_timeToFlash = m_laserPointerTimeToFlash;
+            laser.m_flashDuration = m_laserPointerFlashDuration;
+            laser.m_maxDeltaX = m_laserPointerMaxDeltaX;
+            laser.m_maxDeltaY = m_laserPointerMaxDeltaY;
+            laser.m_minMovingTime = m_laserPointerMinMovingTime;
+            laser.m_maxMovingTime = m_laserPointerMaxMovingTime;
+        }
+        model.Instantiate(m_threatStatus);
+        behaviour.Instantiate();
     }
 
     protected override void AppendFromXML(XmlNode node)
     {
+        base.AppendFromXML(node);
+        AppendAttributeDistance(node, "targetDistance", ref m_targetDistance);
     }
 
     /// <summary>
@@ -64,6 +100,7 @@ public class EnemyTypeDataHuman : EnemyTypeData
     /// </summary>
     private static void AppendAttributeDistance(XmlNode node, string attrName, ref NavigationNode.NodeDistanceType param)
     {
+        param = AppendAttributeEnum(node, attrName, param);
     }
 
     public override EnemyModelData Model()

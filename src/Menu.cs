@@ -76,6 +76,9 @@ public class Menu : MonoBehaviour
 
 	private void OnScaleformCommand (string command, string args)
 	{
+		string[] a = args.Split(' ');
+		if (command == "play" && a.Length == 2)
+			PlayLocationMission(a[0], a[1]);
 	}
 		
 	private void EnableMap(bool map_enabled)
@@ -108,6 +111,9 @@ public class Menu : MonoBehaviour
 	
 	private void PlayLocationMission (string locationID, string missionType)
 	{
+		MissionData.Type type = missionType == "arcade" ? MissionData.Type.Arcade : MissionData.Type.Base;
+		GameplayManager.CurrentMission = Config.Instance.GetMissions(locationID, type)[SaveManager.Instance.GetLocationCurrentMissionIndex(locationID, type)];
+		Application.LoadLevel(Config.Instance.GetLocation(locationID).LevelToLoad);
 	}
 	
 	private void Debug_Button()

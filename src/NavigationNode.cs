@@ -68,6 +68,11 @@ public class NavigationNode : MonoBehaviour
         m_occupants.Remove(occupant);
     }
 
+    public bool IsFree()
+    {
+        return m_occupants.Count == 0;
+    }
+
     /// <summary>
     /// Rebuilds this node's cover list. Entries from an earlier call are destroyed, together with
     /// any NavigationNode beneath them. Then every "Cover" gets generated nodes, the two nearest
@@ -77,7 +82,7 @@ public class NavigationNode : MonoBehaviour
     {
         foreach (GameObject cover in m_nodeCovers)
         {
-            NavigationNode node = cover.GetComponentInChildren<NavigationNode>();
+            NavigationNode node = cover != null ? cover.GetComponentInChildren<NavigationNode>() : null;
 
             if (node != null)
                 Destroy(node);
@@ -265,8 +270,13 @@ public class NavigationNode : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A fire node gets its cover nodes; the generated nodes (Walk in their prefabs) get none.
+    /// </summary>
     public void Awake()
     {
+        if (m_nodeType == NodeType.Fire)
+            FindAndStoreNearestCovers();
     }
 
     // Use this for initialization

@@ -62,6 +62,9 @@ public class NavigationPath : BasePath
     {
     }
 
+    public List<NavigationNode> SpawnNodes { get { return m_spawnNodes; } }
+    public List<NavigationNode> FireNodes { get { return m_fireNodes; } }
+
     public void ClearSpawnUsage()
     {
         m_wasUsedForSpawn = false;

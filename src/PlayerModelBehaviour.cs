@@ -1,5 +1,86 @@
+using System;
+using System.Globalization;
+using System.Linq;
 using UnityEngine;
 
+/// <summary>
+/// The player: its body collider and target point, which the enemies shoot at, its health, and
+/// its shot.
+/// </summary>
 public class PlayerModelBehaviour : MonoBehaviour
 {
+	public Transform m_target;
+
+	private PlayerData m_data;
+	private float m_health;
+	private float m_maxHealth;
+	private bool m_beeping;
+
+	/// <summary>
+	/// An arcade run resumes with the health it had.
+	/// </summary>
+	private void Awake()
+	{
+		m_data = (PlayerData)Resources.Load("PlayerData", typeof(PlayerData));
+		m_maxHealth = Config.Instance.CommonSettings.PlayerHealth;
+		MissionData mission = GameplayManager.CurrentMission;
+		m_health = m_maxHealth * (mission != null && mission.MissionType == MissionData.Type.Arcade ? SaveManager.Instance.GetArcadeHealth(mission.LocationId) : 1f);
+	}
+
+	public float HealthRatio { get { return m_health / m_maxHealth; } }
+
+	private void Update()
+	{
+		bool low = m_health > 0f && HealthRatio < Config.Instance.PlayerHitsReaction.m_blood_fog_health_level;
+		if (low == m_beeping)
+			return;
+		m_beeping = low;
+		if (low)
+			GetComponent<LowHealthBeep>().StartBeep();
+		else
+			GetComponent<LowHealthBeep>().StopBeep();
+	}
+
+	private void OnHit(float damage)
+	{
+		if (m_health <= 0f)
+			return;
+		m_health = Mathf.Max(0f, m_health - damage);
+		Debug.Log("Player hit: -" + damage + ", health " + m_health);
+		audio.clip = m_data.m_hitSound;
+		audio.Play();
+		if (damage >= Config.Instance.PlayerHitsReaction.m_min_hit_damage_level)
+			Camera.main.SendMessage("quake", SendMessageOptions.DontRequireReceiver);
+		if (m_health <= 0f)
+			EnemiesManager.Instance.SendMessage("OnPlayerDead", SendMessageOptions.DontRequireReceiver);
+	}
+
+	/// <summary>
+	/// The touch's shot from the main camera at the point, with the weapon of the backpack's first
+	/// slot: an enemy's hit target is hit, anything else struck may explode.
+	/// </summary>
+	private void Shoot(Vector3 point)
+	{
+		if (m_health <= 0f)
+			return;
+		Transform eye = Camera.main.transform;
+		RaycastHit hit;
+		EnemiesManager.Instance.AlertAllEnemies();
+		if (!Physics.Raycast(new Ray(eye.position, point - eye.position), out hit, Mathf.Infinity, ~(1 << gameObject.layer)))
+		{
+			Debug.Log("Shot missed");
+			return;
+		}
+		EnemyTargetBehaviour target = hit.collider.GetComponent<EnemyTargetBehaviour>();
+		if (target == null)
+		{
+			hit.collider.gameObject.SendMessage("OnExplode", hit.collider.gameObject, SendMessageOptions.DontRequireReceiver);
+			return;
+		}
+		CfgWeaponItem weapon = Config.Instance.Weapons.Get(SaveManager.Instance.backpack.GetWeapon(0));
+		HitParametersObject hitParams = new HitParametersObject();
+		hitParams.damage = float.Parse(weapon.Parameters["damage"].Value, CultureInfo.InvariantCulture);
+		hitParams.weaponType = (WeaponParameters.WeaponType)Enum.Parse(typeof(WeaponParameters.WeaponType), Enum.GetNames(typeof(WeaponParameters.WeaponType)).First(n => n.StartsWith(weapon.Parameters["type"].Value)));
+		target.onHit(hitParams);
+	}
 }

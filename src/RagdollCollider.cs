@@ -7,9 +7,12 @@ public class RagdollCollider : MonoBehaviour
 	
 	public void SetEventTarget (IColliderEventTarget target)
 	{
+		m_target = target;
 	}
 
 	private void OnCollisionEnter(Collision collision)
 	{
+		if (m_target != null)
+			m_target.OnCollide(gameObject, collision);
 	}
 }

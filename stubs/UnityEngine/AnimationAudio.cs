@@ -107,6 +107,21 @@ namespace UnityEngine
 			}
 		}
 
+		public void AddClip(AnimationClip clip, string newName)
+		{
+			States.Add(NewState(clip, newName));
+			m_clips.Add(clip);
+			m_clipNames.Add(newName);
+		}
+
+		/// <summary>
+		/// No blending is seen: the clip plays at once.
+		/// </summary>
+		public void CrossFade(string animation, float fadeLength)
+		{
+			Play(animation);
+		}
+
 		public bool Play(string animation)
 		{
 			return Play(animation, PlayMode.StopSameLayer);

@@ -50,14 +50,21 @@ namespace UnityEngine
 	public static class Resources
 	{
 		internal static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
+		internal static readonly Dictionary<string, Object> s_templates = new Dictionary<string, Object>();
 
 		public static Object Load(string path)
 		{
 			return Load(path, typeof(Object));
 		}
 
+		/// <summary>
+		/// The host's templates (EngineHost.SetResource) first, then the files.
+		/// </summary>
 		public static Object Load(string path, Type systemTypeInstance)
 		{
+			Object template;
+			if (s_templates.TryGetValue(path, out template) && systemTypeInstance.IsInstanceOfType(template))
+				return template;
 			string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path) ?? "");
 			string name = Path.GetFileName(path);
 			if (!Directory.Exists(dir))

@@ -273,6 +273,7 @@ namespace UnityEngine
 			FrameCount = 0;
 			Time = 0;
 			Resources.s_cache.Clear();
+			Resources.s_templates.Clear();
 			PlayerPrefs.s_file = null;
 		}
 	}

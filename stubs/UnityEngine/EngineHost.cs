@@ -26,6 +26,24 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// An asset such as a prefab file or a ScriptableObject would be: Resources.Load(path) gives it.
+		/// </summary>
+		public static void SetResource(string path, Object asset)
+		{
+			Resources.s_templates[path] = asset;
+		}
+
+		/// <summary>
+		/// A GameObject outside the scene, as a prefab is: its scripts never run, Instantiate copies it.
+		/// </summary>
+		public static GameObject Asset(string name, Transform parent = null)
+		{
+			GameObject go = new GameObject(name, true);
+			go.transform.parent = parent;
+			return go;
+		}
+
+		/// <summary>
 		/// One 1/30 s frame.
 		/// </summary>
 		public static void RunFrame()

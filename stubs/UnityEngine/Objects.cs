@@ -25,6 +25,7 @@ namespace UnityEngine
 		public string name
 		{
 			get { Component c = this as Component; return c != null ? c.gameObject.m_name : m_name; }
+			set { Component c = this as Component; if (c != null) c.gameObject.m_name = value; else m_name = value; }
 		}
 
 		public int GetInstanceID()

@@ -57,8 +57,14 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// A force changes its velocity (mass 1); nothing moves it.
+	/// </summary>
 	public class Rigidbody : Component
 	{
+		public Vector3 velocity;
+
+		public void AddForce(Vector3 force) { velocity = velocity + force * Time.deltaTime; }
 	}
 
 	public class Collision
@@ -69,11 +75,13 @@ namespace UnityEngine
 	{
 		private Collider m_collider;
 		public Vector3 normal;
+		public Vector3 point;
 		public float distance;
 
 		internal RaycastHit(Collider collider, Vector3 point, float distance, Bounds box)
 		{
 			m_collider = collider;
+			this.point = point;
 			this.distance = distance;
 			// The normal is the box face the point lies on.
 			Vector3 rel = point - box.center, ext = box.extents;

@@ -85,6 +85,7 @@ namespace UnityEngine
 				}
 				return m_sharedMaterial;
 			}
+			set { m_sharedMaterial = value; m_ownMaterial = true; }
 		}
 	}
 
@@ -92,8 +93,16 @@ namespace UnityEngine
 	{
 	}
 
+	/// <summary>
+	/// A line of two points.
+	/// </summary>
 	public class LineRenderer : Renderer
 	{
+		internal float m_startWidth, m_endWidth;
+		internal Vector3[] m_positions = new Vector3[2];
+
+		public void SetWidth(float start, float end) { m_startWidth = start; m_endWidth = end; }
+		public void SetPosition(int index, Vector3 position) { m_positions[index] = position; }
 	}
 
 	public class SpriteRenderer : Renderer
