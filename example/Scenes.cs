@@ -53,28 +53,23 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// A level: the assets the code loads, the ground, a cover, the paths the waves name, the player,
-	/// the camera rig and the mission's managers. Enemies come from +z.
+	/// A level: the assets the code loads, the ground, a cover, the paths the waves name, the player
+	/// and its camera, and the mission's managers. Enemies come from +z.
 	/// </summary>
 	private static void BuildLevel()
 	{
 		EnemiesManagerData enemies = new EnemiesManagerData();
-		enemies.ShadowPrefab = EngineHost.Asset("Shadow");
-		enemies.ShadowPrefab.AddComponent<Renderer>();
-		enemies.ShadowPrefab.AddComponent<EnemyShadow>();
-		enemies.RagdollPrefab = EngineHost.Asset("Ragdoll");
-		enemies.RagdollPrefab.AddComponent<Rigidbody>();
-		enemies.RagdollPrefab.AddComponent<RagdollCollider>();
+		enemies.ShadowPrefab = Prefab("Shadow", typeof(Renderer), typeof(EnemyShadow));
+		enemies.RagdollPrefab = Prefab("Ragdoll", typeof(Rigidbody), typeof(RagdollCollider));
 		EngineHost.SetResource("EnemiesManagerData", enemies);
-		PlayerData sounds = new PlayerData { m_hitSound = Clip("hit"), SoundWin = Clip("win"), SoundLose = Clip("lose") };
-		EngineHost.SetResource("PlayerData", sounds);
+		EngineHost.SetResource("PlayerData", new PlayerData { m_hitSound = Clip("hit"), SoundWin = Clip("win"), SoundLose = Clip("lose") });
 		EngineHost.SetResource("Enemies/Soldier", Soldier());
 		foreach (string node in new string[] { "Above", "Center", "Side" })
-			EngineHost.SetResource("NavigationNode_Cover_" + node, EngineHost.Asset(node).AddComponent<NavigationNode>().gameObject);
+			EngineHost.SetResource("NavigationNode_Cover_" + node, Prefab(node, typeof(NavigationNode)));
 
 		GameObject ground = new GameObject("Ground");
 		ground.AddComponent<Collider>();
-		ground.transform.position = new Vector3(0f, -0.5f, 50f);
+		ground.transform.position = new Vector3(0f, -0.5f, 0f);
 		ground.transform.localScale = new Vector3(200f, 1f, 200f);
 		GameObject cover = new GameObject("Sandbags");
 		cover.tag = "Cover";
@@ -89,7 +84,7 @@ public static class Scenes
 		player.AddComponent<LowHealthBeep>();
 		GameObject target = new GameObject("Target");
 		target.transform.parent = player.transform;
-		target.transform.localPosition = new Vector3(0f, 1.2f, 0f);
+		target.transform.localPosition = Vector3.up * 1.2f;
 		player.AddComponent<PlayerModelBehaviour>().m_target = target.transform;
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
@@ -99,7 +94,6 @@ public static class Scenes
 		camera.AddComponent<CameraQuake>();
 		AudioSource beep = new GameObject("BeepMusic").AddComponent<AudioSource>();
 		beep.playOnAwake = false;
-		beep.loop = true;
 		beep.clip = Clip("beep");
 
 		GameObject gameplay = new GameObject("Gameplay");
@@ -108,28 +102,36 @@ public static class Scenes
 		gameplay.AddComponent<GameplayManager>();
 	}
 
+	private static GameObject Prefab(string name, params System.Type[] components)
+	{
+		GameObject prefab = EngineHost.Asset(name);
+		foreach (System.Type type in components)
+			prefab.AddComponent(type);
+		return prefab;
+	}
+
 	/// <summary>
-	/// Two spawn nodes far off, a walk node, a medium and a far fire node, all linked through the
-	/// walk node, on the player's left (-1) or right (1).
+	/// On the player's left (-1) or right (1): a walk node linked to two spawn nodes far off and to
+	/// a medium and a far fire node.
 	/// </summary>
 	private static void Path(string name, float side)
 	{
 		GameObject root = new GameObject(name);
 		root.SetActive(false);
 		root.AddComponent<NavigationPath>();
-		NavigationNode walk = Node(root, NavigationNode.NodeType.Walk, NavigationNode.NodeDistanceType.Unknown, new Vector3(6f * side, 0f, 45f));
-		Node(root, NavigationNode.NodeType.Spawn, NavigationNode.NodeDistanceType.Unknown, new Vector3(10f * side, 0f, 60f)).AddLinkedNode(walk);
-		Node(root, NavigationNode.NodeType.Spawn, NavigationNode.NodeDistanceType.Unknown, new Vector3(4f * side, 0f, 62f)).AddLinkedNode(walk);
-		Node(root, NavigationNode.NodeType.Fire, NavigationNode.NodeDistanceType.Medium, new Vector3(4f * side, 0f, 30f)).AddLinkedNode(walk);
-		Node(root, NavigationNode.NodeType.Fire, NavigationNode.NodeDistanceType.Far, new Vector3(9f * side, 0f, 50f)).AddLinkedNode(walk);
+		NavigationNode walk = Node(root, NavigationNode.NodeType.Walk, 0, 6f * side, 45f);
+		Node(root, NavigationNode.NodeType.Spawn, 0, 10f * side, 60f).AddLinkedNode(walk);
+		Node(root, NavigationNode.NodeType.Spawn, 0, 4f * side, 62f).AddLinkedNode(walk);
+		Node(root, NavigationNode.NodeType.Fire, NavigationNode.NodeDistanceType.Medium, 4f * side, 30f).AddLinkedNode(walk);
+		Node(root, NavigationNode.NodeType.Fire, NavigationNode.NodeDistanceType.Far, 9f * side, 50f).AddLinkedNode(walk);
 		root.SetActive(true);
 	}
 
-	private static NavigationNode Node(GameObject path, NavigationNode.NodeType type, NavigationNode.NodeDistanceType distance, Vector3 position)
+	private static NavigationNode Node(GameObject path, NavigationNode.NodeType type, NavigationNode.NodeDistanceType distance, float x, float z)
 	{
-		GameObject go = new GameObject(path.name + "_" + type + path.transform.childCount);
+		GameObject go = new GameObject(path.name + path.transform.childCount);
 		go.transform.parent = path.transform;
-		go.transform.position = position;
+		go.transform.position = new Vector3(x, 0f, z);
 		NavigationNode node = go.AddComponent<NavigationNode>();
 		node.m_nodeType = type;
 		node.m_nodeDistanceType = distance;
@@ -137,17 +139,14 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// The soldier's type asset, the general one, which the waves file refines: its model is a
-	/// skeleton whose Body and Head are hit on the enemies' layer, with hands, a rifle and a clip
-	/// for each animation that the model data names.
+	/// The general soldier, which the waves file refines. Its model's Body and Head are hit on the
+	/// enemies' layer; it has hands, a rifle and a clip for each animation the model data names.
 	/// </summary>
 	private static EnemyTypeDataHuman Soldier()
 	{
 		GameObject model = EngineHost.Asset("Soldier");
 		Animation animation = model.AddComponent<Animation>();
-		EnemyModelDataHuman data = new EnemyModelDataHuman();
-		data.m_model = model;
-		data.m_weapon = EngineHost.Asset("Rifle");
+		EnemyModelDataHuman data = new EnemyModelDataHuman { m_model = model, m_weapon = EngineHost.Asset("Rifle") };
 		data.m_bodyParts = new GameObject[] { Part(model, "Body", 1f, 1.2f, 0.3f), Part(model, "Head", 1.75f, 0.3f, 0.15f) };
 		EngineHost.Asset("LeftHand", model.transform);
 		EngineHost.Asset("RightHand", model.transform);

@@ -176,11 +176,8 @@ public class EnemiesManager : MonoBehaviour
     private void FillEnemiesPoolFromChilds()
     {
         foreach (Transform child in transform)
-        {
-            EnemyInstance enemy = child.GetComponent<EnemyInstance>();
-            if (enemy != null)
-                m_inactiveEnemies.Add(enemy);
-        }
+            if (child.GetComponent<EnemyInstance>() != null)
+                m_inactiveEnemies.Add(child.GetComponent<EnemyInstance>());
     }
 
     public void Update()
@@ -192,9 +189,8 @@ public class EnemiesManager : MonoBehaviour
         if ((m_curBoxDropDeltaTime += Time.deltaTime) < m_boxDropTime)
             return;
         m_curBoxDropDeltaTime = 0f;
-        ESDManager esd = (ESDManager)FindObjectOfType(typeof(ESDManager));
-        if (esd != null)
-            esd.DropBox();
+        if (FindObjectOfType(typeof(ESDManager)) != null)
+            ((ESDManager)FindObjectOfType(typeof(ESDManager))).DropBox();
     }
 
     public void ActivateEnemy(EnemyInstance enemy)
@@ -214,9 +210,6 @@ public class EnemiesManager : MonoBehaviour
         enemy.gameObject.SetActive(false);
     }
 
-    /// <summary>
-    /// A shot is heard: everyone turns to the player.
-    /// </summary>
     public void AlertAllEnemies()
     {
         foreach (EnemyInstance enemy in m_activeEnemies)
@@ -224,9 +217,6 @@ public class EnemiesManager : MonoBehaviour
                 enemy.gameObject.SendMessage("DoRotateToFacePlayer", SendMessageOptions.DontRequireReceiver);
     }
 
-    /// <summary>
-    /// As many of each type as its largest group.
-    /// </summary>
     private void CreateEnemiesPool()
     {
         foreach (IGrouping<EnemyTypeData, WaveGroup> groups in m_wavesToPlay.SelectMany(w => w.m_groups).GroupBy(g => g.m_type))
@@ -239,23 +229,16 @@ public class EnemiesManager : MonoBehaviour
             CreateEnemyInstance(enemyType);
     }
 
-    /// <summary>
-    /// An inactive enemy under the manager, named after its type and number.
-    /// </summary>
     private void CreateEnemyInstance(EnemyTypeData enemyType)
     {
         GameObject enemy = new GameObject(enemyType.name + "_" + (m_inactiveEnemies.Concat(m_activeEnemies).Count(e => e.GetEnemyType() == enemyType) + 1));
         enemy.SetActive(false);
         enemy.transform.parent = transform;
         enemyType.CreateComponents(enemy, this);
-        EnemyInstance instance = enemy.GetComponent<EnemyInstance>();
-        instance.Set(enemyType, null);
-        m_inactiveEnemies.Add(instance);
+        m_inactiveEnemies.Add(enemy.GetComponent<EnemyInstance>());
+        enemy.GetComponent<EnemyInstance>().Set(enemyType, null);
     }
 
-    /// <summary>
-    /// Drops the waiting enemies of types that no wave left to play has.
-    /// </summary>
     private void FreePoolFromObsoleteEnemies()
     {
         foreach (EnemyInstance enemy in m_inactiveEnemies.ToArray())
@@ -271,7 +254,6 @@ public class EnemiesManager : MonoBehaviour
 
     /// <summary>
     /// Будет вызван при каждом появлении новой группы юнитов.
-    /// A due group places one enemy a frame while its path has a free place.
     /// </summary>
     private void SpawnEnemiesWave()
     {
@@ -291,8 +273,7 @@ public class EnemiesManager : MonoBehaviour
     }
 
     /// <summary>
-    /// After the rest the wave starts; it ends when no more than m_enemiesLeftBeforeSwitch are left
-    /// (none for the last), and the mission (beside the manager) hears of it.
+    /// The mission, beside the manager, hears of each wave's end.
     /// </summary>
     private void UpdateEnemiesWaves()
     {
@@ -300,7 +281,7 @@ public class EnemiesManager : MonoBehaviour
         m_waveTime += Time.deltaTime;
         if (m_waveTime < 0f)
             return;
-        if (previousTime < 0f)
+        if (previousTime <= 0f)
             ShowWaveNumber();
         SpawnEnemiesWave();
         bool last = m_currentWaveID == m_wavesToPlay.Count - 1;
@@ -359,9 +340,6 @@ public class EnemiesManager : MonoBehaviour
         m_firingTickets.Remove(enemy);
     }
 
-    /// <summary>
-    /// At most m_maxShootingCount enemies hold one at a time.
-    /// </summary>
     public bool RegisterFiringTicket(EnemyInstance enemy)
     {
         if (!m_firingTickets.Contains(enemy) && m_firingTickets.Count < m_maxShootingCount)
@@ -390,8 +368,6 @@ public class EnemiesManager : MonoBehaviour
 
     /// <summary>
     /// Парсинг полной иерархии волн, их групп, которые содержат в себе типы юнитов.
-    /// The file's enemy nodes by name, each type made once; attributes are the fields' names
-    /// without m_.
     /// </summary>
     private void LoadEnemiesDataFromXML()
     {
@@ -446,10 +422,7 @@ public class EnemiesManager : MonoBehaviour
     private bool m_grenadeAllowed;
     private float m_grenadeDeniedUntil;
 
-    /// <summary>
-    /// Seconds since the current wave started; below 0 during the rest before it.
-    /// </summary>
-    private float m_waveTime;
+    private float m_waveTime;   // below 0 during the rest before the wave
 
     /// <summary>
     /// XML nodes of enemy types, stored in a non-generic Hashtable.

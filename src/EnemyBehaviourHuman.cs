@@ -265,12 +265,12 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
         switch (state)
         {
             case State.Run: case State.Suicide: m_model.DoRun(t.m_runSpeed); break;
-            case State.Aim: m_model.DoShootPrepare(t.m_aimDuration); break;
-            case State.Reload: m_model.DoReload(t.m_reloadDuration); break;
-            case State.CoverEnter: m_model.DoCoverEnter(cover, t.m_coverEnterDuration); break;
-            case State.CoverReload: m_model.DoCoverReload(cover, t.m_coverReloadDuration); break;
+            case State.Aim: m_model.DoShootPrepare(m_stateTimeLeft); break;
+            case State.Reload: m_model.DoReload(m_stateTimeLeft); break;
+            case State.CoverEnter: m_model.DoCoverEnter(cover, m_stateTimeLeft); break;
+            case State.CoverReload: m_model.DoCoverReload(cover, m_stateTimeLeft); break;
             case State.CoverHide: m_model.DoCoverHide(cover, t.m_coverHideDuration); break;
-            case State.CoverExit: m_model.DoCoverExit(cover, t.m_coverExitDuration); break;
+            case State.CoverExit: m_model.DoCoverExit(cover, m_stateTimeLeft); break;
             case State.Wound: m_model.DoWound(); break;
             case State.Fire: case State.Dead: break;
             default: m_model.DoIdle(); break;
@@ -421,20 +421,12 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
             MakeShotBullet();
     }
 
-    /// <summary>
-    /// From the eyes at the player's target point, spread round it.
-    /// </summary>
     private void MakeShotBullet()
     {
         Vector3 from = transform.position + Vector3.up * 1.5f;
         Vector3 to = m_playerTargetTransform.position + new Vector3(Random.Range(-SPREAD, SPREAD), Random.Range(-SPREAD, SPREAD), 0f);
         if (Physics.Raycast(new Ray(from, to - from), out m_hitInfo, Mathf.Infinity, m_obstaclesLayerMask) && m_hitInfo.collider.gameObject.layer == m_playerLayer)
             m_playerTransform.gameObject.SendMessage("OnHit", m_enemyType.m_shotDamage);
-        else if (m_enemyType.m_soundMiss != null)
-        {
-            m_audio.clip = m_enemyType.m_soundMiss;
-            m_audio.Play();
-        }
     }
 
     private void MakeShotRocket()

@@ -85,9 +85,6 @@ public class EnemyInstanceHuman : EnemyInstance
 		m_timeLeftToChangePosition = m_enemyType.m_changePositionsTime;
 	}
 
-	/// <summary>
-	/// A kamikaze runs at the player; a soldier at a cover node hides first.
-	/// </summary>
 	private void Attack ()
 	{
 		if (m_enemyType.m_threatStatus == EnemyTypeData.ThreatStatusType.Kamikaze)
@@ -119,9 +116,6 @@ public class EnemyInstanceHuman : EnemyInstance
 		SetWalkState(WalkState.Moving);
 	}
 
-	/// <summary>
-	/// A node is reached within half a metre, or once the distance grows again.
-	/// </summary>
 	private void UpdateWalkState ()
 	{
 		float distance = Vector3.Distance(m_transform.position, m_targetNode.transform.position);
@@ -135,9 +129,6 @@ public class EnemyInstanceHuman : EnemyInstance
 		m_prevDistanceToTarget = distance;
 	}
 
-	/// <summary>
-	/// A type that changes positions runs to another free fire node now and then.
-	/// </summary>
 	private void UpdateEnemyAtEnd ()
 	{
 		if (!m_enemyType.m_changePositions || (m_timeLeftToChangePosition -= Time.deltaTime) > 0f)
@@ -177,8 +168,8 @@ public class EnemyInstanceHuman : EnemyInstance
 	}
 
 	/// <summary>
-	/// Picks a free fire node of the type's distance (else any free one), and a free cover node
-	/// beside it for a type that takes covers, and the route there; the last node is reserved.
+	/// A free fire node of the type's distance (else any), a free cover beside it for a type that
+	/// takes covers, and the route there; the last node is reserved.
 	/// </summary>
 	private bool PlanRoute (NavigationNode from)
 	{
@@ -199,9 +190,6 @@ public class EnemyInstanceHuman : EnemyInstance
 		return true;
 	}
 
-	/// <summary>
-	/// A* over the linked nodes.
-	/// </summary>
 	private static List<NavigationNode> FindRoute (NavigationNode from, NavigationNode to)
 	{
 		List<NavigationNode> open = new List<NavigationNode> { from }, closed = new List<NavigationNode>();
@@ -237,9 +225,6 @@ public class EnemyInstanceHuman : EnemyInstance
 		return m_enemyType;
 	}
 
-	/// <summary>
-	/// Stands on a free spawn node, with a free fire node to go to.
-	/// </summary>
 	public override bool TryToPlace ()
 	{
 		m_spawnNode = m_navigationMesh.SpawnNodes.Find(n => n.IsFree());
@@ -250,17 +235,11 @@ public class EnemyInstanceHuman : EnemyInstance
 		return true;
 	}
 
-	/// <summary>
-	/// None while running between nodes.
-	/// </summary>
 	public override NavigationNode GetCurrentNavigationNode ()
 	{
 		return m_walkState == WalkState.Moving ? null : m_targetNode;
 	}
 
-	/// <summary>
-	/// At its fire node, or on the way for a type that shoots while passing the nodes.
-	/// </summary>
 	public override bool Firing ()
 	{
 		return !IsDead() && (m_walkState == WalkState.AtEnd || m_enemyType.m_shootDuringPassPoints);

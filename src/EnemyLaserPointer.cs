@@ -45,7 +45,6 @@ public class EnemyLaserPointer : MonoBehaviour {
 	State m_state;
 
 	private Vector3 m_point;
-	private Vector3 m_target;
 	
 	private void Start() {
 		m_enemyBehaviour = GetComponent<EnemyBehaviourHuman>();
@@ -53,36 +52,31 @@ public class EnemyLaserPointer : MonoBehaviour {
 		m_playerModelBehaviour = (PlayerModelBehaviour)FindObjectOfType(typeof(PlayerModelBehaviour));
 		m_lineRenderer = gameObject.AddComponent<LineRenderer>();
 		m_lineRenderer.material = m_lineRendererMaterial;
-		m_point = m_playerModelBehaviour.m_target.position;
 		setState(State.SEARCH);
 	}
 	
-	/// <summary>
-	/// Searching wanders round the player; aiming moves onto the player in m_timeToAiming; the
-	/// flash widens the beam for m_flashDuration.
-	/// </summary>
 	private void setState (State state) {
 		m_state = state;
-		m_target = m_playerModelBehaviour.m_target.position;
-		m_fullTimeToTarget = m_timeToTarget = state == State.MOVE_TO_PLAYER ? m_timeToAiming : m_flashDuration;
+		m_fullTimeToTarget = m_timeToTarget = state == State.MOVE_TO_PLAYER ? m_timeToAiming : state == State.FLASH ? m_flashDuration : 0f;
 		m_lineRenderer.SetWidth(m_startWidth, state == State.FLASH ? 2f * m_endWidth : m_endWidth);
-		if (state == State.SEARCH)
-			generateRandomTarget();
 	}
 	
+	/// <summary>
+	/// Searching jumps round the player, aiming moves onto the player, the flash widens the beam.
+	/// </summary>
 	private void Update() {
-		m_point = Vector3.LerpUnclamped(m_point, m_target, Mathf.Min(1f, Time.deltaTime / Mathf.Max(m_timeToTarget, Time.deltaTime)));
-		m_timeToTarget -= Time.deltaTime;
-		if (m_state == State.SEARCH && m_timeToTarget <= 0f)
+		if ((m_timeToTarget -= Time.deltaTime) <= 0f && m_state == State.SEARCH)
 			generateRandomTarget();
-		else if (m_state == State.FLASH && m_timeToTarget <= 0f)
+		else if (m_timeToTarget <= 0f && m_state == State.FLASH)
 			setState(State.SEARCH);
+		else if (m_state == State.MOVE_TO_PLAYER)
+			m_point = Vector3.LerpUnclamped(m_point, m_playerModelBehaviour.m_target.position, Mathf.Min(1f, Time.deltaTime / Mathf.Max(m_timeToTarget, Time.deltaTime)));
 		m_lineRenderer.SetPosition(0, transform.position + Vector3.up * 1.5f);
 		m_lineRenderer.SetPosition(1, m_point);
 	}
 	
 	private void generateRandomTarget () {
-		m_target = m_playerModelBehaviour.m_target.position + new Vector3(Random.Range(-m_maxDeltaX, m_maxDeltaX), Random.Range(-m_maxDeltaY, m_maxDeltaY), 0f);
+		m_point = m_playerModelBehaviour.m_target.position + new Vector3(Random.Range(-m_maxDeltaX, m_maxDeltaX), Random.Range(-m_maxDeltaY, m_maxDeltaY), 0f);
 		m_timeToTarget = Random.Range(m_minMovingTime, m_maxMovingTime);
 	}
 	

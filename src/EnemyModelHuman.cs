@@ -43,10 +43,6 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 		PrepareEnemyBodyParts();
 	}
 
-	/// <summary>
-	/// The model is the skeleton: its bones are its children by name, its Animation holds the
-	/// data's clips.
-	/// </summary>
 	private void PrepareEnemySkeleton (GameObject model)
 	{
 		m_skeleton = model;
@@ -86,9 +82,6 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 		m_shadow.SetShadowSource(m_bodyTransform);
 	}
 	
-	/// <summary>
-	/// Each part that can be hit gets a hit target of the body part its name says (else Body).
-	/// </summary>
 	private void PrepareEnemyBodyParts ()
 	{
 		m_bodyParts = new GameObject[m_modelData.m_bodyParts.Length];
@@ -122,9 +115,6 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 		PlayAnimation(Pick(m_modelData.m_wound), 0f);
 	}
 
-	/// <summary>
-	/// A bullet throws the ragdoll if there is one; an explosion plays its own death clip.
-	/// </summary>
 	public void DoDeath (HitParametersObject hitParams)
 	{
 		if (m_ragdoll != null && hitParams.weaponType != WeaponParameters.WeaponType.Grenade)
@@ -140,9 +130,6 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 		m_ragdollCollisionSoundWasPlayed = false;
 	}
 	
-	/// <summary>
-	/// The shot pushes the ragdoll away from the player (the soldier faces the player).
-	/// </summary>
 	private void FixedUpdate ()
 	{
 		if (m_ragdollForceTimeLeft <= 0f)
@@ -174,9 +161,6 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 		PlayAnimation(animName, duration, 0.2f);
 	}
 	
-	/// <summary>
-	/// The clip is sped up or slowed down to last the duration (0 keeps its own speed).
-	/// </summary>
 	private void PlayAnimation (string animName, float duration, float crossfade)
 	{
 		AnimationState state = m_animation[animName];
@@ -239,9 +223,6 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 	
 	////////////////////RAGDOLL
 
-	/// <summary>
-	/// The ragdoll takes the skeleton's place and pose; its colliders report to this model.
-	/// </summary>
 	public void ReplaceSkeletonByRagdoll ()
 	{
 		GameObject ragdoll = (GameObject)Instantiate(m_ragdoll);
@@ -255,9 +236,6 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 	
 	////////////////////RAGDOLL CALLBACKS
 
-	/// <summary>
-	/// The first fall on the ground plays a drop sound.
-	/// </summary>
 	public void OnCollide (GameObject source, Collision collision)
 	{
 		AudioClip[] sounds = EnemiesManager.Instance.Data.m_dropSounds;

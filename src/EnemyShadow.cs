@@ -33,9 +33,6 @@ public class EnemyShadow : MonoBehaviour
 		m_layerMask = Physics.DefaultRaycastLayers & ~(1 << LayerMask.NameToLayer(Environment.LayerEnemies));
 	}
 
-	/// <summary>
-	/// Lies on the ground below its source, smaller the higher the source is; none out of reach.
-	/// </summary>
 	private void Update ()
 	{
 		RaycastHit hit;

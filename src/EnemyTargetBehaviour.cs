@@ -14,9 +14,6 @@ public class EnemyTargetBehaviour : MonoBehaviour
 		m_defence = GetComponent<Defence>();
 	}
 
-	/// <summary>
-	/// The hit gets this part and, against this weapon type, the part's defence.
-	/// </summary>
 	public void onHit (HitParametersObject hitParams)
 	{
 		hitParams.bodyPart = bodyPart;

@@ -2,8 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Plays the mission that the menu chose in its level, beside EnemiesManager, whose waves and
-/// deaths it hears of: rewards, statistics, arcade scores, the time limit, the win or the loss.
+/// Plays the chosen mission in its level, beside EnemiesManager, whose waves and deaths it hears of.
 /// </summary>
 public class GameplayManager : MonoBehaviour
 {
@@ -40,7 +39,7 @@ public class GameplayManager : MonoBehaviour
 		if (m_mission == null)
 			return;
 		m_timeLeft = m_mission.TimeLimitValue;
-		Debug.Log("Mission " + m_mission.IdString + " in " + Application.loadedLevelName);
+		Debug.Log("Mission " + m_mission.IdString);
 		GetComponent<EnemiesManager>().LoadFromXML(m_mission.Waves.ToArray());
 	}
 
@@ -48,10 +47,8 @@ public class GameplayManager : MonoBehaviour
 
 	private void Update()
 	{
-		if (m_finished || m_mission == null || m_mission.TimeLimitType == MissionData.TimeLimit.NotUsed || (m_timeLeft -= Time.deltaTime) > 0f)
-			return;
-		Debug.Log("Time is up");
-		Finish(m_mission.TimeLimitType == MissionData.TimeLimit.Win);
+		if (m_mission != null && m_mission.TimeLimitType != MissionData.TimeLimit.NotUsed && (m_timeLeft -= Time.deltaTime) <= 0f)
+			Finish(m_mission.TimeLimitType == MissionData.TimeLimit.Win);
 	}
 
 	private void OnHeadshot()
@@ -62,34 +59,31 @@ public class GameplayManager : MonoBehaviour
 			SaveManager.Instance.incArcadeStatsForLocation(m_mission.LocationId, "headshots", 1);
 	}
 
-	/// <summary>
-	/// A death pays its reward; kills close enough together make a multikill.
-	/// </summary>
 	private void OnGameEvent(GameEvent e)
 	{
-		if (m_finished)
-			return;
 		RewardData reward = e == GameEvent.BossKilled ? m_mission.RewardKillBoss : e == GameEvent.VehicleDestroyed ? m_mission.RewardKillVehicle
 			: e == GameEvent.HelicopterDestroyed ? m_mission.RewardKillHeli : m_mission.RewardKillAI;
-		SaveManager.Instance.ApplyReward(reward);
-		Debug.Log(e + ": +" + reward.Soft + " soft, +" + reward.Hard + " hard");
+		Reward(e.ToString(), reward);
 		if (e == GameEvent.HelicopterDestroyed)
 			GameStatistics.addValue("helicopters_killed");
 		CommonSettings settings = Config.Instance.CommonSettings;
 		m_multikill = Time.time - m_lastKillTime <= settings.m_critMultikillsTime ? m_multikill + 1 : 1;
 		m_lastKillTime = Time.time;
-		if (m_multikill == settings.m_critMultikills)
-		{
-			Debug.Log("Multikill");
+		bool multikill = m_multikill == settings.m_critMultikills;
+		if (multikill)
 			GameStatistics.addValue("multikills");
-		}
+		float coeff = e == GameEvent.BossKilled ? settings.m_arcadeScoreBossCoeff : e == GameEvent.EnemyKilled ? 1f : settings.m_arcadeScoreCarsCoeff;
 		if (Arcade)
-		{
-			float coeff = e == GameEvent.BossKilled ? settings.m_arcadeScoreBossCoeff : e == GameEvent.EnemyKilled ? 1f : settings.m_arcadeScoreCarsCoeff;
-			AddArcadeScore(ARCADE_KILL_SCORE * coeff * (m_headshot ? settings.m_arcadeScoreHeadCoeff : 1f)
-				+ (m_multikill == settings.m_critMultikills ? ARCADE_KILL_SCORE * settings.m_arcadeScoreMultikillCoeff : 0f), "kills");
-		}
+			AddArcadeScore(ARCADE_KILL_SCORE * (coeff * (m_headshot ? settings.m_arcadeScoreHeadCoeff : 1f) + (multikill ? settings.m_arcadeScoreMultikillCoeff : 0f)), "kills");
 		m_headshot = false;
+	}
+
+	private void Reward(string what, RewardData reward)
+	{
+		if (m_finished)
+			return;
+		SaveManager.Instance.ApplyReward(reward);
+		Debug.Log(what + ": +" + reward.Soft + " soft, +" + reward.Hard + " hard");
 	}
 
 	/// <summary>
@@ -97,9 +91,7 @@ public class GameplayManager : MonoBehaviour
 	/// </summary>
 	private void OnWaveEnd()
 	{
-		m_wavesPassed++;
-		SaveManager.Instance.ApplyReward(m_mission.RewardPerWave);
-		Debug.Log("Wave cleared: +" + m_mission.RewardPerWave.Soft + " soft");
+		Reward("Wave " + ++m_wavesPassed + " cleared", m_mission.RewardPerWave);
 		if (!Arcade)
 			return;
 		AddArcadeScore(Config.Instance.CommonSettings.m_arcadeScoreWaveCoeff * m_wavesPassed, "waves");
@@ -113,9 +105,6 @@ public class GameplayManager : MonoBehaviour
 		save.incArcadeStatsForLocation(m_mission.LocationId, stat, 1);
 	}
 
-	/// <summary>
-	/// Arcade plays its waves again.
-	/// </summary>
 	private void OnLastWaveEnd()
 	{
 		if (Arcade)
@@ -130,26 +119,24 @@ public class GameplayManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A won base mission pays its reward and opens the location's next mission (a boss mission
-	/// passes the chapter's elite mission); a lost one clears the mission, a lost arcade run must
-	/// restart. The game is saved and the menu comes back.
+	/// A won mission opens the location's next one (a boss mission passes the chapter's elite
+	/// mission), a lost arcade run must restart; then the save and the menu.
 	/// </summary>
 	private void Finish(bool won)
 	{
 		if (m_finished)
 			return;
-		m_finished = true;
 		SaveManager save = SaveManager.Instance;
 		Debug.Log(won ? "Mission won" : "Mission lost");
 		if (won && !Arcade)
 		{
-			save.ApplyReward(m_mission.RewardPerMission);
-			Debug.Log("Mission reward: +" + m_mission.RewardPerMission.Soft + " soft, +" + m_mission.RewardPerMission.Hard + " hard");
+			Reward("Mission", m_mission.RewardPerMission);
 			if (m_mission.BossMission)
 				save.SetEliteMissionPassed(m_mission.ChapterIndex, m_mission.LocationId);
 			else
 				save.IncreaseLocationCurrentMissionIndex(m_mission.LocationId, m_mission.MissionType);
 		}
+		m_finished = true;
 		if (!won && Arcade)
 			save.SetArcadeResetFlag(m_mission.LocationId, true);
 		if (!won)
@@ -164,7 +151,8 @@ public class GameplayManager : MonoBehaviour
 
 	private IEnumerator LoadMenu()
 	{
-		yield return new WaitForSeconds(audio.clip != null ? audio.clip.length : 0f);
+		yield return new WaitForSeconds(audio.clip.length);
+		Debug.Log("GameplayManager: loading the menu");
 		Application.LoadLevel("Menu");
 	}
 }

@@ -1,11 +1,9 @@
 using System;
 using System.Globalization;
-using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The player: its body collider and target point, which the enemies shoot at, its health, and
-/// its shot.
+/// The player: the body collider and target point the enemies shoot at, the health, the shot.
 /// </summary>
 public class PlayerModelBehaviour : MonoBehaviour
 {
@@ -16,9 +14,6 @@ public class PlayerModelBehaviour : MonoBehaviour
 	private float m_maxHealth;
 	private bool m_beeping;
 
-	/// <summary>
-	/// An arcade run resumes with the health it had.
-	/// </summary>
 	private void Awake()
 	{
 		m_data = (PlayerData)Resources.Load("PlayerData", typeof(PlayerData));
@@ -56,8 +51,7 @@ public class PlayerModelBehaviour : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The touch's shot from the main camera at the point, with the weapon of the backpack's first
-	/// slot: an enemy's hit target is hit, anything else struck may explode.
+	/// From the main camera, with the weapon in the backpack's first slot.
 	/// </summary>
 	private void Shoot(Vector3 point)
 	{
@@ -80,7 +74,7 @@ public class PlayerModelBehaviour : MonoBehaviour
 		CfgWeaponItem weapon = Config.Instance.Weapons.Get(SaveManager.Instance.backpack.GetWeapon(0));
 		HitParametersObject hitParams = new HitParametersObject();
 		hitParams.damage = float.Parse(weapon.Parameters["damage"].Value, CultureInfo.InvariantCulture);
-		hitParams.weaponType = (WeaponParameters.WeaponType)Enum.Parse(typeof(WeaponParameters.WeaponType), Enum.GetNames(typeof(WeaponParameters.WeaponType)).First(n => n.StartsWith(weapon.Parameters["type"].Value)));
+		hitParams.weaponType = (WeaponParameters.WeaponType)Array.FindIndex(Enum.GetNames(typeof(WeaponParameters.WeaponType)), n => n.StartsWith(weapon.Parameters["type"].Value));
 		target.onHit(hitParams);
 	}
 }

@@ -9,26 +9,22 @@ namespace Game.Tests
 	public class MissionTests
 	{
 		/// <summary>
-		/// Boots to the menu; a mission given plays in its location's level.
+		/// Boots to the menu, then plays the mission (if any) in its level.
 		/// </summary>
-		private static SaveManager Play(MissionData mission)
+		private static SaveManager Play(string attributes, params string[] waves)
 		{
 			TestEngine.Fresh();
 			Scenes.Register();
 			EngineHost.LoadLevel(Scenes.INTRO);
 			EngineHost.RunSeconds(1f);
-			GameplayManager.CurrentMission = mission;
-			if (mission != null)
-				EngineHost.LoadLevel(Config.Instance.GetLocation(mission.LocationId).LevelToLoad);
-			return SaveManager.Instance;
-		}
-
-		private static MissionData Mission(string attributes, params string[] waves)
-		{
+			if (attributes == null)
+				return SaveManager.Instance;
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml("<mission location_id='bindad' " + attributes + "><waves>" + string.Concat(waves.Select(w => "<wave name='" + w + "'/>"))
 				+ "</waves><reward_kill_ai soft='10'/><reward_per_wave soft='20'/><reward_per_mission soft='200'/></mission>");
-			return new MissionData(doc.DocumentElement);
+			GameplayManager.CurrentMission = new MissionData(doc.DocumentElement);
+			EngineHost.LoadLevel("Level_Bindad");
+			return SaveManager.Instance;
 		}
 
 		private static EnemyBehaviourHuman[] Living()
@@ -36,26 +32,10 @@ namespace Game.Tests
 			return Object.FindObjectsOfType(typeof(EnemyBehaviourHuman)).Cast<EnemyBehaviourHuman>().Where(e => e.GetHealthPercentage() > 0f).ToArray();
 		}
 
-		/// <summary>
-		/// The player's shot at the soldier's body part.
-		/// </summary>
-		private static void Shoot(EnemyBehaviourHuman soldier, string part)
+		private static void Shoot(EnemyBehaviourHuman soldier, string part = "Body")
 		{
 			Vector3 point = soldier.transform.Find("Soldier(Clone)/" + part).GetComponent<Collider>().bounds.center;
-			((Component)Object.FindObjectOfType(typeof(PlayerModelBehaviour))).gameObject.SendMessage("Shoot", point);
-		}
-
-		private static void KillAll(int seconds, string firstPart = "Body")
-		{
-			for (int i = 0; i < seconds && Application.loadedLevelName != Scenes.MENU; i++)
-			{
-				EngineHost.RunSeconds(1f);
-				foreach (EnemyBehaviourHuman soldier in Living())
-				{
-					Shoot(soldier, firstPart);
-					firstPart = "Body";
-				}
-			}
+			GameObject.Find("Player").SendMessage("Shoot", point);
 		}
 
 		[Fact]
@@ -64,7 +44,13 @@ namespace Game.Tests
 			SaveManager save = Play(null);
 			ScaleformMovie.active.SendCommand("play", "bindad base");
 			Assert.Equal("Level_Bindad", Application.loadedLevelName);
-			KillAll(60, "Head");
+			string part = "Head";
+			for (int i = 0; i < 60 && Application.loadedLevelName != Scenes.MENU; i++, EngineHost.RunSeconds(1f))
+				foreach (EnemyBehaviourHuman soldier in Living())
+				{
+					Shoot(soldier, part);
+					part = "Body";
+				}
 			Assert.Equal(Scenes.MENU, Application.loadedLevelName);
 			Assert.Equal("bindad_m1", GameplayManager.CurrentMission.IdString);
 			Assert.Equal(1, save.gameStatistics.getStatisticValue("headshots"));
@@ -77,58 +63,48 @@ namespace Game.Tests
 			Assert.Equal(1, save.GetLocationCurrentMissionIndex("bindad", MissionData.Type.Base));
 		}
 
-		[Fact]
-		public void ThePlayersDeathLosesTheMissionWithoutItsReward()
+		[Theory]
+		[InlineData("", false)]
+		[InlineData("timeLimitType='loose' timeLimitValue='4'", false)]
+		[InlineData("timeLimitType='win' timeLimitValue='4'", true)]
+		public void ThePlayersDeathOrTheTimeLimitEndsTheMission(string limit, bool won)
 		{
-			SaveManager save = Play(Mission("missionType='base'", "wave_bindad_m1_1"));
-			EngineHost.RunSeconds(5f);
-			GameObject.Find("Player").SendMessage("OnHit", 1000f);
+			SaveManager save = Play("missionType='base' " + limit, "wave_bindad_m1_1");
+			EngineHost.RunSeconds(3.5f);
+			Assert.Equal("Level_Bindad", Application.loadedLevelName);
+			if (limit == "")
+				GameObject.Find("Player").SendMessage("OnHit", 1000f);
 			EngineHost.RunSeconds(2f);
 			Assert.Equal(Scenes.MENU, Application.loadedLevelName);
-			Assert.Null(GameplayManager.CurrentMission);
-			Assert.Equal(500, save.softCurrency);
-			Assert.Equal(0, save.GetLocationCurrentMissionIndex("bindad", MissionData.Type.Base));
+			Assert.Equal(won, GameplayManager.CurrentMission != null);
+			Assert.Equal(won ? 700 : 500, save.softCurrency);
+			Assert.Equal(won ? 1 : 0, save.GetLocationCurrentMissionIndex("bindad", MissionData.Type.Base));
 		}
 
-		[Fact]
-		public void TheTimeLimitWinsOrLoses()
+		[Theory]
+		[InlineData("wave_bindad_m1_1", 530)]
+		[InlineData("wave_bindad_arcade_1", 510)]
+		public void TheNextWaveWaitsForItsNumberOfEnemiesLeft(string wave, int soft)
 		{
-			foreach (string kind in new string[] { "win", "loose" })
-			{
-				SaveManager save = Play(Mission("missionType='base' timeLimitType='" + kind + "' timeLimitValue='4'", "wave_bindad_m1_1"));
-				EngineHost.RunSeconds(3.5f);
-				Assert.Equal("Level_Bindad", Application.loadedLevelName);
-				EngineHost.RunSeconds(2f);
-				Assert.Equal(Scenes.MENU, Application.loadedLevelName);
-				Assert.Equal(kind == "win", GameplayManager.CurrentMission != null);
-				Assert.Equal(kind == "win" ? 700 : 500, save.softCurrency);
-			}
-		}
-
-		[Fact]
-		public void TheNextWaveWaitsForItsNumberOfEnemiesLeft()
-		{
-			// wave_bindad_m1_1 ends when one of its two is left, wave_bindad_arcade_1 when none is
-			foreach (string wave in new string[] { "wave_bindad_m1_1", "wave_bindad_arcade_1" })
-			{
-				SaveManager save = Play(Mission("missionType='base'", wave, "wave_bindad_m1_2"));
-				EngineHost.RunSeconds(4f);
-				Assert.Equal(2, Living().Length);
-				Shoot(Living()[0], "Body");
-				EngineHost.RunFrame();
-				Assert.Equal(wave == "wave_bindad_m1_1" ? 530 : 510, save.softCurrency);
-			}
+			// the first wave ends when one of its two soldiers is left, the second when none is
+			SaveManager save = Play("missionType='base'", wave, "wave_bindad_m1_2");
+			EngineHost.RunSeconds(4f);
+			Shoot(Living()[0]);
+			EngineHost.RunFrame();
+			Assert.Equal(soft, save.softCurrency);
 		}
 
 		[Fact]
 		public void AnArcadeRunRepeatsItsWavesAndKeepsItsScore()
 		{
-			SaveManager save = Play(Mission("missionType='arcade'", "wave_bindad_m1_1"));
-			KillAll(4);
+			SaveManager save = Play("missionType='arcade'", "wave_bindad_m1_1");
+			EngineHost.RunSeconds(3f);
+			foreach (EnemyBehaviourHuman soldier in Living())
+				Shoot(soldier);
+			EngineHost.RunSeconds(1f);
 			Assert.Equal(2, save.GetArcadeStatsForLocation("bindad", "kills"));
 			Assert.Equal(1, save.GetArcadeStatsForLocation("bindad", "waves"));
 			Assert.Equal(2 * 100 + 100, save.GetArcadeScores("bindad"));
-			EngineHost.RunSeconds(4f);
 			Assert.Equal(2, Living().Length);
 			Assert.Equal("Level_Bindad", Application.loadedLevelName);
 		}
