@@ -384,7 +384,6 @@ public class EnemiesManager : MonoBehaviour
             wave.m_warTime = Item.ReadInt(node, "warTime", 0);
             wave.m_shootersCount = Item.ReadInt(node, "shootersCount", 1);
             wave.m_grenadeTimer = Item.ReadInt(node, "grenadeTimer", 0);
-            wave.m_folded = Item.ReadBool(node, "folded", false);
             foreach (XmlNode groupNode in node.SelectNodes("group"))
             {
                 string typeName = Item.ReadString(groupNode, "type", "");

@@ -169,7 +169,6 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
         m_playerTransform = player.transform;
         m_playerTargetTransform = player.m_target;
         m_playerBodyCollider = (CapsuleCollider)player.collider;
-        m_playerLayer = player.gameObject.layer;
         m_obstaclesLayerMask = Physics.DefaultRaycastLayers & ~(1 << LayerMask.NameToLayer(Environment.LayerEnemies));
     }
     #endregion
@@ -425,7 +424,7 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
     {
         Vector3 from = transform.position + Vector3.up * 1.5f;
         Vector3 to = m_playerTargetTransform.position + new Vector3(Random.Range(-SPREAD, SPREAD), Random.Range(-SPREAD, SPREAD), 0f);
-        if (Physics.Raycast(new Ray(from, to - from), out m_hitInfo, Mathf.Infinity, m_obstaclesLayerMask) && m_hitInfo.collider.gameObject.layer == m_playerLayer)
+        if (Physics.Raycast(new Ray(from, to - from), out m_hitInfo, Mathf.Infinity, m_obstaclesLayerMask) && m_hitInfo.collider == m_playerBodyCollider)
             m_playerTransform.gameObject.SendMessage("OnHit", m_enemyType.m_shotDamage);
     }
 

@@ -8,9 +8,7 @@ namespace Game.Tests
 
 	public class MissionTests
 	{
-		/// <summary>
-		/// Boots to the menu, then plays the mission (if any) in its level.
-		/// </summary>
+		// boots to the menu, then plays the mission (if any) in its level
 		private static SaveManager Play(string attributes, params string[] waves)
 		{
 			TestEngine.Fresh();
