@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Xml;
 using UnityEngine;
 
 /// <summary>
@@ -16,6 +17,10 @@ public static class Scenes
 		EngineHost.RegisterScene(INTRO, BuildIntro);
 		EngineHost.RegisterScene(MENU, BuildMenu);
 		EngineHost.RegisterScene(TEST, BuildTest);
+		XmlDocument config = new XmlDocument();
+		config.LoadXml(((TextAsset)Resources.Load("config")).text);
+		foreach (XmlElement location in config.SelectNodes("//location"))
+			EngineHost.RegisterScene(location.GetAttribute("level_to_load"), BuildLevel);
 	}
 
 	private static void BuildIntro()
@@ -85,5 +90,131 @@ public static class Scenes
 		UIButtonDelegate openFeint = button.AddComponent<UIButtonDelegate>();
 		openFeint.m_scriptToInvoke = menu;
 		openFeint.m_invokeMethod = "OnOpenfeintPressed";
+	}
+
+	/// <summary>
+	/// A level: the assets the code loads, the ground, a cover, the paths the waves name, the player
+	/// and its camera, and the mission's managers. Enemies come from +z.
+	/// </summary>
+	private static void BuildLevel()
+	{
+		EnemiesManagerData enemies = new EnemiesManagerData();
+		enemies.ShadowPrefab = Prefab("Shadow", typeof(Renderer), typeof(EnemyShadow));
+		enemies.RagdollPrefab = Prefab("Ragdoll", typeof(Rigidbody), typeof(RagdollCollider));
+		EngineHost.SetResource("EnemiesManagerData", enemies);
+		EngineHost.SetResource("PlayerData", new PlayerData { m_hitSound = Clip("hit"), SoundWin = Clip("win"), SoundLose = Clip("lose") });
+		EngineHost.SetResource("Enemies/Soldier", Soldier());
+		foreach (string node in new string[] { "Above", "Center", "Side" })
+			EngineHost.SetResource("NavigationNode_Cover_" + node, Prefab(node, typeof(NavigationNode)));
+
+		GameObject ground = new GameObject("Ground");
+		ground.AddComponent<Collider>();
+		ground.transform.position = new Vector3(0f, -0.5f, 0f);
+		ground.transform.localScale = new Vector3(200f, 1f, 200f);
+		GameObject cover = new GameObject("Sandbags");
+		cover.tag = "Cover";
+		cover.transform.position = new Vector3(5f, 0f, 33f);
+		Path("PathLeft", -1f);
+		Path("PathRight", 1f);
+
+		GameObject player = new GameObject("Player");
+		player.layer = LayerMask.NameToLayer("Player");
+		player.AddComponent<CapsuleCollider>().center = Vector3.up;
+		player.AddComponent<AudioSource>();
+		player.AddComponent<LowHealthBeep>();
+		GameObject target = new GameObject("Target");
+		target.transform.parent = player.transform;
+		target.transform.localPosition = Vector3.up * 1.2f;
+		player.AddComponent<PlayerModelBehaviour>().m_target = target.transform;
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.transform.position = new Vector3(0f, 1.6f, 0f);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<WelsatraCharacterCamera>();
+		camera.AddComponent<CameraQuake>();
+		AudioSource beep = new GameObject("BeepMusic").AddComponent<AudioSource>();
+		beep.playOnAwake = false;
+		beep.clip = Clip("beep");
+
+		GameObject gameplay = new GameObject("Gameplay");
+		gameplay.AddComponent<AudioSource>();
+		gameplay.AddComponent<EnemiesManager>().m_wavesFilename = "Waves";
+		gameplay.AddComponent<GameplayManager>();
+	}
+
+	private static GameObject Prefab(string name, params System.Type[] components)
+	{
+		GameObject prefab = EngineHost.Asset(name);
+		foreach (System.Type type in components)
+			prefab.AddComponent(type);
+		return prefab;
+	}
+
+	/// <summary>
+	/// On the player's left (-1) or right (1): a walk node linked to two spawn nodes far off and to
+	/// a medium and a far fire node.
+	/// </summary>
+	private static void Path(string name, float side)
+	{
+		GameObject root = new GameObject(name);
+		root.SetActive(false);
+		root.AddComponent<NavigationPath>();
+		NavigationNode walk = Node(root, NavigationNode.NodeType.Walk, 0, 6f * side, 45f);
+		Node(root, NavigationNode.NodeType.Spawn, 0, 10f * side, 60f).AddLinkedNode(walk);
+		Node(root, NavigationNode.NodeType.Spawn, 0, 4f * side, 62f).AddLinkedNode(walk);
+		Node(root, NavigationNode.NodeType.Fire, NavigationNode.NodeDistanceType.Medium, 4f * side, 30f).AddLinkedNode(walk);
+		Node(root, NavigationNode.NodeType.Fire, NavigationNode.NodeDistanceType.Far, 9f * side, 50f).AddLinkedNode(walk);
+		root.SetActive(true);
+	}
+
+	private static NavigationNode Node(GameObject path, NavigationNode.NodeType type, NavigationNode.NodeDistanceType distance, float x, float z)
+	{
+		GameObject go = new GameObject(path.name + path.transform.childCount);
+		go.transform.parent = path.transform;
+		go.transform.position = new Vector3(x, 0f, z);
+		NavigationNode node = go.AddComponent<NavigationNode>();
+		node.m_nodeType = type;
+		node.m_nodeDistanceType = distance;
+		return node;
+	}
+
+	/// <summary>
+	/// The general soldier, which the waves file refines. Its model's Body and Head are hit on the
+	/// enemies' layer; it has hands, a rifle and a clip for each animation the model data names.
+	/// </summary>
+	private static EnemyTypeDataHuman Soldier()
+	{
+		GameObject model = EngineHost.Asset("Soldier");
+		Animation animation = model.AddComponent<Animation>();
+		EnemyModelDataHuman data = new EnemyModelDataHuman { m_model = model, m_weapon = EngineHost.Asset("Rifle") };
+		data.m_bodyParts = new GameObject[] { Part(model, "Body", 1f, 1.2f, 0.3f), Part(model, "Head", 1.75f, 0.3f, 0.15f) };
+		EngineHost.Asset("LeftHand", model.transform);
+		EngineHost.Asset("RightHand", model.transform);
+		foreach (FieldInfo field in typeof(EnemyModelDataHuman).GetFields())
+			if (field.FieldType == typeof(AnimationClip[]))
+			{
+				AnimationClip clip = new AnimationClip { length = 1f };
+				clip.name = field.Name.Substring(2);
+				animation.AddClip(clip, clip.name);
+				field.SetValue(data, new AnimationClip[] { clip });
+			}
+		return new EnemyTypeDataHuman
+		{
+			m_model = data, m_health = 100f, m_trailType = BulletTrailsManager.ETrailType.Bullet,
+			m_targetDistance = NavigationNode.NodeDistanceType.Medium, m_runSpeed = 4f, m_shotDamage = 3f, m_shotsCount = 3,
+			m_clipSize = 9, m_bulletsPerSecond = 4f, m_aimDuration = 1.5f, m_checkDuration = 1.5f, m_reloadDuration = 2f,
+			m_woundRecoverDuration = 1f, m_grenadeProbability = 0.2f, m_grenadeDamage = 15f, m_rocketFlyTime = 1.5f,
+		};
+	}
+
+	private static GameObject Part(GameObject model, string name, float y, float height, float radius)
+	{
+		GameObject part = EngineHost.Asset(name, model.transform);
+		part.layer = LayerMask.NameToLayer(Environment.LayerEnemies);
+		part.transform.localPosition = new Vector3(0f, y, 0f);
+		CapsuleCollider collider = part.AddComponent<CapsuleCollider>();
+		collider.height = height;
+		collider.radius = radius;
+		return part;
 	}
 }

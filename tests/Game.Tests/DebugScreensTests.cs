@@ -31,7 +31,6 @@ public class DebugScreensTests
 
 		MissionData mission = Config.Instance.GetMissions("khan_airfield", MissionData.Type.Arcade)[0];
 		string level = Config.Instance.GetLocation(mission.LocationId).LevelToLoad;
-		EngineHost.RegisterScene(level, delegate { }); // placeholder until the mission's level builder is merged
 		EngineHost.Click(mission.IdString);
 		EngineHost.RunSeconds(0.1f);
 		Assert.Equal(level, Application.loadedLevelName);
