@@ -119,7 +119,7 @@ public class GameplayManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A won mission opens the location's next one (a boss mission passes the chapter's elite
+	/// A won mission opens the location's next one (a boss mission passes its chapter's elite
 	/// mission), a lost arcade run must restart; then the save and the menu.
 	/// </summary>
 	private void Finish(bool won)
@@ -131,10 +131,9 @@ public class GameplayManager : MonoBehaviour
 		if (won && !Arcade)
 		{
 			Reward("Mission", m_mission.RewardPerMission);
+			save.IncreaseLocationCurrentMissionIndex(m_mission.LocationId, m_mission.MissionType);
 			if (m_mission.BossMission)
 				save.SetEliteMissionPassed(m_mission.ChapterIndex, m_mission.LocationId);
-			else
-				save.IncreaseLocationCurrentMissionIndex(m_mission.LocationId, m_mission.MissionType);
 		}
 		m_finished = true;
 		if (!won && Arcade)
