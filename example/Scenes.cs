@@ -140,6 +140,94 @@ public static class Scenes
 		gameplay.AddComponent<AudioSource>();
 		gameplay.AddComponent<EnemiesManager>().m_wavesFilename = "Waves";
 		gameplay.AddComponent<GameplayManager>();
+		Powers();
+	}
+
+	/// <summary>
+	/// HUD buttons (named by their assets), airstrike, supply drops, camera rig, HUD helpers, sounds.
+	/// </summary>
+	private static void Powers()
+	{
+		foreach (UseableItem item in Config.Instance.Useable.Items)
+		{
+			bool medikit = item.Id.StartsWith("medikit");
+			UseableButton button = (UseableButton)Off(item.AssetFilename, medikit ? typeof(MedikitScript) : typeof(AirstrikeScript));
+			new GameObject("Value").AddComponent<SpriteText>().transform.parent = button.transform;
+			button.item = item;
+			button.Group = item.HudSlot;
+			button.m_autoPurchasable = true;
+			if (medikit)
+			{
+				((MedikitScript)button).cures_health_percent = 50f;
+				((MedikitScript)button).percent_per_second = 10f;
+			}
+			button.gameObject.SetActive(true);
+		}
+		GameObject explosion = Prefab("Explosion", typeof(Explosion), typeof(Autodestruct));
+		explosion.GetComponent<Autodestruct>().m_time = 2f;
+		FakeStrike strike = (FakeStrike)Off("FakeStrike", typeof(FakeStrike), typeof(AudioSource));
+		strike.m_explosionPrefab = explosion.GetComponent<Explosion>();
+		strike.m_initialDelay = 2f;
+		strike.m_wavesCount = 3;
+		strike.m_timeBetweenWaves = 1.5f;
+		strike.m_explosionsCount = 4;
+		strike.m_explosionDamage = 60f;
+		strike.m_explosionRadius = 10f;
+		strike.m_explosionsPeriod = 0.3f;
+		strike.m_massiveDamageAmount = 100f;
+		strike.m_aircraftSound = Clip("aircraft");
+		strike.m_explosionSound = Clip("explosion");
+		strike.gameObject.SetActive(true);
+		AirstrikePoints points = new GameObject("AirstrikePoints").AddComponent<AirstrikePoints>();
+		points.airstrikePlaneObject = new GameObject("AirstrikePlane");
+		points.airstrikePlaneObject.AddComponent<AudioSource>();
+		for (int i = 0; i < 8; i++)
+		{
+			Transform point = new GameObject("StrikePoint" + i).AddComponent<FakeStrikePoint>().transform;
+			point.parent = points.transform;
+			point.position = new Vector3(i % 2 * 12f - 6f, 0f, 30f + i / 2 * 10f);
+		}
+
+		for (int i = 0; i < 3; i++)
+			new GameObject("DropPoint" + i).AddComponent<DropPoint>().transform.position = new Vector3(i * 6f - 6f, 0.5f, 20f);
+		ESDManager drops = (ESDManager)Off("ESDManager", typeof(ESDManager), typeof(AudioSource));
+		drops.audio.playOnAwake = false;
+		drops.audio.clip = Clip("box_fall");
+		drops.Box = Prefab("SupplyBox", typeof(Animation), typeof(Collider));
+		drops.Box.animation.AddClip(new AnimationClip { length = 1f }, "BoxFall");
+		drops.autodestroyedBox = Prefab("BoxAutodestroyed", typeof(Autodestruct), typeof(Renderer), typeof(Blinker));
+		drops.destroyedBox = Prefab("BoxDestroyed", typeof(Autodestruct));
+		drops.gameObject.SetActive(true);
+
+		Transform camera = Camera.main.transform;
+		GameObject rig = new GameObject("CameraRig");
+		rig.transform.position = camera.position;
+		camera.parent = rig.transform;
+		rig.AddComponent<CameraController>();
+		CameraQuake quake = camera.GetComponent<CameraQuake>();
+		quake.m_lightDamageAnimations = new Animation[] { rig.AddComponent<Animation>() };
+		quake.m_animationPrefix = "quake";
+		quake.m_animationsCount = 1;
+		rig.animation.AddClip(new AnimationClip { length = 0.3f }, "quake0");
+		new GameObject("FlashLight").AddComponent<FlashLight>().transform.parent = GameObject.Find("Player").transform;
+
+		EngineHost.SetResource("Art/Prefabs/PowerUps/LaserFlare_Prefab", Prefab("LaserFlare", typeof(SpriteRenderer)));
+		GameObject hud = new GameObject("HUD");
+		EnemiesMarkers markers = hud.AddComponent<EnemiesMarkers>();
+		markers.shotingMarkerTexture = markers.hittingMarkerTexture = markers.grenadeMarkerTexture = new Texture2D(32, 32);
+		hud.AddComponent<EnemiesHealthBars>();
+		hud.AddComponent<FPSCounterBehaviour>();
+		hud.AddComponent<LaserFlareManager>();
+		hud.AddComponent<AmbientRandom>().m_sounds = new AudioClip[] { Clip("ambient_1"), Clip("ambient_2") };
+	}
+
+	private static Component Off(string name, params System.Type[] types)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		foreach (System.Type type in types)
+			go.AddComponent(type);
+		return go.GetComponent(types[0]);
 	}
 
 	private static GameObject Prefab(string name, params System.Type[] components)

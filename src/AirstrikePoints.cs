@@ -14,6 +14,10 @@ public class AirstrikePoints : MonoBehaviour
 
     public void Start()
     {
+        m_markerPoints = new List<Transform>();
+        foreach (Transform point in transform)
+            m_markerPoints.Add(point);
+        airstrikePlaneObject.SetActive(false);
     }
 
     private void OnDrawGizmos()

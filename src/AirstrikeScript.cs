@@ -8,9 +8,15 @@ public class AirstrikeScript : UseableButton
 {
     public override void UseItem()
     {
+        base.UseItem();
+        SetGroupAvailable(false);
+        QualitySetter.AirStrikeStarted();
+        FakeStrike.StartStrike(this);
     }
 
     public void OnAirstrikeEnded()
     {
+        QualitySetter.AirStrikeEnded();
+        SetGroupAvailable(true);
     }
 }

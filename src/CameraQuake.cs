@@ -11,6 +11,7 @@ public class CameraQuake : MonoBehaviour
 	
 	private void Awake()
 	{
+		Instance = this;
 	}
 	
 	private void Start()
@@ -35,6 +36,9 @@ public class CameraQuake : MonoBehaviour
 
 	public void quake()
 	{
+		m_curAnim = (m_curAnim + 1) % m_animationsCount;
+		foreach (Animation animation in m_lightDamageAnimations)
+			animation.Play(m_animationPrefix + m_curAnim);
 	}
 
 	private void LateUpdate()

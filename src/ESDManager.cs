@@ -44,7 +44,13 @@ public class ESDManager : MonoBehaviour
 
     void Awake()
     {
-        
+        m_Instance = this;
+        m_audioSource = audio;
+        Object[] points = FindObjectsOfType(typeof(global::DropPoint));
+        m_dropPoints = new DropPoint[points.Length];
+        for (int i = 0; i < points.Length; i++)
+            m_dropPoints[i] = new DropPoint(((Component)points[i]).transform, true);
+        m_boxAnimationNames = new string[] { "BoxFall" };
     }
 
     /// <summary>
@@ -68,21 +74,63 @@ public class ESDManager : MonoBehaviour
 
     private void FreeDropPoint( Vector3 position )
     {
+        for (int i = 0; i < m_dropPoints.Length; i++)
+            if (m_dropPoints[i].transform.position == position)
+                m_dropPoints[i].IsFree = true;
     }
 
     public void DropBox()
     {
+        int index = Random.Range(0, m_dropPoints.Length);
+        if (m_explosionBox != null || !m_dropPoints[index].IsFree)
+            return;
+        m_dropPoints[index].IsFree = false;
+        m_explosionBox = (GameObject)Instantiate(Box);
+        m_explosionBox.transform.parent = transform;
+        m_explosionBox.transform.position = m_dropPoints[index].transform.position;
+        m_explosionBox.animation.Play(m_boxAnimationNames[Random.Range(0, m_boxAnimationNames.Length)]);
+        m_remainTime = deathTime + Random.Range(0f, deathTimeOffset);
+        m_isAutoDestruct = true;
+        float chance = Random.Range(0f, 1f);
+        foreach (PowerupItem powerup in Config.Instance.Powerups.Items)
+        {
+            m_curPowerupID = powerup.Id;
+            if ((chance -= powerup.Probability) < 0f)
+                break;
+        }
+        m_audioSource.Play();
+        Debug.Log("Supply box dropped at " + m_dropPoints[index].transform.name);
     }
 
     private void OnAutoDestruct( GameObject obj )
     {
+        Debug.Log("Supply box auto-destructs");
+        Replace(obj, autodestroyedBox);
     }
 
     private void OnExplode( GameObject obj )
     {
+        PowerupItem powerup = Config.Instance.Powerups.Get(m_curPowerupID);
+        Debug.Log("Supply box shot: " + powerup.Id);
+        Replace(obj, destroyedBox);
+        ((PlayerModelBehaviour)FindObjectOfType(typeof(PlayerModelBehaviour))).TakePowerup(powerup);
+        Utils.ShowMessageAtPoint(obj.transform.position, TextManager.GetString(powerup.HudMessage), powerup.HudImage);
+    }
+
+    private void Replace( GameObject box, GameObject debris )
+    {
+        FreeDropPoint(box.transform.position);
+        GameObject rest = (GameObject)Instantiate(debris);
+        rest.transform.position = box.transform.position;
+        rest.GetComponent<Autodestruct>().m_time = Random.Range(m_minDisappearTime, m_maxDisappearTime);
+        Destroy(box);
+        m_explosionBox = null;
+        m_isAutoDestruct = false;
     }
 
     void Update()
     {
+        if (m_isAutoDestruct && (m_remainTime -= Time.deltaTime) <= 0f)
+            OnAutoDestruct(m_explosionBox);
     }
 }

@@ -43,7 +43,7 @@ public class EnemiesHealthBars : MonoBehaviour {
 
             if ((enemyBehaviour != null) || (bossBehaviour != null) || (healthBar != null))
             {
-                if (enemyBehaviour != null || bossBehaviour != null) 
+                if (healthBar != null)
                 {
                     healthBar.Hide();
                 }
@@ -61,7 +61,7 @@ public class EnemiesHealthBars : MonoBehaviour {
             HealthBarGUI healthBar = m_hitInfo.transform.gameObject.GetComponent<HealthBarGUI>();
             if ((enemyBehaviour != null) || (bossBehaviour != null) || (healthBar != null))
             {
-                if (enemyBehaviour != null || bossBehaviour != null) 
+                if (healthBar != null)
                 {
                     healthBar.Show();
                 }

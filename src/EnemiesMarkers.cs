@@ -60,17 +60,50 @@ public class EnemiesMarkers : MonoBehaviour
     
     void Start()
     {
+        m_cameraTransform = Camera.main.transform;
+        FillRectFromTexture(shotingMarkerTexture, ref m_shotingMarkerRect);
+        FillRectFromTexture(hittingMarkerTexture, ref m_hittingMarkerRect);
+        FillRectFromTexture(grenadeMarkerTexture, ref m_grenadeMarketRect);
     }
 
     void Update()
-    { 
+    {
+        EnemyDetect();
     }
 
     private void EnemyDetect()
     {
+        m_enemies = (EnemyBehaviourHuman[])FindObjectsOfType(typeof(EnemyBehaviourHuman));
+        m_textureMarkers = new TextureMarker[m_enemies.Length];
+        m_markerAngles = new float[m_enemies.Length];
+        for (int i = 0; i < m_enemies.Length; i++)
+        {
+            EnemyBehaviourHuman enemy = m_enemies[i];
+            m_textureMarkers[i] = enemy.CurrentState == EnemyBehaviourHuman.State.Grenade ? TextureMarker.Grenade
+                : Time.time - enemy.LastHitTime < showHitMarkerTime ? TextureMarker.Hitting
+                : Time.time - enemy.LastShotTime < showShotMarkerTime ? TextureMarker.Shoting : TextureMarker.None;
+            Vector3 local = m_cameraTransform.InverseTransformPoint(enemy.transform.position);
+            m_markerAngles[i] = (float)(System.Math.Atan2(local.x, local.z) * 180.0 / System.Math.PI);
+        }
     }
 
     void OnGUI()
-    { 
+    {
+        Texture2D[] textures = { shotingMarkerTexture, hittingMarkerTexture, grenadeMarkerTexture };
+        Rect[] rects = { m_shotingMarkerRect, m_hittingMarkerRect, m_grenadeMarketRect };
+        Vector2 centre = new Vector2(Screen.width / 2f, Screen.height / 2f);
+        m_backupMatrix = GUI.matrix;
+        for (int i = 0; i < m_enemies.Length; i++)
+        {
+            int marker = (int)m_textureMarkers[i];
+            if (marker == (int)TextureMarker.None)
+                continue;
+            Rect rect = rects[marker];
+            rect.x = centre.x - rect.width / 2f;
+            rect.y = centre.y - (marker == 0 ? shotingCircleRadius : enemyCircleRadius) - rect.height / 2f;
+            GUIUtility.RotateAroundPivot(m_markerAngles[i], centre);
+            GUI.DrawTexture(rect, textures[marker]);
+            GUI.matrix = m_backupMatrix;
+        }
     }
 }

@@ -199,7 +199,6 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
         if (m_health <= 0f)
             return;
         m_hitParams = hitParams;
-        m_lastHitTime = Time.time;
         if ((m_health -= hitParams.damage) > 0f)
         {
             if (Random.Range(0, 2) == 0)
@@ -425,7 +424,10 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
         Vector3 from = transform.position + Vector3.up * 1.5f;
         Vector3 to = m_playerTargetTransform.position + new Vector3(Random.Range(-SPREAD, SPREAD), Random.Range(-SPREAD, SPREAD), 0f);
         if (Physics.Raycast(new Ray(from, to - from), out m_hitInfo, Mathf.Infinity, m_obstaclesLayerMask) && m_hitInfo.collider == m_playerBodyCollider)
+        {
+            m_lastHitTime = Time.time;
             m_playerTransform.gameObject.SendMessage("OnHit", m_enemyType.m_shotDamage);
+        }
     }
 
     private void MakeShotRocket()
@@ -527,6 +529,10 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
     }
 
     #endregion
+
+    public State CurrentState { get { return m_state; } }
+    public float LastShotTime { get { return m_lastShotTime; } }
+    public float LastHitTime { get { return m_lastHitTime; } }
 
     public float GetHealthPercentage()
     {

@@ -59,6 +59,8 @@ public class EnemyLaserPointer : MonoBehaviour {
 		m_state = state;
 		m_fullTimeToTarget = m_timeToTarget = state == State.MOVE_TO_PLAYER ? m_timeToAiming : state == State.FLASH ? m_flashDuration : 0f;
 		m_lineRenderer.SetWidth(m_startWidth, state == State.FLASH ? 2f * m_endWidth : m_endWidth);
+		if (state == State.FLASH)
+			LaserFlareManager.ShowLaserFlare(m_point, m_flashDuration);
 	}
 	
 	/// <summary>

@@ -91,6 +91,7 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 			EnemyTargetBehaviour target = m_bodyParts[i].AddComponent<EnemyTargetBehaviour>();
 			System.Enum.TryParse(m_bodyParts[i].name, out target.bodyPart);
 			target.enemyBase = GetComponent<EnemyBehaviourHuman>();
+			m_bodyParts[i].AddComponent<HealthBarGUI>();
 		}
 	}
 	

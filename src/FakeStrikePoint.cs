@@ -7,9 +7,15 @@ public class FakeStrikePoint : MonoBehaviour
 
 	public void SetExplosionTime (float time)
 	{
+		m_explosionTime = time;
+	}
+
+	public float ExplosionTime {
+		get { return m_explosionTime; }
 	}
 
 	public int ShuffleNumber {
-		set { }
+		get { return m_shuffleNumber; }
+		set { m_shuffleNumber = value; }
 	}
 }

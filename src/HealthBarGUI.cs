@@ -16,4 +16,13 @@ public class HealthBarGUI : MonoBehaviour
 	{
 		m_visible = false;
 	}
+
+	private void OnGUI()
+	{
+		if (!m_visible)
+			return;
+		float health = GetComponent<EnemyTargetBehaviour>().enemyBase.GetHealthPercentage() / 100f;
+		Vector2 start = new Vector2(Screen.width / 2f - 25f, Screen.height / 2f - 25f);
+		GUIUtils.DrawLine(start, new Vector2(start.x + 50f * health, start.y), Color.red, 5);
+	}
 }

@@ -78,6 +78,17 @@ public class LaserFlareManager : MonoBehaviour
 	
 	}
 
+	public static void ShowLaserFlare(Vector3 position, float duration)
+	{
+		if (m_instance == null)
+			return;
+		LaserFlare lf = new LaserFlare();
+		lf.flare = (GameObject)Instantiate(m_instance.m_laserFlareSample);
+		lf.flare.transform.position = position;
+		lf.duration = duration;
+		m_instance.laserFlareList.Add(lf);
+	}
+
 	/// <summary>
 	/// Destroys the flare whose GameObject instance ID matches; at most one entry is removed, and
 	/// an unknown ID does nothing.

@@ -13,6 +13,8 @@ public class PlayerModelBehaviour : MonoBehaviour
 	private float m_health;
 	private float m_maxHealth;
 	private bool m_beeping;
+	private float m_damageFactor = 1f;
+	private float m_damageFactorUntil;
 
 	private void Awake()
 	{
@@ -23,6 +25,24 @@ public class PlayerModelBehaviour : MonoBehaviour
 	}
 
 	public float HealthRatio { get { return m_health / m_maxHealth; } }
+
+	public void Heal(float ratio)
+	{
+		m_health = Mathf.Min(m_maxHealth, m_health + ratio * m_maxHealth);
+	}
+
+	public void TakePowerup(PowerupItem powerup)
+	{
+		if (powerup.Id == "powerup_health")
+			Heal(powerup.Value / 100f);
+		else if (powerup.Id == "powerup_damage")
+		{
+			m_damageFactor = powerup.Value;
+			m_damageFactorUntil = Time.time + powerup.ExpirationTime;
+		}
+		else
+			SaveManager.Instance.softCurrency += (int)powerup.Value;
+	}
 
 	private void Update()
 	{
@@ -60,6 +80,7 @@ public class PlayerModelBehaviour : MonoBehaviour
 		Transform eye = Camera.main.transform;
 		RaycastHit hit;
 		EnemiesManager.Instance.AlertAllEnemies();
+		BroadcastMessage("Flash", null, SendMessageOptions.DontRequireReceiver);
 		if (!Physics.Raycast(new Ray(eye.position, point - eye.position), out hit, Mathf.Infinity, ~(1 << gameObject.layer)))
 		{
 			Debug.Log("Shot missed");
@@ -68,12 +89,12 @@ public class PlayerModelBehaviour : MonoBehaviour
 		EnemyTargetBehaviour target = hit.collider.GetComponent<EnemyTargetBehaviour>();
 		if (target == null)
 		{
-			hit.collider.gameObject.SendMessage("OnExplode", hit.collider.gameObject, SendMessageOptions.DontRequireReceiver);
+			hit.collider.gameObject.SendMessageUpwards("OnExplode", hit.collider.gameObject, SendMessageOptions.DontRequireReceiver);
 			return;
 		}
 		CfgWeaponItem weapon = Config.Instance.Weapons.Get(SaveManager.Instance.backpack.GetWeapon(0));
 		HitParametersObject hitParams = new HitParametersObject();
-		hitParams.damage = float.Parse(weapon.Parameters["damage"].Value, CultureInfo.InvariantCulture);
+		hitParams.damage = float.Parse(weapon.Parameters["damage"].Value, CultureInfo.InvariantCulture) * (Time.time < m_damageFactorUntil ? m_damageFactor : 1f);
 		hitParams.weaponType = (WeaponParameters.WeaponType)Array.FindIndex(Enum.GetNames(typeof(WeaponParameters.WeaponType)), n => n.StartsWith(weapon.Parameters["type"].Value));
 		target.onHit(hitParams);
 	}

@@ -23,6 +23,8 @@ public class EZTransitionList
 
 public class SpriteText : MonoBehaviour
 {
+	public string Text;
+	public Color color = Color.white;
 }
 
 public class UIButton : MonoBehaviour

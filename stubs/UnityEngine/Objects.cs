@@ -427,6 +427,12 @@ namespace UnityEngine
 				child.gameObject.BroadcastMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
 		}
 
+		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			for (Transform t = m_transform; t != null; t = t.parent)
+				t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
+		}
+
 		/// <summary>
 		/// By name among active objects, or by path ("a/b", "/root/child").
 		/// </summary>

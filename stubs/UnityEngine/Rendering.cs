@@ -35,6 +35,7 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
+		public Texture2D(int width, int height) { }
 	}
 
 	public class RenderTexture : Texture
@@ -103,6 +104,7 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Renderer
 	{
+		public Transform[] bones = new Transform[0];
 	}
 
 	/// <summary>

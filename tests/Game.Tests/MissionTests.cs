@@ -9,7 +9,7 @@ namespace Game.Tests
 	public class MissionTests
 	{
 		// boots to the menu, then plays the mission (if any) in its level
-		private static SaveManager Play(string attributes, params string[] waves)
+		internal static SaveManager Play(string attributes, params string[] waves)
 		{
 			TestEngine.Fresh();
 			Scenes.Register();
