@@ -140,6 +140,64 @@ public static class Scenes
 		gameplay.AddComponent<AudioSource>();
 		gameplay.AddComponent<EnemiesManager>().m_wavesFilename = "Waves";
 		gameplay.AddComponent<GameplayManager>();
+		Vehicles();
+	}
+
+	private static void Vehicles()
+	{
+		EnemiesManager manager = EnemiesManager.Instance;
+		manager.m_jeepDestroyedPrefab = Prefab("JeepWreck");
+		manager.m_tankDestroyedPrefab = Prefab("TankWreck");
+		manager.m_heliDestroyedPrefab = Prefab("HeliWreck");
+		EnemiesManagerData data = manager.Data;
+		data.MuzzleFlashPrefab = Prefab("MuzzleFlash", typeof(Renderer), typeof(MuzzleFlash));
+		data.HelicopterExplosionPrefab = Prefab("Explosion");
+		data.MissileLaunchTextID = "MSG_MISSILE_LAUNCH";
+		GameObject model = EngineHost.Asset("Jeep");
+		Part(model, "Driver", 1.5f, 0.6f, 0.3f);
+		Part(model, "Shooter", 2.4f, 0.8f, 0.3f);
+		EngineHost.SetResource("Enemies/Jeep", new EnemyTypeDataJeep { m_model = new EnemyModelDataJeep { m_model = model } });
+		model = EngineHost.Asset("Tank");
+		EngineHost.Asset("Gun", EngineHost.Asset("Armor", model.transform).transform);
+		EngineHost.SetResource("Enemies/Tank", new EnemyTypeDataTank { m_model = new EnemyModelDataTank { m_model = model } });
+		model = EngineHost.Asset("Helicopter");
+		EngineHost.Asset("Gun", model.transform);
+		EngineHost.SetResource("Enemies/Helicopter", new EnemyTypeDataHelicopter { m_model = new EnemyModelDataHelicopter { m_model = model } });
+
+		GameObject path = new GameObject("JeepPath");
+		path.SetActive(false);
+		path.AddComponent<NavigationPath>();
+		NavigationNode node = Node(path, NavigationNode.NodeType.Walk, 0, -14f, 50f);
+		Node(path, NavigationNode.NodeType.Spawn, 0, -30f, 75f).AddLinkedNode(node);
+		node.AddLinkedNode(Node(path, NavigationNode.NodeType.Walk, 0, -6f, 28f));
+		path.SetActive(true);
+		GameObject dummy = Dummy(typeof(AnimatedTankPath), new Vector3(12f, 0f, 45f), "Animation_arrive", "Animation_leave");
+		new GameObject("FX_BaseTank_Body_01").transform.parent = dummy.transform;
+		new GameObject("FX_BaseTank_Turret_01").transform.parent = dummy.transform;
+		dummy.transform.parent.gameObject.SetActive(true);
+		dummy = Dummy(typeof(AnimatedPath), new Vector3(-15f, 18f, 55f), "ani", "heli_death", "heli_fly_away");
+		dummy.animation["ani"].wrapMode = WrapMode.Loop;
+		dummy.transform.parent.gameObject.SetActive(true);
+	}
+
+	// an inactive path facing away from the player; its dummy's clips last 5 s at speed 0.08
+	private static GameObject Dummy(System.Type type, Vector3 position, params string[] clips)
+	{
+		GameObject path = new GameObject(type == typeof(AnimatedPath) ? "HeliPath" : "TankPath");
+		path.SetActive(false);
+		GameObject dummy = new GameObject("Dummy");
+		dummy.transform.parent = path.transform;
+		path.transform.position = position;
+		path.transform.rotation = Quaternion.LookRotation(new Vector3(position.x, 0f, position.z));
+		type.GetField("m_animatedDummy").SetValue(path.AddComponent(type), dummy);
+		Animation animation = dummy.AddComponent<Animation>();
+		foreach (string name in clips)
+		{
+			AnimationClip clip = new AnimationClip { length = 0.4f };
+			clip.name = name;
+			animation.AddClip(clip, name);
+		}
+		return dummy;
 	}
 
 	private static GameObject Prefab(string name, params System.Type[] components)

@@ -31,6 +31,7 @@ public class AnimatedPath : BasePath
     {
         m_playLoopAnimation = true;
 
+        m_dummyTransform.parent = m_parentDummyTransform;
         m_dummyTransform.localPosition = Vector3.zero;
         m_dummyTransform.localRotation = Quaternion.identity;
         m_animation.Play("ani");
@@ -97,7 +98,7 @@ public class AnimatedPath : BasePath
         // Restarts after 0.34 of the slowed clip's duration. For a 1 s clip that is 1 / 0.08 *
         // 0.34 = 4.25 s.
         float time = m_animation["ani"].length / 0.08f * 0.34f;
-        while (true)
+        while (m_playLoopAnimation)
         {
             time -= Time.deltaTime;
             if (time < 0.0f)

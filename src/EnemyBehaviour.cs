@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -11,4 +12,22 @@ public abstract class EnemyBehaviour : MonoBehaviour
     }
 
     public abstract void OnInstantiate();
+
+    protected GameObject Destroyed(EnemyTypeData type, GameObject wreckPrefab, float wreckTime)
+    {
+        Debug.Log(name + " destroyed");
+        type.ProcessDeath();
+        GetComponent<EnemyModel>().Show(false);
+        GameObject wreck = (GameObject)Instantiate(wreckPrefab);
+        wreck.transform.position = transform.position;
+        wreck.transform.rotation = transform.rotation;
+        Destroy(wreck, wreckTime);
+        return wreck;
+    }
+
+    public static IEnumerator HitPlayer(float flyTime, float damage)
+    {
+        yield return new WaitForSeconds(flyTime);
+        ((Component)FindObjectOfType(typeof(PlayerModelBehaviour))).gameObject.SendMessage("OnHit", damage);
+    }
 }

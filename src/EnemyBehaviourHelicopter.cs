@@ -77,51 +77,96 @@ public class EnemyBehaviourHelicopter : EnemyBehaviour, IEnemyTarget
 
     public override void OnInstantiate()
     {
+        m_enemyModelHelicopter = GetComponent<EnemyModelHelicopter>();
     }
 
     public void OnSpawn()
     {
+        m_enemyModelHelicopter.Show(true);
+        m_enemyType = (EnemyTypeDataHelicopter)GetComponent<EnemyInstance>().GetEnemyType();
+        m_health = m_healthTotal = m_enemyType.m_health;
+        m_gunShootingTime = m_enemyType.m_gunShootingTime;
+        DoFlying();
     }
 
-    // Update is called once per frame
     private void Update()
     {
+        if (m_state == State.FlyingAway || m_state == State.Dying)
+            return;
+        if ((m_gunShootingTime -= Time.deltaTime) <= 0f)
+            DoFlyAway();
+        else if (m_state == State.Flying)
+            updateFlying();
+        else if (m_state == State.Shooting)
+            updateShooting();
+        else if (m_state == State.LaunchRocket)
+            updateLaunchRocket();
+        else
+            updateReloading();
     }
 
     private void updateFlying()
     {
+        if ((m_timeBeforeBurst -= Time.deltaTime) <= 0f)
+            StartShooting();
     }
 
     private void updateReloading()
     {
+        if ((m_timeBeforeBurst -= Time.deltaTime) <= 0f)
+            StartLaunchRocket();
     }
 
     private void updateShooting()
     {
+        if ((m_timeToNextShot -= Time.deltaTime) > 0f)
+            return;
+        DoShoot();
+        m_timeToNextShot = 1f / m_enemyType.m_bulletsPerSecond;
+        if (--m_shotsLeft > 0)
+            return;
+        DoFlying();
+        m_state = State.Reloading;
     }
 
     private void updateLaunchRocket()
     {
+        if ((m_timeToRocketLaunch -= Time.deltaTime) > 0f)
+            return;
+        DoLaunchRocket();
+        DoFlying();
     }
 
     public void StartShooting()
     {
+        Debug.Log(name + " fires");
+        m_shotsLeft = m_enemyType.m_burstShotsCount;
+        m_timeToNextShot = 0f;
+        m_state = State.Shooting;
     }
 
     private void StartLaunchRocket()
     {
+        Debug.Log(TextManager.GetString(EnemiesManager.Instance.Data.MissileLaunchTextID));
+        m_timeToRocketLaunch = m_enemyType.m_missileThreatTime;
+        m_state = State.LaunchRocket;
     }
 
     public void DoFlying()
     {
+        m_timeBeforeBurst = m_enemyType.m_idleTime;
+        m_state = State.Flying;
     }
 
     public void DoShoot()
     {
+        m_enemyModelHelicopter.DoMuzzleFlash();
+        StartCoroutine(HitPlayer(0f, m_enemyType.m_shotDamage));
     }
 
     private void DoLaunchRocket()
     {
+        StartCoroutine(HitPlayer(m_enemyType.m_rocketFlyTime, m_enemyType.m_rocketDamage));
     }
 
     private void OnDrawGizmos()
@@ -130,14 +175,23 @@ public class EnemyBehaviourHelicopter : EnemyBehaviour, IEnemyTarget
 
     public void OnHit(HitParametersObject hitParams)
     {
+        if (m_health > 0f && (m_health -= hitParams.damage) <= 0f)
+            DoDeath();
     }
 
     public void DoDeath()
     {
+        m_state = State.Dying;
+        GameObject wreck = Destroyed(m_enemyType, m_enemyModelHelicopter.m_destroyedHelicopterObject, 10f);
+        wreck.transform.parent = transform;
+        gameObject.SendMessage("OnDead", wreck);
     }
 
     public void DoFlyAway()
     {
+        Debug.Log(name + " flies away");
+        m_state = State.FlyingAway;
+        gameObject.SendMessage("OnFlyAway", gameObject);
     }
     #endregion Methods
 

@@ -67,6 +67,7 @@ public class EnemyBehaviourJeep : EnemyBehaviour, IEnemyTarget
 
     private void SetState(State state)
     {
+        m_state = state;
     }
     
     void Start()
@@ -75,6 +76,15 @@ public class EnemyBehaviourJeep : EnemyBehaviour, IEnemyTarget
 
     public override void OnInstantiate()
     {
+        m_enemyModelJeep = GetComponent<EnemyModelJeep>();
+    }
+
+    private void Update()
+    {
+        if (m_state == State.Stop)
+            UpdateStop();
+        else if (m_state == State.Dying && (m_layAfterDeathTime -= Time.deltaTime) <= 0f)
+            EnemiesManager.Instance.DeactivateEnemy(GetComponent<EnemyInstance>());
     }
 
     private void UpdateMoving()
@@ -83,26 +93,43 @@ public class EnemyBehaviourJeep : EnemyBehaviour, IEnemyTarget
 
     private void UpdateStop()
     {
+        m_enemyModelJeep.SetDrag(m_currentDrag = Mathf.Min(m_drag, m_currentDrag + m_stepDrag));
     }
 
     public void DoMove(Vector3 targetPosition)
     {
+        SetState(State.Moving);
     }
 
     public void DoStop(HitParametersObject hitParams)
     {
+        Debug.Log(name + " stops");
+        m_currentDrag = 0f;
+        SetState(State.Stop);
     }
     
     public void OnSpawn()
     {
+        m_enemyModelJeep.Show(true);
+        m_enemyModelJeep.SetDrag(0f);
+        m_enemyType = (EnemyTypeDataJeep)GetComponent<EnemyInstance>().GetEnemyType();
+        m_health = m_healthTotal = m_enemyType.m_health;
+        m_shooterBehaviour = (CarShooterBehaviour)GetComponentInChildren(typeof(CarShooterBehaviour));
+        m_shooterBehaviour.Spawn(m_enemyType);
     }
 
     public void OnHit(HitParametersObject hitParams)
     {
+        if (m_health > 0f && (m_health -= hitParams.damage) <= 0f)
+            DoDeath(hitParams);
     }
 
     public void DoDeath(HitParametersObject hitParams)
     {
+        SetState(State.Dying);
+        m_layAfterDeathTime = m_enemyType.m_jeepDeathTime2;
+        Destroyed(m_enemyType, m_enemyModelJeep.m_burnJeepObject, m_enemyType.m_jeepDeathTime1);
+        gameObject.SendMessage("OnDead", m_enemyType.m_jeepDeathTime1);
     }
 
     #endregion Methods

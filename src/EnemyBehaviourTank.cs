@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 /// <summary>
@@ -66,18 +67,34 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
 
     private void SetState(State state)
     {
+        m_state = state;
     }
     
     public override void OnInstantiate()
     {
+        m_enemyModelTank = GetComponent<EnemyModelTank>();
+        m_playerTransform = ((Component)FindObjectOfType(typeof(PlayerModelBehaviour))).transform;
     }
 
     public void OnSpawn()
     {
+        m_enemyType = (EnemyTypeDataTank)GetComponent<EnemyInstance>().GetEnemyType();
+        m_health = m_healthTotal = m_enemyType.m_health;
+        m_shotsCount = m_enemyType.m_shotsCount;
+        m_enemyModelTank.Show(true);
+        StartMoving();
     }
 
     private void Update()
     {
+        switch (m_state)
+        {
+            case State.Idle: case State.Dying: UpdateIdle(); break;
+            case State.Shooting: UpdateShooting(); break;
+            case State.Reloading: UpdateReloading(); break;
+            case State.RotatingGunHorizontal: UpdateRotationHorizontal(); break;
+            case State.RotatingGunVertical: UpdateRotationVertical(); break;
+        }
     }
 
     private void UpdateMoving()
@@ -86,30 +103,58 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
 
     private void UpdateIdle()
     {
+        if ((m_idleTimeLeft -= Time.deltaTime) > 0f)
+            return;
+        if (m_state == State.Idle)
+            DoLeave();
+        else
+            EnemiesManager.Instance.DeactivateEnemy(GetComponent<EnemyInstance>());
     }
 
+    // m_reloadingTimeLeft: the time to the next shot too
     private void UpdateShooting()
     {
+        if ((m_reloadingTimeLeft -= Time.deltaTime) > 0f)
+            return;
+        if (m_shotsCount-- > 0)
+            DoShot();
+        else
+            DoReload();
     }
 
     private void UpdateReloading()
     {
+        if ((m_reloadingTimeLeft -= Time.deltaTime) <= 0f)
+            DoIdle();
     }
 
     private void UpdateRotationHorizontal()
     {
+        if (Turn(m_enemyModelTank.m_tankGunDummyHoriz, Vector3.up, m_lastAngle, m_horizontalAngle, ref m_rotationHorizontalTimeLeft))
+            SetState(State.RotatingGunVertical);
     }
 
     private void UpdateRotationVertical()
     {
+        if (Turn(m_enemyModelTank.m_tankGunDummyVert, Vector3.right, 0f, m_verticalAngle, ref m_rotationVerticalTimeLeft))
+            SetState(State.Shooting);
+    }
+
+    private bool Turn(GameObject dummy, Vector3 axis, float from, float to, ref float timeLeft)
+    {
+        dummy.transform.localRotation = Quaternion.AngleAxis(Mathf.Lerp(to, from, (timeLeft -= Time.deltaTime) / m_enemyType.m_gunRotationTime), axis);
+        return timeLeft <= 0f;
     }
 
     public void StartMoving()
     {
+        Debug.Log(name + " moves");
+        SetState(State.Moving);
     }
 
     public void StartShooting()
     {
+        DoRotateGunToPlayer();
     }
 
     private void DoRotateWheels()
@@ -118,30 +163,52 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
 
     private void DoRotateGunToPlayer()
     {
+        Vector3 to = transform.InverseTransformPoint(m_playerTransform.position);
+        m_lastAngle = m_horizontalAngle;
+        m_horizontalAngle = (float)Math.Atan2(to.x, to.z) / Mathf.Deg2Rad;
+        m_verticalAngle = (float)Math.Atan2(2f, to.magnitude) / Mathf.Deg2Rad;
+        m_rotationHorizontalTimeLeft = m_rotationVerticalTimeLeft = m_enemyType.m_gunRotationTime;
+        m_reloadingTimeLeft = 0f;
+        SetState(State.RotatingGunHorizontal);
     }
 
     private void DoShot()
     {
+        Debug.Log(name + " fires");
+        m_reloadingTimeLeft = m_enemyType.m_timeBetweenShots;
+        StartCoroutine(HitPlayer(m_enemyType.m_rocketFlyTime, m_enemyType.m_shotDamage));
     }
     
     public void DoLeave()
     {
+        StartMoving();
+        gameObject.SendMessage("OnLeave");
     }
 
     public void DoReload()
     {
+        m_reloadingTimeLeft = m_enemyType.m_reloadingTime;
+        SetState(State.Reloading);
     }
 
     public void OnHit(HitParametersObject hitParams)
     {
+        if (m_health > 0f && (m_health -= hitParams.damage) <= 0f)
+            DoDeath();
     }
 
     public void DoIdle()
     {
+        m_idleTimeLeft = m_enemyType.m_idleTime;
+        SetState(State.Idle);
     }
 
     public void DoDeath()
     {
+        m_idleTimeLeft = m_layAfterDeathTime;
+        SetState(State.Dying);
+        Destroyed(m_enemyType, m_enemyModelTank.m_destroyedTank, m_layAfterDeathTime);
+        gameObject.SendMessage("OnDead");
     }
 
     #endregion Methods

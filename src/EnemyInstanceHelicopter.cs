@@ -9,26 +9,42 @@ public class EnemyInstanceHelicopter : EnemyInstance
 
 	protected override void SetEnemyType (EnemyTypeData enemyType)
 	{
+		m_enemyType = (EnemyTypeDataHelicopter)enemyType;
+		m_behaviour = GetComponent<EnemyBehaviourHelicopter>();
 	}
 
 	protected override void SetPath (BasePath path)
 	{
+		m_animatedPath = path as AnimatedPath;
 	}
 
 	public override void OnSpawn ()
 	{
+		m_animatedPath.m_animatedDummy.SetActive(true);
+		m_animatedPath.StartAnimation();
 	}
 
 	public void OnDead (GameObject destroyedModel)
 	{
+		GameObject explosion = (GameObject)Instantiate(EnemiesManager.Instance.Data.HelicopterExplosionPrefab);
+		explosion.SetActive(false);
+		explosion.transform.position = transform.position;
+		Destroy(explosion, 10f);
+		m_animatedPath.StartDeathAnimation(destroyedModel, explosion);
 	}
 
 	public void OnFlyAway (GameObject helicopter)
 	{
+		m_animatedPath.StartFlyAwayAnimation(helicopter);
 	}
 
 	private void Update ()
 	{
+		GameObject dummy = m_animatedPath.m_animatedDummy;
+		transform.position = dummy.transform.position;
+		transform.rotation = dummy.transform.rotation;
+		if (!dummy.activeSelf || !dummy.animation.isPlaying)
+			EnemiesManager.Instance.DeactivateEnemy(this);
 	}
 
 	public override EnemyTypeData GetEnemyType ()

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
@@ -35,13 +36,18 @@ public class EnemyInstanceJeep : EnemyInstance
 	EnemyModelJeep m_enemyModelJeep;
 	private EnemyBehaviourJeep m_behaviour;
 	private HitParametersObject m_driverHitParams;
+	private List<NavigationNode> m_route;
 
 	protected override void SetEnemyType (EnemyTypeData enemyType)
 	{
+		m_enemyType = (EnemyTypeDataJeep)enemyType;
+		m_behaviour = GetComponent<EnemyBehaviourJeep>();
+		m_splineController = GetComponent<SplineController>();
 	}
 	
 	protected override void SetPath (BasePath path)
 	{
+		m_navigationMesh = path as NavigationPath;
 	}
 	
 	private void Start ()
@@ -50,42 +56,87 @@ public class EnemyInstanceJeep : EnemyInstance
 	
 	private void CreateSplinePath (Vector3[] path)
 	{
+		m_splineRoot = new GameObject(name + "_path" + m_numberJeepPath++);
+		foreach (Vector3 point in path)
+		{
+			Transform node = new GameObject("point").transform;
+			node.position = point;
+			node.parent = m_splineRoot.transform;
+		}
+		m_splineController.SplineRoot = m_splineRoot;
+		m_splineController.Duration = m_enemyType.m_jeepDrivingTime;
+		m_splineController.enabled = true;
+		m_splineController.FollowSpline();
 	}
 	
 	private void GetJeepPath ()
 	{
+		m_route = new List<NavigationNode> { m_spawnNode };
+		for (NavigationNode node = m_spawnNode; (node = node.m_linkedNodes.Find(n => !m_route.Contains(n))) != null; )
+			m_route.Add(node);
+		CreateSplinePath(m_route.ConvertAll(n => n.transform.position).ToArray());
 	}
 	
 	private void DestroyJeepPath ()
 	{
+		Destroy(m_splineRoot);
 	}
 	
 	private void SetState (State state)
 	{
+		m_state = state;
+	}
+	
+	private void Update ()
+	{
+		if (m_state == State.Moving && Vector3.Distance(transform.position, m_route[m_targetNodeID].transform.position) < m_targetDistance)
+		{
+			if (m_targetNodeID < m_route.Count - 1)
+				OnNode();
+			else
+				OnEnd();
+		}
 	}
 	
 	private void OnNode ()
 	{
+		SetState(State.AtNode);
+		MoveToNextNode();
 	}
 	
 	private void OnEnd ()
 	{
+		SetState(State.AtEnd);
 	}
 	
 	private void MoveToNextNode ()
 	{
+		SetState(State.Moving);
+		m_behaviour.DoMove(m_route[++m_targetNodeID].transform.position);
 	}
 
 	public override void OnSpawn ()
 	{
+		GetJeepPath();
+		m_targetNodeID = 0;
+		MoveToNextNode();
 	}
 
 	public void OnDead (float time)
 	{
+		SetState(State.None);
+		m_splineController.enabled = false;
+		DestroyJeepPath();
+		m_spawnNode.RemoveOccupant(this);
 	}
 
 	public void OnStopCar (HitParametersObject hitParams)
 	{
+		if (m_state == State.Stop || IsDead())
+			return;
+		SetState(State.Stop);
+		m_splineController.enabled = false;
+		m_behaviour.DoStop(hitParams);
 	}
 
 	private void OnDrawGizmos ()
@@ -94,6 +145,8 @@ public class EnemyInstanceJeep : EnemyInstance
 
 	public void OnPathEnd ()
 	{
+		if (m_state == State.Moving)
+			OnEnd();
 	}
 
 	public override EnemyTypeData GetEnemyType ()
@@ -103,17 +156,22 @@ public class EnemyInstanceJeep : EnemyInstance
 
 	public override bool TryToPlace ()
 	{
+		m_spawnNode = m_navigationMesh.SpawnNodes.Find(n => n.IsFree());
+		if (m_spawnNode == null)
+			return false;
+		m_spawnNode.AddOccupant(this);
+		transform.position = m_spawnNode.transform.position;
 		return true;
 	}
 
 	public override NavigationNode GetCurrentNavigationNode ()
 	{
-		return m_spawnNode;
+		return m_state == State.Moving ? null : m_route[m_targetNodeID];
 	}
 
 	public override bool Firing ()
 	{
-		return m_state == State.Stop;
+		return !IsDead();
 	}
 
 	public override bool IsDead ()

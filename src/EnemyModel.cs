@@ -21,4 +21,15 @@ public abstract class EnemyModel : MonoBehaviour
 		m_model.transform.localRotation = Quaternion.identity;
 		OnInstantiate(m_model, threatStatus);
 	}
+
+	public void Show (bool visible)
+	{
+		m_model.SetActive(visible);
+		collider.enabled = visible;
+	}
+
+	protected GameObject Part (string path)
+	{
+		return m_model.transform.Find(path).gameObject;
+	}
 }

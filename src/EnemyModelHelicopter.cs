@@ -29,10 +29,14 @@ public class EnemyModelHelicopter : EnemyModel
 	
 	public void DoMuzzleFlash()
 	{
+		m_muzzleFlash.Flash(m_muzzleSplashScale, m_muzzleSplashTime);
 	}
 	
 	protected override void OnInstantiate (GameObject model, EnemyTypeData.ThreatStatusType threatStatus)
 	{
+		m_helicopter = model;
+		gameObject.AddComponent<EnemyTargetBehaviour>().enemyBase = GetComponent<EnemyBehaviourHelicopter>();
+		PrepareGun();
 	}
 	
 	private void AttachRigidBody (GameObject gameObject)
@@ -41,6 +45,9 @@ public class EnemyModelHelicopter : EnemyModel
 	
 	private void PrepareGun ()
 	{
+		m_helicopterGun = Part("Gun");
+		m_muzzleFlash = ((GameObject)Instantiate(EnemiesManager.Instance.Data.MuzzleFlashPrefab)).GetComponent<MuzzleFlash>();
+		m_muzzleFlash.transform.SetParent(m_helicopterGun.transform, false);
 	}
 	
 	private void LateUpdate ()

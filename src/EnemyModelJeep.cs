@@ -21,10 +21,16 @@ public class EnemyModelJeep : EnemyModel
 
 	protected override void OnInstantiate (GameObject model, EnemyTypeData.ThreatStatusType threatStatus)
 	{
+		m_jeep = model;
+		CreateJeepControls();
+		PrepareCarBody();
+		PrepareDriver();
+		PrepareShooter();
 	}
 
 	private void CreateJeepControls ()
 	{
+		m_jeepCar = gameObject.AddComponent<Car>();
 	}
 	
 	private void CreateJeepPhycis ()
@@ -41,14 +47,23 @@ public class EnemyModelJeep : EnemyModel
 	
 	private void PrepareCarBody ()
 	{
+		gameObject.AddComponent<EnemyTargetBehaviour>().enemyBase = GetComponent<EnemyBehaviourJeep>();
 	}
 	
 	private void PrepareShooter ()
 	{
+		m_shooter = Part("Shooter");
+		CarShooterBehaviour shooter = m_shooter.AddComponent<CarShooterBehaviour>();
+		shooter.m_car = gameObject;
+		m_shooter.AddComponent<EnemyTargetBehaviour>().enemyBase = shooter;
 	}
 	
 	private void PrepareDriver ()
 	{
+		m_driver = Part("Driver");
+		DriverBehaviour driver = m_driver.AddComponent<DriverBehaviour>();
+		driver.m_car = gameObject;
+		m_driver.AddComponent<EnemyTargetBehaviour>().enemyBase = driver;
 	}
 	
 	public void SetThrottle (float value)
@@ -61,6 +76,7 @@ public class EnemyModelJeep : EnemyModel
 	
 	public void SetDrag (float value)
 	{
+		m_jeepCar.m_drag = value;
 	}
 
 	public override EnemyModelData ModelData ()

@@ -18,8 +18,8 @@ public class EnemyModelTank : EnemyModel
 	private GameObject m_tankGunBarrel;
 	private GameObject m_tankArmor;
 	private GameObject m_tankFireDummy;
-	private GameObject m_tankGunDummyHoriz;
-	private GameObject m_tankGunDummyVert;
+	public GameObject m_tankGunDummyHoriz;
+	public GameObject m_tankGunDummyVert;
 	private MuzzleFlash m_muzzleFlash;
 	public float m_muzzleFlashScale;
 	
@@ -32,6 +32,10 @@ public class EnemyModelTank : EnemyModel
 
 	protected override void OnInstantiate (GameObject model, EnemyTypeData.ThreatStatusType threatStatus)
 	{
+		m_tank = model;
+		gameObject.AddComponent<EnemyTargetBehaviour>().enemyBase = GetComponent<EnemyBehaviourTank>();
+		PrepareTankBody();
+		PrepareTankGun();
 	}
 
 	private void PrepareTankWheels ()
@@ -44,10 +48,13 @@ public class EnemyModelTank : EnemyModel
 	
 	private void PrepareTankBody ()
 	{
+		m_tankArmor = Part("Armor");
 	}
 	
 	private void PrepareTankGun ()
 	{
+		m_tankGunDummyHoriz = m_tankArmor;
+		m_tankGunDummyVert = Part("Armor/Gun");
 	}
 
 	public override EnemyModelData ModelData ()

@@ -78,6 +78,18 @@ public abstract class EnemyTypeData : ScriptableObject
         InitComponents(enemy, em);
     }
 
+    protected void InitVehicle(GameObject enemy, EnemyModel model, EnemyBehaviour behaviour, float radius, float length)
+    {
+        enemy.layer = LayerMask.NameToLayer(Environment.LayerEnemies);
+        CapsuleCollider hull = enemy.AddComponent<CapsuleCollider>();
+        hull.center = Vector3.up * radius;
+        hull.radius = radius;
+        hull.height = length;
+        hull.direction = 2;
+        model.Instantiate(m_threatStatus);
+        behaviour.Instantiate();
+    }
+
     #region Append from XML
 
     /// <summary>

@@ -27,10 +27,19 @@ public class EnemyTypeDataHelicopter : EnemyTypeData
 
     protected override void InitComponents(GameObject enemy, EnemiesManager em)
     {
+        enemy.AddComponent<EnemyInstanceHelicopter>();
+        EnemyModelHelicopter model = enemy.AddComponent<EnemyModelHelicopter>();
+        model.m_modelData = m_model;
+        model.m_destroyedHelicopterObject = em.m_heliDestroyedPrefab;
+        model.m_muzzleSplashScale = m_muzzleSplashScale;
+        model.m_muzzleSplashTime = m_muzzleSplashTime;
+        EnemyBehaviourHelicopter behaviour = enemy.AddComponent<EnemyBehaviourHelicopter>();
+        InitVehicle(enemy, model, behaviour, 1.5f, 9f);
     }
 
     protected override void AppendFromXML(XmlNode node)
     {
+        base.AppendFromXML(node);
     }
 
     public override EnemyModelData Model()

@@ -31,10 +31,18 @@ public class EnemyTypeDataJeep : EnemyTypeData
 
     protected override void InitComponents( GameObject enemy, EnemiesManager em )
     {
+        enemy.AddComponent<EnemyInstanceJeep>();
+        enemy.AddComponent<SplineController>().AutoStart = false;
+        EnemyModelJeep model = enemy.AddComponent<EnemyModelJeep>();
+        model.m_modelData = m_model;
+        model.m_burnJeepObject = em.m_jeepDestroyedPrefab;
+        EnemyBehaviourJeep behaviour = enemy.AddComponent<EnemyBehaviourJeep>();
+        InitVehicle(enemy, model, behaviour, 0.6f, 4f);
     }
 
     protected override void AppendFromXML(XmlNode node)
     {
+        base.AppendFromXML(node);
     }
 
     public override EnemyModelData Model()

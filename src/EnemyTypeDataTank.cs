@@ -19,10 +19,18 @@ public class EnemyTypeDataTank : EnemyTypeData
     
     protected override void InitComponents(GameObject enemy, EnemiesManager em)
     {
+        enemy.AddComponent<EnemyInstanceTank>();
+        EnemyModelTank model = enemy.AddComponent<EnemyModelTank>();
+        model.m_modelData = m_model;
+        model.m_destroyedTank = em.m_tankDestroyedPrefab;
+        EnemyBehaviourTank behaviour = enemy.AddComponent<EnemyBehaviourTank>();
+        behaviour.m_layAfterDeathTime = 3f;
+        InitVehicle(enemy, model, behaviour, 1.2f, 7f);
     }
 
     protected override void AppendFromXML(XmlNode node)
     {
+        base.AppendFromXML(node);
     }
 
     public override EnemyModelData Model()

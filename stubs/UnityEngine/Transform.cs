@@ -34,6 +34,18 @@ namespace UnityEngine
 			set { m_localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
 		}
 
+		// degrees about Z, X, then Y, as the engine turns; read back from -180 to 180
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				Quaternion q = rotation;
+				return new Vector3((float)Math.Asin(Mathf.Clamp(2f * (q.w * q.x - q.y * q.z), -1f, 1f)), (float)Math.Atan2(2f * (q.w * q.y + q.x * q.z),
+					1f - 2f * (q.x * q.x + q.y * q.y)), (float)Math.Atan2(2f * (q.w * q.z + q.x * q.y), 1f - 2f * (q.x * q.x + q.z * q.z))) / Mathf.Deg2Rad;
+			}
+			set { rotation = Quaternion.AngleAxis(value.y, Vector3.up) * Quaternion.AngleAxis(value.x, Vector3.right) * Quaternion.AngleAxis(value.z, Vector3.forward); }
+		}
+
 		public Vector3 lossyScale
 		{
 			get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); }
