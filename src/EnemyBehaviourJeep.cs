@@ -98,6 +98,7 @@ public class EnemyBehaviourJeep : EnemyBehaviour, IEnemyTarget
 
     public void DoMove(Vector3 targetPosition)
     {
+        Debug.Log(name + " drives to its next node");
         SetState(State.Moving);
     }
 
