@@ -13,6 +13,7 @@ public class CarShooterBehaviour : MonoBehaviour, IEnemyTarget
 		m_type = type;
 		m_health = type.m_shooterHealth;
 		m_timeLeft = type.m_shooterIdleTime;
+		m_shotsLeft = 0;
 	}
 
 	private void Update ()

@@ -166,7 +166,7 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
         Vector3 to = transform.InverseTransformPoint(m_playerTransform.position);
         m_lastAngle = m_horizontalAngle;
         m_horizontalAngle = (float)Math.Atan2(to.x, to.z) / Mathf.Deg2Rad;
-        m_verticalAngle = (float)Math.Atan2(2f, to.magnitude) / Mathf.Deg2Rad;
+        m_verticalAngle = (float)Math.Atan2(-to.y, new Vector2(to.x, to.z).magnitude) / Mathf.Deg2Rad;
         m_rotationHorizontalTimeLeft = m_rotationVerticalTimeLeft = m_enemyType.m_gunRotationTime;
         m_reloadingTimeLeft = 0f;
         SetState(State.RotatingGunHorizontal);
