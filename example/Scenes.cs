@@ -246,7 +246,13 @@ public static class Scenes
 		Part(model, "Shooter", 2.4f, 0.8f, 0.3f);
 		EngineHost.SetResource("Enemies/Jeep", new EnemyTypeDataJeep { m_model = new EnemyModelDataJeep { m_model = model } });
 		model = EngineHost.Asset("Tank");
-		EngineHost.Asset("Gun", EngineHost.Asset("Armor", model.transform).transform);
+		EngineHost.Asset("Fire", EngineHost.Asset("Gun", EngineHost.Asset("Armor", model.transform).transform).transform);
+		foreach (string side in new string[] { "L", "R" })
+		{
+			EngineHost.Asset("Track_" + side, model.transform).AddComponent<Renderer>();
+			for (int i = 0; i < 4; i++)
+				EngineHost.Asset("Wheel_" + side + i, model.transform).AddComponent<Renderer>();
+		}
 		EngineHost.SetResource("Enemies/Tank", new EnemyTypeDataTank { m_model = new EnemyModelDataTank { m_model = model } });
 		model = EngineHost.Asset("Helicopter");
 		EngineHost.Asset("Gun", model.transform);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -61,6 +62,7 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
     }
 
     private State m_state;
+    private Vector3 m_lastPosition;
     #endregion Fields
 
     #region Methods
@@ -74,6 +76,10 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
     {
         m_enemyModelTank = GetComponent<EnemyModelTank>();
         m_playerTransform = ((Component)FindObjectOfType(typeof(PlayerModelBehaviour))).transform;
+        m_leftTankWheels = m_enemyModelTank.LeftWheels;
+        m_rightTankWheels = m_enemyModelTank.RightWheels;
+        m_leftTankTrack = m_enemyModelTank.LeftTrack;
+        m_rightTankTrack = m_enemyModelTank.RightTrack;
     }
 
     public void OnSpawn()
@@ -89,6 +95,7 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
     {
         switch (m_state)
         {
+            case State.Moving: UpdateMoving(); break;
             case State.Idle: case State.Dying: UpdateIdle(); break;
             case State.Shooting: UpdateShooting(); break;
             case State.Reloading: UpdateReloading(); break;
@@ -99,6 +106,7 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
 
     private void UpdateMoving()
     {
+        DoRotateWheels();
     }
 
     private void UpdateIdle()
@@ -157,8 +165,15 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
         DoRotateGunToPlayer();
     }
 
+    // the ground covered since the last frame turns the wheels and scrolls the tracks
     private void DoRotateWheels()
     {
+        float distance = Vector3.Distance(transform.position, m_lastPosition);
+        m_lastPosition = transform.position;
+        foreach (EnemyModelTank.WheelData wheel in m_leftTankWheels.Concat(m_rightTankWheels))
+            wheel.wheelTransform.localRotation = Quaternion.AngleAxis(distance / wheel.radius / Mathf.Deg2Rad, Vector3.right) * wheel.wheelTransform.localRotation;
+        m_leftTankTrack.renderer.material.mainTextureOffset = new Vector2(0f, m_leftTrackTextureOffset += distance);
+        m_rightTankTrack.renderer.material.mainTextureOffset = new Vector2(0f, m_rightTrackTextureOffset += distance);
     }
 
     private void DoRotateGunToPlayer()
@@ -175,6 +190,7 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
     private void DoShot()
     {
         Debug.Log(name + " fires");
+        m_enemyModelTank.DoMuzzleFlash();
         m_reloadingTimeLeft = m_enemyType.m_timeBetweenShots;
         StartCoroutine(HitPlayer(m_enemyType.m_rocketFlyTime, m_enemyType.m_shotDamage));
     }

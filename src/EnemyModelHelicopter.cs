@@ -41,6 +41,12 @@ public class EnemyModelHelicopter : EnemyModel
 	
 	private void AttachRigidBody (GameObject gameObject)
 	{
+		gameObject.AddComponent<Rigidbody>().mass = m_helicopterMass;
+	}
+
+	private void OnDead (GameObject destroyedModel)
+	{
+		AttachRigidBody(destroyedModel);
 	}
 	
 	private void PrepareGun ()
@@ -48,10 +54,13 @@ public class EnemyModelHelicopter : EnemyModel
 		m_helicopterGun = Part("Gun");
 		m_muzzleFlash = ((GameObject)Instantiate(EnemiesManager.Instance.Data.MuzzleFlashPrefab)).GetComponent<MuzzleFlash>();
 		m_muzzleFlash.transform.SetParent(m_helicopterGun.transform, false);
+		m_gunTransform = m_helicopterGun.transform;
+		m_playerPelvisTransform = ((PlayerModelBehaviour)FindObjectOfType(typeof(PlayerModelBehaviour))).m_target;
 	}
 	
 	private void LateUpdate ()
 	{
+		m_gunTransform.LookAt(m_playerPelvisTransform.position);
 	}
 
 	public override EnemyModelData ModelData ()

@@ -36,6 +36,17 @@ public class EnemyModelTank : EnemyModel
 		gameObject.AddComponent<EnemyTargetBehaviour>().enemyBase = GetComponent<EnemyBehaviourTank>();
 		PrepareTankBody();
 		PrepareTankGun();
+		PrepareTankWheels();
+	}
+
+	public WheelData[] LeftWheels { get { return m_leftWheels; } }
+	public WheelData[] RightWheels { get { return m_rightWheels; } }
+	public GameObject LeftTrack { get { return m_leftTrack; } }
+	public GameObject RightTrack { get { return m_rightTrack; } }
+
+	public void DoMuzzleFlash()
+	{
+		m_muzzleFlash.Flash(m_muzzleFlashScale, 0.1f);
 	}
 
 	private void PrepareTankWheels ()
@@ -44,6 +55,19 @@ public class EnemyModelTank : EnemyModel
 		// indexes 0 to 3.
 		m_rightWheels = new WheelData[4];
 		m_leftWheels = new WheelData[4];
+		for (int i = 0; i < 4; i++)
+		{
+			m_leftWheels[i] = Wheel("Wheel_L" + i);
+			m_rightWheels[i] = Wheel("Wheel_R" + i);
+		}
+		m_leftTrack = Part("Track_L");
+		m_rightTrack = Part("Track_R");
+	}
+
+	private WheelData Wheel (string name)
+	{
+		GameObject wheel = Part(name);
+		return new WheelData { wheelTransform = wheel.transform, radius = wheel.renderer.bounds.extents.y };
 	}
 	
 	private void PrepareTankBody ()
@@ -55,6 +79,10 @@ public class EnemyModelTank : EnemyModel
 	{
 		m_tankGunDummyHoriz = m_tankArmor;
 		m_tankGunDummyVert = Part("Armor/Gun");
+		m_tankGunBarrel = m_tankGunDummyVert;
+		m_tankFireDummy = Part("Armor/Gun/Fire");
+		m_muzzleFlash = ((GameObject)Instantiate(EnemiesManager.Instance.Data.MuzzleFlashPrefab)).GetComponent<MuzzleFlash>();
+		m_muzzleFlash.transform.SetParent(m_tankFireDummy.transform, false);
 	}
 
 	public override EnemyModelData ModelData ()

@@ -281,6 +281,7 @@ namespace UnityEngine
 		}
 
 		public Animation animation { get { return GetComponent<Animation>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
 		public void SetActive(bool value)
 		{

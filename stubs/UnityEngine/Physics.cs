@@ -64,6 +64,7 @@ namespace UnityEngine
 	{
 		public Vector3 angularVelocity;
 		public Vector3 velocity;
+		public float mass = 1f;
 
 		public void AddForce(Vector3 force) { velocity = velocity + force * Time.deltaTime; }
 	}

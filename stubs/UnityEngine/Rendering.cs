@@ -51,6 +51,7 @@ namespace UnityEngine
 		public Shader shader;
 		public Color color = Color.white;
 		public Texture mainTexture;
+		public Vector2 mainTextureOffset;
 
 		public Material(Shader shader)
 		{
