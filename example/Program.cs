@@ -5,10 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Starts the boot scene (or the scene named by the first argument) as a development build and
 /// plays the lines of standard input: "wait N" runs N seconds, "tap NAME" taps the button on the
-/// object NAME, "click TEXT" presses the OnGUI control captioned TEXT, anything else is a command
-/// to the active Scaleform movie. One second runs after each line, two at the end.
-/// Starts the boot scene as a development build and plays the lines of standard input:
-/// "wait N" runs N seconds, "tap NAME" taps the button on the object NAME, "shoot NAME" is the
+/// object NAME, "click TEXT" presses the OnGUI control captioned TEXT, "shoot NAME" is the
 /// player's shot at the object NAME, anything else is a command to the active Scaleform movie.
 /// One second runs after each line, two at the end.
 /// </summary>

@@ -21,13 +21,13 @@ public class AudioManager {
 	}
 
     public void SetSound(bool val) {
-		sound = val;
-		SaveManager.Instance.settingsSound = val;
+        sound = val;
+        SaveManager.Instance.settingsSound = val;
     }
 
     public void SetMusic(bool val) {
-		music = val;
-		SaveManager.Instance.settingsMusic = val;
+        music = val;
+        SaveManager.Instance.settingsMusic = val;
     }
 
     public bool sound {
@@ -36,14 +36,14 @@ public class AudioManager {
 
     public bool music {
         set {
-			MusicController music = Object.FindObjectOfType(typeof(MusicController)) as MusicController;
-			if (music != null)
-				music.Enable(value);
-		}
+            MusicController music = Object.FindObjectOfType(typeof(MusicController)) as MusicController;
+            if (music != null)
+                music.Enable(value);
+        }
     }
 
     public void SetVolumeAllSound(float volume) {
-		m_volume = volume;
+        m_volume = volume;
     }
 	
 	public static void Play(AudioClip clip) {

@@ -32,16 +32,6 @@ public class Backpack : ISaveableCollection
 		}
 	}
 
-	public int WeaponSlotsCount
-	{
-		get { return m_weapons.Count; }
-	}
-
-	public List<InventoryItem> Items
-	{
-		get { return m_items.Items; }
-	}
-
 	/// <summary>
 	/// The weapon id in the slot, or null when the slot is empty.
 	/// </summary>
@@ -53,27 +43,6 @@ public class Backpack : ISaveableCollection
 	public void SetWeapon(int slot, string weaponId)
 	{
 		SetSlot(slot, weaponId);
-		if (SaveManager.Instance != null)
-			SaveManager.Instance.SetDirty();
-	}
-
-	public int GetItemQuantity(string id)
-	{
-		InventoryItem item = m_items.Get(id);
-		return item != null ? item.Quantity : 0;
-	}
-
-	public void SetItem(string id, int quantity)
-	{
-		InventoryItem item = m_items.Get(id);
-		if (item == null)
-		{
-			m_items.Add(new InventoryItem(id, quantity));
-		}
-		else
-		{
-			item.Quantity = quantity;
-		}
 		if (SaveManager.Instance != null)
 			SaveManager.Instance.SetDirty();
 	}

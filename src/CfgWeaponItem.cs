@@ -38,8 +38,6 @@ public class CfgWeaponItem : Item
     public List<string> Parts { get { return m_parts; } }
     public string AssetFilename { get { return m_assetFilename; } }
     public string HudImage { get { return m_hud_image; } }
-    public string RecommendTier { get { return m_recommend_tier; } }
     public string RecommendType { get { return m_recommend_type; } }
-    public string HudFireButtonImage { get { return m_hud_fire_button_image; } }
     public XmlAttributeCollection Parameters { get { return m_parameters; } }
 }

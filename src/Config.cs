@@ -243,10 +243,8 @@ public class Config : MonoBehaviour
 	public List<ChapterData> Chapters { get { return m_chapterList; } }
 	public CfgWeaponsPartsCollection WeaponsParts { get { return m_weaponsPartsCollection; } }
 	public CfgWeaponsCollection Weapons { get { return m_weaponsCollection; } }
-	public ReputationBonusData ReputationBonus { get { return m_reputationBonusData; } }
 	public CommonSettings CommonSettings { get { return m_commonSettings; } }
 	public PlayerHitsReactionData PlayerHitsReaction { get { return m_playerHitsReactionData; } }
-	public Outfit Outfit { get { return m_outfit; } }
 	public Store Store { get { return m_store; } }
 	public Useable Useable { get { return m_useable; } }
 	public IAPCollection IAPList { get { return m_IAP_List; } }
@@ -256,8 +254,6 @@ public class Config : MonoBehaviour
 	public Inventory InitialInventory { get { return m_initialInventory; } }
 	public WeaponsInstancesCollection InitialWeaponsInstances { get { return m_initialWeponsInstances; } }
 	public AchievementsCollection Achievements { get { return m_achievementsCollection; } }
-	public HintsCollection Hints { get { return m_hintsCollection; } }
 	public PowerupsCollection Powerups { get { return m_powerupsCollection; } }
 	public DailyDeal DailyDeal { get { return m_DailyDeal; } }
-	public XmlNode GServeConfigNode { get { return m_gserveConfigNode; } }
 }

@@ -20,9 +20,4 @@ public class CoverData
 		m_defenceCoeff = Item.ReadFloat(node, "defenceCoeff", 1.0f);
 		m_count = Item.ReadInt(node, "count", 1);
 	}
-
-	public string AssetName { get { return m_assetName; } }
-	public float HealthCoeff { get { return m_healthCoeff; } }
-	public float DefenceCoeff { get { return m_defenceCoeff; } }
-	public int Count { get { return m_count; } }
 }

@@ -44,6 +44,7 @@ public class ESDManager : MonoBehaviour
 
     void Awake()
     {
+        
         m_Instance = this;
         m_audioSource = audio;
         Object[] points = FindObjectsOfType(typeof(global::DropPoint));

@@ -67,7 +67,7 @@ public class EnemiesMarkers : MonoBehaviour
     }
 
     void Update()
-    {
+    { 
         EnemyDetect();
     }
 
@@ -88,7 +88,7 @@ public class EnemiesMarkers : MonoBehaviour
     }
 
     void OnGUI()
-    {
+    { 
         Texture2D[] textures = { shotingMarkerTexture, hittingMarkerTexture, grenadeMarkerTexture };
         Rect[] rects = { m_shotingMarkerRect, m_hittingMarkerRect, m_grenadeMarketRect };
         Vector2 centre = new Vector2(Screen.width / 2f, Screen.height / 2f);

@@ -89,6 +89,7 @@ public class EnemyBehaviourHelicopter : EnemyBehaviour, IEnemyTarget
         DoFlying();
     }
 
+    // Update is called once per frame
     private void Update()
     {
         if (m_state == State.FlyingAway || m_state == State.Dying)

@@ -198,7 +198,6 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
     {
         if (m_health <= 0f)
             return;
-        m_hitParams = hitParams;
         if ((m_health -= hitParams.damage) > 0f)
         {
             if (Random.Range(0, 2) == 0)

@@ -80,6 +80,8 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
         m_rightTankWheels = m_enemyModelTank.RightWheels;
         m_leftTankTrack = m_enemyModelTank.LeftTrack;
         m_rightTankTrack = m_enemyModelTank.RightTrack;
+        m_tankGunDummyHorizTransform = m_enemyModelTank.GunDummyHoriz.transform;
+        m_tankGunDummyVertTransform = m_enemyModelTank.GunDummyVert.transform;
     }
 
     public void OnSpawn()
@@ -119,7 +121,7 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
             EnemiesManager.Instance.DeactivateEnemy(GetComponent<EnemyInstance>());
     }
 
-    // m_reloadingTimeLeft: the time to the next shot too
+    // The reloading time also counts down to the next shot.
     private void UpdateShooting()
     {
         if ((m_reloadingTimeLeft -= Time.deltaTime) > 0f)
@@ -138,19 +140,19 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
 
     private void UpdateRotationHorizontal()
     {
-        if (Turn(m_enemyModelTank.m_tankGunDummyHoriz, Vector3.up, m_lastAngle, m_horizontalAngle, ref m_rotationHorizontalTimeLeft))
+        if (Turn(m_tankGunDummyHorizTransform, Vector3.up, m_lastAngle, m_horizontalAngle, ref m_rotationHorizontalTimeLeft))
             SetState(State.RotatingGunVertical);
     }
 
     private void UpdateRotationVertical()
     {
-        if (Turn(m_enemyModelTank.m_tankGunDummyVert, Vector3.right, 0f, m_verticalAngle, ref m_rotationVerticalTimeLeft))
+        if (Turn(m_tankGunDummyVertTransform, Vector3.right, 0f, m_verticalAngle, ref m_rotationVerticalTimeLeft))
             SetState(State.Shooting);
     }
 
-    private bool Turn(GameObject dummy, Vector3 axis, float from, float to, ref float timeLeft)
+    private bool Turn(Transform dummy, Vector3 axis, float from, float to, ref float timeLeft)
     {
-        dummy.transform.localRotation = Quaternion.AngleAxis(Mathf.Lerp(to, from, (timeLeft -= Time.deltaTime) / m_enemyType.m_gunRotationTime), axis);
+        dummy.localRotation = Quaternion.AngleAxis(Mathf.Lerp(to, from, (timeLeft -= Time.deltaTime) / m_enemyType.m_gunRotationTime), axis);
         return timeLeft <= 0f;
     }
 
@@ -165,7 +167,7 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
         DoRotateGunToPlayer();
     }
 
-    // the ground covered since the last frame turns the wheels and scrolls the tracks
+    // The ground covered since the last frame turns the wheels and scrolls the tracks.
     private void DoRotateWheels()
     {
         float distance = Vector3.Distance(transform.position, m_lastPosition);

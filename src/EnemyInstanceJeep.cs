@@ -74,10 +74,6 @@ public class EnemyInstanceJeep : EnemyInstance
 		m_route = new List<NavigationNode> { m_spawnNode };
 		for (NavigationNode node = m_spawnNode; (node = node.m_linkedNodes.Find(n => !m_route.Contains(n))) != null; )
 			m_route.Add(node);
-		// a route whose last node links back to the spawn node is a loop, driven again and again
-		m_loopPath = m_route.Count > 2 && m_route[m_route.Count - 1].m_linkedNodes.Contains(m_spawnNode);
-		if (m_loopPath)
-			m_route.Add(m_spawnNode);
 		CreateSplinePath(m_route.ConvertAll(n => n.transform.position).ToArray());
 	}
 	
@@ -111,11 +107,6 @@ public class EnemyInstanceJeep : EnemyInstance
 	private void OnEnd ()
 	{
 		SetState(State.AtEnd);
-		if (!m_loopPath)
-			return;
-		m_targetNodeID = 0;
-		m_splineController.FollowSpline();
-		MoveToNextNode();
 	}
 	
 	private void MoveToNextNode ()

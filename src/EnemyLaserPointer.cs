@@ -47,8 +47,6 @@ public class EnemyLaserPointer : MonoBehaviour {
 	private Vector3 m_point;
 	
 	private void Start() {
-		m_enemyBehaviour = GetComponent<EnemyBehaviourHuman>();
-		m_model = GetComponent<EnemyModelHuman>();
 		m_playerModelBehaviour = (PlayerModelBehaviour)FindObjectOfType(typeof(PlayerModelBehaviour));
 		m_lineRenderer = gameObject.AddComponent<LineRenderer>();
 		m_lineRenderer.material = m_lineRendererMaterial;
@@ -57,7 +55,7 @@ public class EnemyLaserPointer : MonoBehaviour {
 	
 	private void setState (State state) {
 		m_state = state;
-		m_fullTimeToTarget = m_timeToTarget = state == State.MOVE_TO_PLAYER ? m_timeToAiming : state == State.FLASH ? m_flashDuration : 0f;
+		m_timeToTarget = state == State.MOVE_TO_PLAYER ? m_timeToAiming : state == State.FLASH ? m_flashDuration : 0f;
 		m_lineRenderer.SetWidth(m_startWidth, state == State.FLASH ? 2f * m_endWidth : m_endWidth);
 		if (state == State.FLASH)
 			LaserFlareManager.ShowLaserFlare(m_point, m_flashDuration);

@@ -34,7 +34,6 @@ public class EnemyModelHelicopter : EnemyModel
 	
 	protected override void OnInstantiate (GameObject model, EnemyTypeData.ThreatStatusType threatStatus)
 	{
-		m_helicopter = model;
 		gameObject.AddComponent<EnemyTargetBehaviour>().enemyBase = GetComponent<EnemyBehaviourHelicopter>();
 		PrepareGun();
 	}

@@ -16,7 +16,6 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 	private Transform m_bodyTransform;
 	private Transform m_leftHandTransform;
 	private Collider m_bodyCollider;
-	private Collider m_headCollider;
 	private string m_lastPlayedDeathAnimaion;
 	private float m_lastPlayedDeathAnimaionLength;
 	private string m_lastPlayedShootAnimaion;
@@ -33,12 +32,9 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 
 	protected override void OnInstantiate (GameObject model, EnemyTypeData.ThreatStatusType threatStatus)
 	{
-		m_threatStatus = threatStatus;
 		PrepareEnemySkeleton(model);
 		PrepareEnemyBody();
-		PrepareEnemyHead();
 		PrepareEnemyRightHand();
-		PrepareEnemyLeftHand();
 		PrepareEnemyShadow();
 		PrepareEnemyBodyParts();
 	}
@@ -52,13 +48,10 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 	private void PrepareEnemyBody ()
 	{
 		m_bodyTransform = m_skeleton.transform.Find("Body");
-		m_bodyCollider = m_bodyTransform.collider;
 	}
 	
 	private void PrepareEnemyHead ()
 	{
-		m_headTransform = m_skeleton.transform.Find("Head");
-		m_headCollider = m_headTransform.collider;
 	}
 		
 	private void PrepareEnemyRightHand ()
@@ -71,7 +64,6 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 	
 	private void PrepareEnemyLeftHand ()
 	{
-		m_leftHandTransform = m_skeleton.transform.Find("LeftHand");
 	}
 	
 	private void PrepareEnemyShadow ()

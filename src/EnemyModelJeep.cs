@@ -21,7 +21,6 @@ public class EnemyModelJeep : EnemyModel
 
 	protected override void OnInstantiate (GameObject model, EnemyTypeData.ThreatStatusType threatStatus)
 	{
-		m_jeep = model;
 		CreateJeepControls();
 		PrepareCarBody();
 		PrepareDriver();

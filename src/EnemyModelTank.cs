@@ -18,8 +18,8 @@ public class EnemyModelTank : EnemyModel
 	private GameObject m_tankGunBarrel;
 	private GameObject m_tankArmor;
 	private GameObject m_tankFireDummy;
-	public GameObject m_tankGunDummyHoriz;
-	public GameObject m_tankGunDummyVert;
+	private GameObject m_tankGunDummyHoriz;
+	private GameObject m_tankGunDummyVert;
 	private MuzzleFlash m_muzzleFlash;
 	public float m_muzzleFlashScale;
 	
@@ -32,7 +32,6 @@ public class EnemyModelTank : EnemyModel
 
 	protected override void OnInstantiate (GameObject model, EnemyTypeData.ThreatStatusType threatStatus)
 	{
-		m_tank = model;
 		gameObject.AddComponent<EnemyTargetBehaviour>().enemyBase = GetComponent<EnemyBehaviourTank>();
 		PrepareTankBody();
 		PrepareTankGun();
@@ -43,6 +42,8 @@ public class EnemyModelTank : EnemyModel
 	public WheelData[] RightWheels { get { return m_rightWheels; } }
 	public GameObject LeftTrack { get { return m_leftTrack; } }
 	public GameObject RightTrack { get { return m_rightTrack; } }
+	public GameObject GunDummyHoriz { get { return m_tankGunDummyHoriz; } }
+	public GameObject GunDummyVert { get { return m_tankGunDummyVert; } }
 
 	public void DoMuzzleFlash()
 	{
@@ -79,7 +80,6 @@ public class EnemyModelTank : EnemyModel
 	{
 		m_tankGunDummyHoriz = m_tankArmor;
 		m_tankGunDummyVert = Part("Armor/Gun");
-		m_tankGunBarrel = m_tankGunDummyVert;
 		m_tankFireDummy = Part("Armor/Gun/Fire");
 		m_muzzleFlash = ((GameObject)Instantiate(EnemiesManager.Instance.Data.MuzzleFlashPrefab)).GetComponent<MuzzleFlash>();
 		m_muzzleFlash.transform.SetParent(m_tankFireDummy.transform, false);

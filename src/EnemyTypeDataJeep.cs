@@ -32,7 +32,7 @@ public class EnemyTypeDataJeep : EnemyTypeData
     protected override void InitComponents( GameObject enemy, EnemiesManager em )
     {
         enemy.AddComponent<EnemyInstanceJeep>();
-        enemy.AddComponent<SplineController>().AutoStart = false;
+        enemy.AddComponent<SplineController>();
         EnemyModelJeep model = enemy.AddComponent<EnemyModelJeep>();
         model.m_modelData = m_model;
         model.m_burnJeepObject = em.m_jeepDestroyedPrefab;

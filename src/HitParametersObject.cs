@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// What a bullet hit: the body part of the target it struck, the damage and the weapon.
 /// </summary>
@@ -13,7 +11,5 @@ public class HitParametersObject
 	{
 		Body,
 		Head,
-		Arm,
-		Leg,
 	}
 }

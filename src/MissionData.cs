@@ -101,9 +101,6 @@ public class MissionData
 		m_covers = new List<CoverData>();
 		foreach (XmlNode cover in node.SelectNodes("covers/cover"))
 			m_covers.Add(new CoverData(cover));
-		m_playerCovers = new List<PlayerCoverData>();
-		foreach (XmlNode cover in node.SelectNodes("playerCovers/playerCover"))
-			m_playerCovers.Add(new PlayerCoverData(cover));
 
 		ParseMissionType(node);
 		ParseTimeLimit(node);
@@ -160,9 +157,6 @@ public class MissionData
 	public RewardData RewardKillHeli { get { return m_reward_kill_heli; } }
 	public RewardData RewardPerWave { get { return m_reward_per_wave; } }
 	public RewardData RewardPerMission { get { return m_reward_per_mission; } }
-	public string HintId { get { return m_hint_id; } }
-	public List<CoverData> Covers { get { return m_covers; } }
-	public List<PlayerCoverData> PlayerCovers { get { return m_playerCovers; } }
 	public Type MissionType { get { return m_missionType; } }
 	public string RecommendedTier { get { return m_recommendedTier; } }
 	public string RecommendedType { get { return m_recommendedType; } }

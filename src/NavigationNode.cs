@@ -82,7 +82,7 @@ public class NavigationNode : MonoBehaviour
     {
         foreach (GameObject cover in m_nodeCovers)
         {
-            NavigationNode node = cover != null ? cover.GetComponentInChildren<NavigationNode>() : null;
+            NavigationNode node = cover.GetComponentInChildren<NavigationNode>();
 
             if (node != null)
                 Destroy(node);

@@ -15,7 +15,4 @@ public class OutfitItem : Item
 		m_assetFilename = ReadString(node, "assetFilename", "");
 		m_armor_hp = ReadInt(node, "armor_hp", 0);
 	}
-
-	public string AssetFilename { get { return m_assetFilename; } }
-	public int ArmorHP { get { return m_armor_hp; } }
 }

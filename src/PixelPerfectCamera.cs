@@ -26,9 +26,7 @@ public class PixelPerfectCamera : MonoBehaviour
     }
 
     // Update is called once per frame
-    /// <summary>
-    /// With autoScale a world unit keeps its size against the reference height.
-    /// </summary>
+    // With autoScale a world unit keeps its size against the reference height.
     private void Update()
     {        
         if (autoScale)

@@ -15,8 +15,4 @@ public class PlayerCoverData
 		m_healthCoeff = Item.ReadFloat(node, "healthCoeff", 1.0f);
 		m_defenceCoeff = Item.ReadFloat(node, "defenceCoeff", 1.0f);
 	}
-
-	public string ControllerName { get { return m_controllerName; } }
-	public float HealthCoeff { get { return m_healthCoeff; } }
-	public float DefenceCoeff { get { return m_defenceCoeff; } }
 }

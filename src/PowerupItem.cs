@@ -28,7 +28,6 @@ public class PowerupItem : Item
 
     public float Value { get { return m_value; } }
     public float ExpirationTime { get { return m_expirationTime; } }
-    public string Text { get { return m_text; } }
     public string HudImage { get { return m_hudImage; } }
     public string HudMessage { get { return m_hudMessage; } }
 

@@ -10,13 +10,7 @@ public struct POINTER_INFO {
     public enum INPUT_EVENT
     {
         NO_CHANGE,
-        PRESS,
-        RELEASE,
-        TAP,
-        MOVE,
-        MOVE_OFF,
-        RELEASE_OFF,
-        DRAG
+        TAP
     }
 
     public INPUT_EVENT evt;

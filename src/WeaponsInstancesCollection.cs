@@ -4,8 +4,6 @@ using UnityEngine;
 
 public class WeaponsInstancesCollection : ItemCollection<WeaponInstanceItem>
 {
-    public WeaponsInstancesCollection() : base() { }
-
     public WeaponsInstancesCollection(XmlNode node) : base(node) { }
 
     public void AddWeapon(string weaponID)

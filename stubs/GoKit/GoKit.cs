@@ -1,8 +1,7 @@
 // Stand-in for the GoKit tweening library (prime31): Go runs tweens in the frame loop; a GoTween
-// moves a Vector3 property of its target (a Transform's eulerAngles, say) linearly from its value
-// at the tween's first frame to the configured end over the duration.
+// turns a Transform's eulerAngles linearly from its value at the tween's first frame to the
+// configured end over the duration.
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 public class Go : MonoBehaviour
@@ -34,41 +33,31 @@ public class Go : MonoBehaviour
 
 public class GoTweenConfig
 {
-	internal readonly List<KeyValuePair<string, Vector3>> m_properties = new List<KeyValuePair<string, Vector3>>();
-	internal readonly List<bool> m_relative = new List<bool>();
+	internal Vector3 m_eulerAngles;
 
-	public GoTweenConfig eulerAngles(Vector3 endValue, bool isRelative = false)
+	public GoTweenConfig eulerAngles(Vector3 endValue)
 	{
-		m_properties.Add(new KeyValuePair<string, Vector3>("eulerAngles", endValue));
-		m_relative.Add(isRelative);
+		m_eulerAngles = endValue;
 		return this;
 	}
 }
 
 public class GoTween
 {
-	private readonly object m_target;
+	private readonly Transform m_target;
 	private readonly float m_duration;
 	private readonly GoTweenConfig m_config;
-	private readonly bool m_isFrom;
 	private float m_elapsed;
-	private Vector3[] m_start;
-	private Vector3[] m_end;
+	private Vector3 m_start;
 
 	/// <summary>
-	/// isFrom runs the tween backwards: from the configured values to the current ones.
+	/// The target is a Transform; isFrom (run backwards) is not stood in for.
 	/// </summary>
 	public GoTween(object target, float duration, GoTweenConfig config, bool isFrom)
 	{
-		m_target = target;
+		m_target = (Transform)target;
 		m_duration = duration;
 		m_config = config;
-		m_isFrom = isFrom;
-	}
-
-	private PropertyInfo Property(int i)
-	{
-		return m_target.GetType().GetProperty(m_config.m_properties[i].Key);
 	}
 
 	/// <summary>
@@ -76,26 +65,13 @@ public class GoTween
 	/// </summary>
 	internal bool Update(float deltaTime)
 	{
-		Object unityTarget = m_target as Object;
-		if (m_target == null || ((object)unityTarget != null && unityTarget == null))
+		if (m_target == null)
 			return false;
-		int n = m_config.m_properties.Count;
-		if (m_start == null)
-		{
-			m_start = new Vector3[n];
-			m_end = new Vector3[n];
-			for (int i = 0; i < n; i++)
-			{
-				Vector3 current = (Vector3)Property(i).GetValue(m_target, null);
-				Vector3 end = m_config.m_properties[i].Value + (m_config.m_relative[i] ? current : Vector3.zero);
-				m_start[i] = m_isFrom ? end : current;
-				m_end[i] = m_isFrom ? current : end;
-			}
-		}
+		if (m_elapsed == 0f)
+			m_start = m_target.eulerAngles;
 		m_elapsed += deltaTime;
 		float t = m_duration > 0f ? Mathf.Clamp01(m_elapsed / m_duration) : 1f;
-		for (int i = 0; i < n; i++)
-			Property(i).SetValue(m_target, Vector3.LerpUnclamped(m_start[i], m_end[i], t), null);
+		m_target.eulerAngles = Vector3.LerpUnclamped(m_start, m_config.m_eulerAngles, t);
 		return t < 1f;
 	}
 }

@@ -76,27 +76,17 @@ public class sSplineAnimation
 
 /// <summary>
 /// Moves its object along a Catmull-Rom curve through SplineRoot's children (in order) over
-/// Duration seconds, facing along the curve. At the end it starts again (LOOP) or stops and sends
-/// OnPathEnd to its object. Disabling the component pauses it.
+/// Duration seconds, facing along the curve. At the end it stops and sends OnPathEnd to its
+/// object. Disabling the component pauses it.
 /// </summary>
 public class SplineController : MonoBehaviour
 {
-	public enum eWrapMode { ONCE, LOOP }
-
 	public GameObject SplineRoot;
 	public float Duration = 10f;
-	public eWrapMode WrapMode = eWrapMode.ONCE;
-	public bool AutoStart = true;
 
 	private Vector3[] m_points;
 	private float m_time;
 	private bool m_running;
-
-	private void Start()
-	{
-		if (AutoStart)
-			FollowSpline();
-	}
 
 	public void FollowSpline()
 	{
@@ -135,12 +125,7 @@ public class SplineController : MonoBehaviour
 		transform.position = p;
 		if (u < 1f)
 			return;
-		if (WrapMode == eWrapMode.LOOP)
-			m_time = 0f;
-		else
-		{
-			m_running = false;
-			SendMessage("OnPathEnd", SendMessageOptions.DontRequireReceiver);
-		}
+		m_running = false;
+		SendMessage("OnPathEnd", SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -121,10 +121,6 @@ namespace UnityEngine
 			switch (Path.GetExtension(file).ToLowerInvariant())
 			{
 				case ".xml":
-				case ".txt":
-				case ".bytes":
-				case ".json":
-				case ".csv":
 					TextAsset text = new TextAsset();
 					text.m_name = name;
 					text.m_text = File.ReadAllText(file);

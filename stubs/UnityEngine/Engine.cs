@@ -75,19 +75,14 @@ namespace UnityEngine
 			}
 			if (chosen == null)
 				return false;
-			object result = null;
 			try
 			{
-				result = chosen.Invoke(target, chosen.GetParameters().Length == 1 ? new object[] { arg } : null);
+				chosen.Invoke(target, chosen.GetParameters().Length == 1 ? new object[] { arg } : null);
 			}
 			catch (Exception e)
 			{
 				Report(e);
 			}
-			IEnumerator routine = result as IEnumerator;
-			MonoBehaviour behaviour = target as MonoBehaviour;
-			if (routine != null && behaviour != null)
-				behaviour.StartCoroutine(routine);
 			return true;
 		}
 
@@ -280,8 +275,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A running coroutine. Each step runs the routine to its next yield; a yielded IEnumerator
-	/// runs nested until it ends, a yielded Coroutine is waited for, WaitForSeconds waits
+	/// A running coroutine. Each step runs the routine to its next yield; WaitForSeconds waits
 	/// simulated time and anything else waits one frame.
 	/// </summary>
 	public sealed class Coroutine : YieldInstruction
@@ -289,52 +283,24 @@ namespace UnityEngine
 		internal MonoBehaviour m_owner;
 		internal bool m_done;
 		internal int m_lastFrame;
-		private readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
+		private readonly IEnumerator m_routine;
 		private double m_waitUntil = -1;
-		private Coroutine m_waitFor;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			m_owner = owner;
-			m_stack.Push(routine);
+			m_routine = routine;
 		}
 
 		internal void Step()
 		{
 			if (m_waitUntil > Engine.Time + 1e-6)
 				return;
-			if (m_waitFor != null && !m_waitFor.m_done)
-				return;
 			m_waitUntil = -1;
-			m_waitFor = null;
 			try
 			{
-				while (!m_done)
-				{
-					IEnumerator top = m_stack.Peek();
-					if (!top.MoveNext())
-					{
-						m_stack.Pop();
-						m_done = m_stack.Count == 0;
-						continue;
-					}
-					object y = top.Current;
-					WaitForSeconds wait = y as WaitForSeconds;
-					Coroutine other = y as Coroutine;
-					IEnumerator nested = y as IEnumerator;
-					if (wait != null)
-						m_waitUntil = Engine.Time + wait.m_seconds;
-					else if (other != null && !other.m_done)
-						m_waitFor = other;
-					else if (nested != null)
-					{
-						m_stack.Push(nested);
-						continue;
-					}
-					else if (other != null)
-						continue;
-					return;
-				}
+				if (!(m_done = !m_routine.MoveNext()) && m_routine.Current is WaitForSeconds)
+					m_waitUntil = Engine.Time + ((WaitForSeconds)m_routine.Current).m_seconds;
 			}
 			catch (Exception e)
 			{

@@ -47,11 +47,6 @@ namespace UnityEngine
 			return !(a == b);
 		}
 
-		public static implicit operator bool(Object exists)
-		{
-			return exists != null;
-		}
-
 		public override bool Equals(object other)
 		{
 			if (other == null)
@@ -576,11 +571,6 @@ namespace UnityEngine
 		/// cannot start one.
 		/// </summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
-		{
-			return Start(routine);
-		}
-
-		private Coroutine Start(IEnumerator routine)
 		{
 			Coroutine co = new Coroutine(this, routine);
 			if (!gameObject.activeInHierarchy)

@@ -58,7 +58,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A force changes its velocity (mass 1); nothing moves it.
+	/// A force changes its velocity as its mass allows; nothing moves it.
 	/// </summary>
 	public class Rigidbody : Component
 	{
@@ -66,7 +66,7 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public float mass = 1f;
 
-		public void AddForce(Vector3 force) { velocity = velocity + force * Time.deltaTime; }
+		public void AddForce(Vector3 force) { velocity = velocity + force * (Time.deltaTime / mass); }
 	}
 
 	public class Collision

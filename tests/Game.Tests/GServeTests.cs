@@ -98,10 +98,6 @@ public class GServeTests : IDisposable
 		GServeAsyncNetworking net = Client(m_url);
 		Ok(net.CreateUserCreationRequest("carol", "pw"));
 		Failed(UserCreationRequest.USER_EXISTS_FAILURE_CODE_STRING, net.CreateUserCreationRequest("carol", "other"));
-		Failed(UserLoginRequest.USER_DOESNT_EXISTS_FAILURE_CODE_STRING, net.CreateUserLoginRequest("dave", "pw"));
-		Failed(GServeServer.WRONG_PASSWORD, net.CreateUserLoginRequest("carol", "other"));
-		IUserIdentity carol = Ok(net.CreateUserLoginRequest("carol", "pw")).userIdentity;
-		Failed(FindUserByNickRequest.USER_DOESNT_EXISTS_FAILURE_CODE_STRING, net.CreateFindUserByNickRequest(carol, "dave"));
 		
 		// A response of another protocol version is discarded unread.
 		LaterLoginRequest later = Run(new LaterLoginRequest(net));

@@ -1,89 +1,88 @@
 using UnityEngine;
 
-namespace Game.Tests
+namespace Game.Tests;
+
+using Xunit;
+
+public class PowersTests
 {
-	using Xunit;
-
-	public class PowersTests
+	private static SaveManager Level(string wave = "wave_bindad_m1_1")
 	{
-		private static SaveManager Level(string wave = "wave_bindad_m1_1")
-		{
-			return MissionTests.Play("missionType='arcade'", wave);
-		}
+		return MissionTests.Play("missionType='arcade'", wave);
+	}
 
-		private static UIButton Tap(string name)
-		{
-			UIButton button = GameObject.Find(name).GetComponent<UIButton>();
-			button.Tap();
-			EngineHost.RunFrame();
-			return button;
-		}
+	private static UIButton Tap(string name)
+	{
+		UIButton button = GameObject.Find(name).GetComponent<UIButton>();
+		button.Tap();
+		EngineHost.RunFrame();
+		return button;
+	}
 
-		private static float Health()
-		{
-			return ((PlayerModelBehaviour)Object.FindObjectOfType(typeof(PlayerModelBehaviour))).HealthRatio;
-		}
+	private static float Health()
+	{
+		return ((PlayerModelBehaviour)Object.FindObjectOfType(typeof(PlayerModelBehaviour))).HealthRatio;
+	}
 
-		[Fact]
-		public void AnAirstrikeKillsTheWaveAndFreesItsButton()
-		{
-			SaveManager save = Level();
-			EngineHost.RunSeconds(3f);
-			UIButton button = Tap("Airstrike_Small");
-			Assert.False(button.controlIsEnabled);
-			EngineHost.RunSeconds(12f);
-			Assert.True(save.gameStatistics.getStatisticValue("kills_grenade") >= 2);
-			Assert.True(button.controlIsEnabled);
-		}
+	[Fact]
+	public void AnAirstrikeKillsTheWaveAndFreesItsButton()
+	{
+		SaveManager save = Level();
+		EngineHost.RunSeconds(3f);
+		UIButton button = Tap("Airstrike_Small");
+		Assert.False(button.controlIsEnabled);
+		EngineHost.RunSeconds(12f);
+		Assert.True(save.gameStatistics.getStatisticValue("kills_grenade") >= 2);
+		Assert.True(button.controlIsEnabled);
+	}
 
-		// a second tap while one works uses nothing
-		[Theory]
-		[InlineData(5, 1)]
-		[InlineData(0, 0)]
-		public void AMedikitHealsOverTimeAndIsBoughtWhenNoneIsLeft(int hard, int bought)
-		{
-			SaveManager save = Level("wave_bindad_m2_2");
-			save.inventory.AddItem("medikit_01", -2);
-			save.hardCurrency = hard;
-			int soft = save.softCurrency;
-			GameObject.Find("Player").SendMessage("OnHit", 50f);
-			Tap("Medikit");
-			Tap("Medikit");
-			Assert.Equal(soft - 150 * bought, save.softCurrency);
-			Assert.Equal(0, save.inventory.GetItemQuantity("medikit_01"));
-			EngineHost.RunSeconds(1f);
-			Assert.InRange(Health(), 0.5f + 0.05f * bought, 0.5f + 0.15f * bought);
-			EngineHost.RunSeconds(4f);
-			Assert.Equal(0.5f + 0.5f * bought, Health(), 3);
-		}
+	// a second tap while one works uses nothing
+	[Theory]
+	[InlineData(5, 1)]
+	[InlineData(0, 0)]
+	public void AMedikitHealsOverTimeAndIsBoughtWhenNoneIsLeft(int hard, int bought)
+	{
+		SaveManager save = Level("wave_bindad_m2_2");
+		save.inventory.AddItem("medikit_01", -2);
+		save.hardCurrency = hard;
+		int soft = save.softCurrency;
+		GameObject.Find("Player").SendMessage("OnHit", 50f);
+		Tap("Medikit");
+		Tap("Medikit");
+		Assert.Equal(soft - 150 * bought, save.softCurrency);
+		Assert.Equal(0, save.inventory.GetItemQuantity("medikit_01"));
+		EngineHost.RunSeconds(1f);
+		Assert.InRange(Health(), 0.5f + 0.05f * bought, 0.5f + 0.15f * bought);
+		EngineHost.RunSeconds(4f);
+		Assert.Equal(0.5f + 0.5f * bought, Health(), 3);
+	}
 
-		[Fact]
-		public void ADroppedBoxAutodestructsAndAShotOneGivesItsPowerup()
-		{
-			SaveManager save = Level();
-			foreach (PowerupItem powerup in Config.Instance.Powerups.Items)
-				powerup.Probability = powerup.Id == "powerup_money" ? 1f : 0f;
-			ESDManager drops = (ESDManager)Object.FindObjectOfType(typeof(ESDManager));
-			drops.DropBox();
-			GameObject box = GameObject.Find("SupplyBox(Clone)");
-			EngineHost.RunSeconds(12.1f);
-			Assert.True(box == null);
-			drops.DropBox();
-			int soft = save.softCurrency;
-			GameObject.Find("Player").SendMessage("Shoot", GameObject.Find("SupplyBox(Clone)").transform.position);
-			Assert.Equal(soft + 100, save.softCurrency);
-		}
+	[Fact]
+	public void ADroppedBoxAutodestructsAndAShotOneGivesItsPowerup()
+	{
+		SaveManager save = Level();
+		foreach (PowerupItem powerup in Config.Instance.Powerups.Items)
+			powerup.Probability = powerup.Id == "powerup_money" ? 1f : 0f;
+		ESDManager drops = (ESDManager)Object.FindObjectOfType(typeof(ESDManager));
+		drops.DropBox();
+		GameObject box = GameObject.Find("SupplyBox(Clone)");
+		EngineHost.RunSeconds(12.1f);
+		Assert.True(box == null);
+		drops.DropBox();
+		int soft = save.softCurrency;
+		GameObject.Find("Player").SendMessage("Shoot", GameObject.Find("SupplyBox(Clone)").transform.position);
+		Assert.Equal(soft + 100, save.softCurrency);
+	}
 
-		[Fact]
-		public void TheCameraReachesItsFieldOfViewInItsTime()
-		{
-			Level();
-			EngineHost.RunFrame();
-			CameraController.Instance.SetFOV(30f, 1f);
-			EngineHost.RunSeconds(0.5f);
-			Assert.Equal(45f, Camera.main.fieldOfView, 1);
-			EngineHost.RunSeconds(0.5f);
-			Assert.Equal(30f, Camera.main.fieldOfView, 3);
-		}
+	[Fact]
+	public void TheCameraReachesItsFieldOfViewInItsTime()
+	{
+		Level();
+		EngineHost.RunFrame();
+		CameraController.Instance.SetFOV(30f, 1f);
+		EngineHost.RunSeconds(0.5f);
+		Assert.Equal(45f, Camera.main.fieldOfView, 1);
+		EngineHost.RunSeconds(0.5f);
+		Assert.Equal(30f, Camera.main.fieldOfView, 3);
 	}
 }

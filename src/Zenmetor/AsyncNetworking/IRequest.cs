@@ -27,7 +27,7 @@ namespace Zenmetor.AsyncNetworking
         Cancelled = 4,
 
         // The same statuses under Request's names, the full set with Cancelled that callers use,
-        // and under the names that CompositeRequest first used.
+        // and under the names that CompositeRequest uses.
         Created = NotStarted,
         InProgress = Pending,
         Failed = Failure,

@@ -13,17 +13,15 @@ namespace Zenmetor.Burstly
 	}
 
 	/// <summary>
-	/// A count of consecutive days and the date it was counted on.
+	/// A count of consecutive days; the date it was counted on is not kept.
 	/// </summary>
 	public class BurstlyConsequentialDays
 	{
 		public int Days;
-		public DateTime Date;
 
 		public BurstlyConsequentialDays(int days, DateTime date)
 		{
 			Days = days;
-			Date = date;
 		}
 	}
 
@@ -96,7 +94,6 @@ namespace Zenmetor.Burstly
 			foreach (KeyValuePair<BurstlyNativeIdentifier, BurstlyConsequentialDays> pair in m_initialDays)
 			{
 				PlayerPrefs.SetInt("Burstly.ConsequentialDays." + pair.Key, pair.Value.Days);
-				PlayerPrefs.SetString("Burstly.ConsequentialDate." + pair.Key, pair.Value.Date.ToBinary().ToString());
 			}
 			PlayerPrefs.Save();
 		}

@@ -27,12 +27,6 @@ namespace GalsaVio.Components.SNTP
 			_remoteSNTPServer = remoteSNTPServer;
 		}
 		
-		public int Timeout
-		{
-			get { return _timeout; }
-			set { _timeout = value; }
-		}
-		
 		public void QueryServerAsync()
 		{
 			ThreadPool.QueueUserWorkItem(delegate

@@ -11,7 +11,6 @@ namespace GalsaVio.Components.SNTP
 		internal const int PacketLength = 48;
 		
 		private const int ReferenceIdentifierOffset = 12;
-		private const int ReferenceTimestampOffset = 16;
 		private const int OriginateTimestampOffset = 24;
 		private const int ReceiveTimestampOffset = 32;
 		private const int TransmitTimestampOffset = 40;
@@ -54,14 +53,6 @@ namespace GalsaVio.Components.SNTP
 		public ReferenceIdentifier ReferenceIdentifier
 		{
 			get { return (ReferenceIdentifier)ReadUInt32(ReferenceIdentifierOffset); }
-		}
-		
-		/// <summary>
-		/// When the server's clock was last set.
-		/// </summary>
-		public DateTime ReferenceDateTime
-		{
-			get { return ReadTimestamp(ReferenceTimestampOffset); }
 		}
 		
 		/// <summary>

@@ -10,7 +10,7 @@ namespace Zenmetor.AsyncNetworking.GServe
         {
             // Holds the null request object instead of null, so Cancel before Execute still has
             // something to call.
-            _status = RequestStatus.Created;
+            _status = RequestStatus.NOT_SENT;
             _currentRequest = Request.NULL_REQUEST;
             _currentFinishRequestHandler = null;
 
@@ -31,7 +31,7 @@ namespace Zenmetor.AsyncNetworking.GServe
         public void Execute()
         {
             // Failure info is cleared on each Execute, so a re-run never shows stale errors.
-            status = RequestStatus.InProgress;
+            status = RequestStatus.EXECUTING;
             ResetFailureInfo();
             StartRequestSequence();
         }
@@ -75,7 +75,7 @@ namespace Zenmetor.AsyncNetworking.GServe
 
         public void Reset()
         {
-            status = RequestStatus.Created;
+            status = RequestStatus.NOT_SENT;
             _currentRequest = Request.NULL_REQUEST;
             _currentFinishRequestHandler = null;
 
@@ -88,7 +88,7 @@ namespace Zenmetor.AsyncNetworking.GServe
             status = _currentRequest.status;
 
             // On success the failure fields stay null from the earlier reset.
-            if (status == RequestStatus.Success)
+            if (status == RequestStatus.SUCCESS)
             {
             }
             else
