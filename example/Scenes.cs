@@ -99,6 +99,9 @@ public static class Scenes
 	private static void BuildLevel()
 	{
 		EnemiesManagerData enemies = new EnemiesManagerData();
+		foreach (FieldInfo f in typeof(EnemiesManagerData).GetFields())
+			if (f.FieldType != typeof(string))
+				f.SetValue(enemies, f.FieldType == typeof(AudioClip) ? Clip(f.Name) : f.FieldType == typeof(AudioClip[]) ? new AudioClip[] { Clip(f.Name) } : Prefab(f.Name));
 		enemies.ShadowPrefab = Prefab("Shadow", typeof(Renderer), typeof(EnemyShadow));
 		enemies.RagdollPrefab = Prefab("Ragdoll", typeof(Rigidbody), typeof(RagdollCollider));
 		EngineHost.SetResource("EnemiesManagerData", enemies);
@@ -237,6 +240,8 @@ public static class Scenes
 		manager.m_jeepDestroyedPrefab = Prefab("JeepWreck");
 		manager.m_tankDestroyedPrefab = Prefab("TankWreck");
 		manager.m_heliDestroyedPrefab = Prefab("HeliWreck");
+		manager.m_humanHitEffectPrefab = manager.m_machineHitEffectPrefab = manager.m_helicopterHitEffectPrefab = Prefab("HitEffect", typeof(Autodestruct));
+		manager.m_humanHitEffectPrefab.GetComponent<Autodestruct>().m_time = 1f;
 		EnemiesManagerData data = manager.Data;
 		data.MuzzleFlashPrefab = Prefab("MuzzleFlash", typeof(Renderer), typeof(MuzzleFlash));
 		data.HelicopterExplosionPrefab = Prefab("Explosion");

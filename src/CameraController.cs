@@ -70,7 +70,6 @@ public class CameraController : MonoBehaviour
 	
 	public void SetFOV(float newFOV, float changeTime)
 	{
-		m_sourceFOV = m_cameraTransform.camera.fieldOfView;
 		m_targetFOV = newFOV;
 		StarCameraFOVShiftChange(changeTime);
 	}
@@ -82,6 +81,7 @@ public class CameraController : MonoBehaviour
 	
 	public void StarCameraFOVShiftChange(float changeTime)
 	{
+		m_sourceFOV = m_cameraTransform.camera.fieldOfView;
 		m_changeTime = m_timeLeft = Mathf.Max(changeTime, Time.deltaTime);
 		m_timeDivider = 1f / m_changeTime;
 		m_shiftDistanceDelta = (m_targetShiftDistance - m_cameraShiftDistance) * m_timeDivider;

@@ -171,6 +171,7 @@ public class EnemiesManager : MonoBehaviour
     private void ShowWaveNumber()
     {
         Debug.Log(string.Format(TextManager.GetString("MSG_WAVE"), m_currentWaveID + 1));
+        AudioManager.Play(m_enemiesManagerData.m_waveStartSounds[Random.Range(0, m_enemiesManagerData.m_waveStartSounds.Length)]);
     }
 
     private void FillEnemiesPoolFromChilds()
@@ -231,7 +232,8 @@ public class EnemiesManager : MonoBehaviour
 
     private void CreateEnemyInstance(EnemyTypeData enemyType)
     {
-        GameObject enemy = new GameObject(enemyType.name + "_" + (m_inactiveEnemies.Concat(m_activeEnemies).Count(e => e.GetEnemyType() == enemyType) + 1));
+        m_createdCounts[enemyType] = m_createdCounts.TryGetValue(enemyType, out int created) ? created + 1 : 1;
+        GameObject enemy = new GameObject(enemyType.name + "_" + m_createdCounts[enemyType]);
         enemy.SetActive(false);
         enemy.transform.parent = transform;
         enemyType.CreateComponents(enemy, this);
@@ -427,4 +429,9 @@ public class EnemiesManager : MonoBehaviour
     /// XML nodes of enemy types, stored in a non-generic Hashtable.
     /// </summary>
     private readonly Hashtable m_enemiesXmlNodes = new Hashtable();
+
+    /// <summary>
+    /// Enemies made of each type in this level, so that names stay unique.
+    /// </summary>
+    private readonly Dictionary<EnemyTypeData, int> m_createdCounts = new Dictionary<EnemyTypeData, int>();
 }

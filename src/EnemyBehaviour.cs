@@ -25,6 +25,21 @@ public abstract class EnemyBehaviour : MonoBehaviour
         return wreck;
     }
 
+    /// <summary>
+    /// A grenade or rocket made from the prefab flies from one point to the other over the time
+    /// and goes when it lands.
+    /// </summary>
+    protected IEnumerator Fly(GameObject prefab, Vector3 from, Vector3 to, float flyTime)
+    {
+        GameObject shell = (GameObject)Instantiate(prefab, from, Quaternion.LookRotation(to - from));
+        for (float time = 0f; time < flyTime; time += Time.deltaTime)
+        {
+            shell.transform.position = Vector3.LerpUnclamped(from, to, time / flyTime);
+            yield return null;
+        }
+        Destroy(shell);
+    }
+
     public static IEnumerator HitPlayer(float flyTime, float damage)
     {
         yield return new WaitForSeconds(flyTime);

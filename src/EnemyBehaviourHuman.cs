@@ -225,7 +225,7 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
             return;
         Vector3 toPlayer = m_playerTransform.position - transform.position;
         toPlayer.y = 0f;
-        transform.LookAt(transform.position + Vector3.LerpUnclamped(transform.forward, toPlayer.normalized, Time.deltaTime / m_rotationTimeLeft));
+        transform.LookAt(transform.position + Vector3.LerpUnclamped(transform.forward, toPlayer.normalized, Mathf.Min(1f, Time.deltaTime / m_rotationTimeLeft)));
         m_rotationTimeLeft -= Time.deltaTime;
     }
 
@@ -269,6 +269,7 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
             case State.CoverHide: m_model.DoCoverHide(cover, t.m_coverHideDuration); break;
             case State.CoverExit: m_model.DoCoverExit(cover, m_stateTimeLeft); break;
             case State.Wound: m_model.DoWound(); break;
+            case State.Grenade: m_model.DoThrowGrenade(m_stateTimeLeft); break;
             case State.Fire: case State.Dead: break;
             default: m_model.DoIdle(); break;
         }
@@ -412,6 +413,7 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
         m_shotsLeft--;
         m_lastShotTime = Time.time;
         m_model.DoShoot();
+        AudioManager.PlayAtPoint(EnemiesManager.Instance.Data.ShotSound, transform.position);
         if (m_weaponType == WeaponParameters.WeaponType.RocketLauncher)
             MakeShotRocket();
         else
@@ -432,12 +434,13 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
     private void MakeShotRocket()
     {
         Debug.Log(name + " launches a rocket");
-        StartCoroutine(Explode(m_enemyType.m_rocketFlyTime, m_isShootingPositionFixed ? m_shootingPosition : m_playerTargetTransform.position, m_enemyType.m_shotDamage));
+        StartCoroutine(Explode(EnemiesManager.Instance.Data.RocketPrefab, m_enemyType.m_rocketFlyTime, m_isShootingPositionFixed ? m_shootingPosition : m_playerTargetTransform.position, m_enemyType.m_shotDamage));
         m_isShootingPositionFixed = false;
     }
 
-    private IEnumerator Explode(float flyTime, Vector3 point, float damage)
+    private IEnumerator Explode(GameObject prefab, float flyTime, Vector3 point, float damage)
     {
+        StartCoroutine(Fly(prefab, transform.position + Vector3.up * 1.5f, point, flyTime));
         yield return new WaitForSeconds(flyTime);
         if (Vector3.Distance(point, m_playerBodyCollider.bounds.center) <= BLAST_RADIUS)
             m_playerTransform.gameObject.SendMessage("OnHit", damage);
@@ -490,7 +493,7 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
     {
         m_grenadeWasThrown = true;
         Debug.Log(name + " throws a grenade");
-        StartCoroutine(Explode(1f, m_playerBodyCollider.bounds.center + new Vector3(Random.Range(-4f, 4f), 0f, Random.Range(-4f, 4f)), m_enemyType.m_grenadeDamage));
+        StartCoroutine(Explode(EnemiesManager.Instance.Data.GrenadePrefab, 1f, m_playerBodyCollider.bounds.center + new Vector3(Random.Range(-4f, 4f), 0f, Random.Range(-4f, 4f)), m_enemyType.m_grenadeDamage));
     }
 
     public void PrepareSuicide()
@@ -510,6 +513,10 @@ public class EnemyBehaviourHuman : EnemyBehaviour, IEnemyTarget
 
     private void Die(HitParametersObject hitParams)
     {
+        EnemiesManagerData data = EnemiesManager.Instance.Data;
+        AudioClip[] sounds = hitParams.weaponType == WeaponParameters.WeaponType.Grenade ? data.m_explodeDieSounds
+            : hitParams.bodyPart == HitParametersObject.BodyPart.Head ? data.m_headshotDieSounds : data.m_bulletDieSounds;
+        AudioManager.PlayAtPoint(sounds[Random.Range(0, sounds.Length)], transform.position);
         m_health = 0f;
         SetState(State.Dead);
         gameObject.SendMessage("OnDead");

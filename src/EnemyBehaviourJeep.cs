@@ -117,6 +117,9 @@ public class EnemyBehaviourJeep : EnemyBehaviour, IEnemyTarget
         m_health = m_healthTotal = m_enemyType.m_health;
         m_shooterBehaviour = (CarShooterBehaviour)GetComponentInChildren(typeof(CarShooterBehaviour));
         m_shooterBehaviour.Spawn(m_enemyType);
+        m_driverBehaviour = (DriverBehaviour)GetComponentInChildren(typeof(DriverBehaviour));
+        m_driverBehaviour.Spawn(m_enemyType);
+        AudioManager.PlayAtPoint(EnemiesManager.Instance.Data.VehicleSound, transform.position);
     }
 
     public void OnHit(HitParametersObject hitParams)
@@ -130,6 +133,7 @@ public class EnemyBehaviourJeep : EnemyBehaviour, IEnemyTarget
         SetState(State.Dying);
         m_layAfterDeathTime = m_enemyType.m_jeepDeathTime2;
         Destroyed(m_enemyType, m_enemyModelJeep.m_burnJeepObject, m_enemyType.m_jeepDeathTime1);
+        Destroy(Instantiate(EnemiesManager.Instance.Data.JeepExplosionPrefab, transform.position, transform.rotation), m_enemyType.m_jeepDeathTime1);
         gameObject.SendMessage("OnDead", m_enemyType.m_jeepDeathTime1);
     }
 

@@ -63,6 +63,7 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
 
     private State m_state;
     private Vector3 m_lastPosition;
+    private float m_shootingTimeLeft;
     #endregion Fields
 
     #region Methods
@@ -88,13 +89,13 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
     {
         m_enemyType = (EnemyTypeDataTank)GetComponent<EnemyInstance>().GetEnemyType();
         m_health = m_healthTotal = m_enemyType.m_health;
-        m_shotsCount = m_enemyType.m_shotsCount;
         m_enemyModelTank.Show(true);
         StartMoving();
     }
 
     private void Update()
     {
+        m_shootingTimeLeft -= Time.deltaTime;
         switch (m_state)
         {
             case State.Moving: UpdateMoving(); break;
@@ -134,7 +135,11 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
 
     private void UpdateReloading()
     {
-        if ((m_reloadingTimeLeft -= Time.deltaTime) <= 0f)
+        if ((m_reloadingTimeLeft -= Time.deltaTime) > 0f)
+            return;
+        if (m_shootingTimeLeft > 0f)
+            DoRotateGunToPlayer();
+        else
             DoIdle();
     }
 
@@ -159,11 +164,14 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
     public void StartMoving()
     {
         Debug.Log(name + " moves");
+        m_lastPosition = transform.position;
+        AudioManager.PlayAtPoint(EnemiesManager.Instance.Data.TankMoveSound, transform.position);
         SetState(State.Moving);
     }
 
     public void StartShooting()
     {
+        m_shootingTimeLeft = m_enemyType.m_gunShootingTime;
         DoRotateGunToPlayer();
     }
 
@@ -186,6 +194,8 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
         m_verticalAngle = (float)Math.Atan2(-to.y, new Vector2(to.x, to.z).magnitude) / Mathf.Deg2Rad;
         m_rotationHorizontalTimeLeft = m_rotationVerticalTimeLeft = m_enemyType.m_gunRotationTime;
         m_reloadingTimeLeft = 0f;
+        m_shotsCount = m_enemyType.m_shotsCount;
+        AudioManager.PlayAtPoint(EnemiesManager.Instance.Data.TankGunMoveSound, transform.position);
         SetState(State.RotatingGunHorizontal);
     }
 
@@ -193,6 +203,7 @@ public class EnemyBehaviourTank : EnemyBehaviour, IEnemyTarget
     {
         Debug.Log(name + " fires");
         m_enemyModelTank.DoMuzzleFlash();
+        AudioManager.PlayAtPoint(EnemiesManager.Instance.Data.TankShotSound, transform.position);
         m_reloadingTimeLeft = m_enemyType.m_timeBetweenShots;
         StartCoroutine(HitPlayer(m_enemyType.m_rocketFlyTime, m_enemyType.m_shotDamage));
     }

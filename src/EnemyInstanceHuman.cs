@@ -63,7 +63,7 @@ public class EnemyInstanceHuman : EnemyInstance
 	public void OnDead ()
 	{
 		m_spawnNode.RemoveOccupant(this);
-		m_fireNode.RemoveOccupant(this);
+		Release();
 	}
 
 	public void Update ()
@@ -103,7 +103,8 @@ public class EnemyInstanceHuman : EnemyInstance
 	private void OnEnd ()
 	{
 		SetWalkState(WalkState.AtEnd);
-		SetPositionTweak(m_targetNode.transform.position);
+		if (m_enemyType.m_threatStatus != EnemyTypeData.ThreatStatusType.Kamikaze)
+			SetPositionTweak(m_targetNode.transform.position);
 		Attack();
 	}
 
@@ -133,10 +134,8 @@ public class EnemyInstanceHuman : EnemyInstance
 	{
 		if (!m_enemyType.m_changePositions || (m_timeLeftToChangePosition -= Time.deltaTime) > 0f)
 			return;
-		NavigationNode fireNode = m_fireNode;
 		if (!PlanRoute(m_targetNode))
 			return;
-		fireNode.RemoveOccupant(this);
 		Debug.Log(name + " changes position");
 		MoveToNextNode();
 	}
@@ -145,9 +144,7 @@ public class EnemyInstanceHuman : EnemyInstance
 	{
 		if (m_targetNode == null || m_targetNode.transform.parent != cover.transform)
 			return;
-		m_fireNode.RemoveOccupant(this);
-		m_fireNode = m_targetNode.m_linkedNodes.Find(n => n.transform.parent != cover.transform);
-		m_fireNode.AddOccupant(this);
+		m_targetNode.RemoveOccupant(this);
 		m_movingPath = new List<NavigationNode> { m_targetNode, m_fireNode };
 		m_targetNodeID = 0;
 		MoveToNextNode();
@@ -168,8 +165,9 @@ public class EnemyInstanceHuman : EnemyInstance
 	}
 
 	/// <summary>
-	/// A free fire node of the type's distance (else any), a free cover beside it for a type that
-	/// takes covers, and the route there; the last node is reserved.
+	/// A free fire node of the type's distance (else any), the free cover nearest it for a type
+	/// that takes covers, and the route there; the fire node and the last node are reserved in
+	/// place of the ones held before.
 	/// </summary>
 	private bool PlanRoute (NavigationNode from)
 	{
@@ -180,14 +178,26 @@ public class EnemyInstanceHuman : EnemyInstance
 		if (free.Count == 0)
 			return false;
 		NavigationNode fireNode = free[Random.Range(0, free.Count)];
-		m_movingPath = FindRoute(from, fireNode);
-		NavigationNode cover = fireNode.m_linkedNodes.Find(n => n.m_nodeCoverType != NavigationNode.NodeCoverType.None && n.IsFree());
+		List<NavigationNode> route = FindRoute(from, fireNode);
+		NavigationNode cover = fireNode.m_linkedNodes.Where(n => n.m_nodeCoverType != NavigationNode.NodeCoverType.None && n.IsFree() && n.transform.parent != from.transform.parent)
+			.OrderBy(n => Vector3.Distance(n.transform.position, fireNode.transform.position)).FirstOrDefault();
 		if (m_enemyType.m_allowCovers && cover != null)
-			m_movingPath.Add(cover);
-		m_fireNode = m_movingPath[m_movingPath.Count - 1];
+			route.Add(cover);
+		Release();
+		m_movingPath = route;
+		m_fireNode = fireNode;
 		m_fireNode.AddOccupant(this);
+		m_movingPath[m_movingPath.Count - 1].AddOccupant(this);
 		m_targetNodeID = 0;
 		return true;
+	}
+
+	private void Release ()
+	{
+		if (m_fireNode == null)
+			return;
+		m_fireNode.RemoveOccupant(this);
+		m_movingPath[m_movingPath.Count - 1].RemoveOccupant(this);
 	}
 
 	private static List<NavigationNode> FindRoute (NavigationNode from, NavigationNode to)

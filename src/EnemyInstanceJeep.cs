@@ -111,6 +111,7 @@ public class EnemyInstanceJeep : EnemyInstance
 	
 	private void MoveToNextNode ()
 	{
+		m_spawnNode.RemoveOccupant(this);
 		SetState(State.Moving);
 		m_behaviour.DoMove(m_route[++m_targetNodeID].transform.position);
 	}
@@ -127,7 +128,6 @@ public class EnemyInstanceJeep : EnemyInstance
 		SetState(State.None);
 		m_splineController.enabled = false;
 		DestroyJeepPath();
-		m_spawnNode.RemoveOccupant(this);
 	}
 
 	public void OnStopCar (HitParametersObject hitParams)

@@ -25,6 +25,8 @@ public class EnemyInstanceTank : EnemyInstance
 	{
 		m_leaving = false;
 		m_animatedPath.StartArriveAnimation();
+		// At the arrival's start before the behaviour's OnSpawn, so the wheels turn from there.
+		Update();
 	}
 
 	public void OnArrive ()

@@ -86,7 +86,7 @@ public class EnemyLaserPointer : MonoBehaviour {
 		m_lineRenderer.enabled = state != EnemyBehaviourHuman.State.Dead;
 		if (state == EnemyBehaviourHuman.State.Aim)
 			setState(State.MOVE_TO_PLAYER);
-		else if (state != EnemyBehaviourHuman.State.Fire && m_state != State.SEARCH)
+		else if (state != EnemyBehaviourHuman.State.Fire && m_state == State.MOVE_TO_PLAYER)
 			setState(State.SEARCH);
 	}
 	

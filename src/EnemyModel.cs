@@ -28,6 +28,16 @@ public abstract class EnemyModel : MonoBehaviour
 		collider.enabled = visible;
 	}
 
+	/// <summary>
+	/// The effect that a hit on the part shows.
+	/// </summary>
+	protected abstract GameObject HitEffect (Collider part);
+
+	private void DoHitEffect (RaycastHit hit)
+	{
+		Instantiate(HitEffect(hit.collider), hit.point, Quaternion.identity);
+	}
+
 	protected GameObject Part (string path)
 	{
 		return m_model.transform.Find(path).gameObject;

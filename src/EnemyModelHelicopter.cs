@@ -66,4 +66,9 @@ public class EnemyModelHelicopter : EnemyModel
 	{
 		return m_modelData;
 	}
+
+	protected override GameObject HitEffect (Collider part)
+	{
+		return m_hitEffectObject;
+	}
 }

@@ -90,7 +90,10 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 	private void OnSpawn ()
 	{
 		if (m_ragdollForcePart != null)
+		{
 			Destroy(m_ragdollForcePart.gameObject);
+			QualitySetter.RagdollDestroyed();
+		}
 		m_skeleton.SetActive(true);
 		foreach (GameObject part in m_bodyParts)
 			part.GetComponent<Collider>().enabled = true;
@@ -183,6 +186,12 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 		PlayAnimation(m_lastPlayedShootAnimaion, 0f);
 	}
 	
+	public void DoThrowGrenade (float duration)
+	{
+		m_throwGrenadeAnimation = Pick(m_modelData.m_throw);
+		PlayAnimation(m_throwGrenadeAnimation, duration);
+	}
+	
 	public void DoReload (float duration)
 	{
 		m_lastPlayedReloadAnimation = Pick(m_modelData.m_reload);
@@ -225,6 +234,7 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 		ragdoll.GetComponent<RagdollCollider>().SetEventTarget(this);
 		m_ragdollForcePart = ragdoll.GetComponent<Rigidbody>();
 		m_skeleton.SetActive(false);
+		QualitySetter.RagdollCreated();
 	}
 	
 	////////////////////RAGDOLL CALLBACKS
@@ -242,5 +252,10 @@ public class EnemyModelHuman : EnemyModel, IColliderEventTarget
 	public override EnemyModelData ModelData ()
 	{
 		return m_modelData;
+	}
+
+	protected override GameObject HitEffect (Collider part)
+	{
+		return m_hitEffectObject;
 	}
 }

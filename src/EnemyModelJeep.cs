@@ -82,4 +82,9 @@ public class EnemyModelJeep : EnemyModel
 	{
 		return m_modelData;
 	}
+
+	protected override GameObject HitEffect (Collider part)
+	{
+		return part.gameObject == gameObject ? m_jeepHitEffectObject : m_enemyHitEffectObject;
+	}
 }

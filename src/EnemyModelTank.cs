@@ -89,4 +89,9 @@ public class EnemyModelTank : EnemyModel
 	{
 		return m_modelData;
 	}
+
+	protected override GameObject HitEffect (Collider part)
+	{
+		return m_hitEffectObject;
+	}
 }

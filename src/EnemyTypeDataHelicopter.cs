@@ -31,6 +31,7 @@ public class EnemyTypeDataHelicopter : EnemyTypeData
         EnemyModelHelicopter model = enemy.AddComponent<EnemyModelHelicopter>();
         model.m_modelData = m_model;
         model.m_destroyedHelicopterObject = em.m_heliDestroyedPrefab;
+        model.m_hitEffectObject = em.m_helicopterHitEffectPrefab;
         model.m_muzzleSplashScale = m_muzzleSplashScale;
         model.m_muzzleSplashTime = m_muzzleSplashTime;
         EnemyBehaviourHelicopter behaviour = enemy.AddComponent<EnemyBehaviourHelicopter>();

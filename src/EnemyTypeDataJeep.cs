@@ -36,6 +36,8 @@ public class EnemyTypeDataJeep : EnemyTypeData
         EnemyModelJeep model = enemy.AddComponent<EnemyModelJeep>();
         model.m_modelData = m_model;
         model.m_burnJeepObject = em.m_jeepDestroyedPrefab;
+        model.m_jeepHitEffectObject = em.m_machineHitEffectPrefab;
+        model.m_enemyHitEffectObject = em.m_humanHitEffectPrefab;
         EnemyBehaviourJeep behaviour = enemy.AddComponent<EnemyBehaviourJeep>();
         InitVehicle(enemy, model, behaviour, 0.6f, 4f);
     }

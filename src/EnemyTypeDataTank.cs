@@ -23,6 +23,8 @@ public class EnemyTypeDataTank : EnemyTypeData
         EnemyModelTank model = enemy.AddComponent<EnemyModelTank>();
         model.m_modelData = m_model;
         model.m_destroyedTank = em.m_tankDestroyedPrefab;
+        model.m_hitEffectObject = em.m_machineHitEffectPrefab;
+        model.m_muzzleFlashScale = m_muzzleSplashScale;
         EnemyBehaviourTank behaviour = enemy.AddComponent<EnemyBehaviourTank>();
         behaviour.m_layAfterDeathTime = 3f;
         InitVehicle(enemy, model, behaviour, 1.2f, 7f);

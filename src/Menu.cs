@@ -358,8 +358,9 @@ public class Menu : MonoBehaviour
 	{
 		bool deal = pressAction == "buy_deal";
 		StoreItem s = deal ? DailyDeal.CurrentItem : Config.Instance.Store.Get(item_id);
-		int sc = buttonMode == "hc" ? 0 : s.PriceSoft;
-		int hc = buttonMode == "hc" ? s.PriceHard : 0;
+		bool hard = s.PriceSoft == 0 || (buttonMode == "hc" && s.PriceHard > 0);
+		int sc = hard ? 0 : s.PriceSoft;
+		int hc = hard ? s.PriceHard : 0;
 		int had = Owned(s.Id);
 		if (deal)
 			pressAction = Config.Instance.Weapons.Get(s.Id) != null ? "buy_weapon" : "buy_equip";
@@ -673,9 +674,9 @@ public class Menu : MonoBehaviour
 	
 	private void BuyBankItem(string id)
 	{
-		m_buyItem = Config.Instance.IAPList.Get(id);
-		if (m_buyItem == null || m_waitingIAPpurchase)
+		if (Config.Instance.IAPList.Get(id) == null || m_waitingIAPpurchase)
 			return;
+		m_buyItem = Config.Instance.IAPList.Get(id);
 		m_waitingIAPpurchase = true;
 		m_iapSimulationRequestTimeLeft = Config.Instance.CommonSettings.iap_request_timeout_sec;
 		Billing.Purchase(m_buyItem.Product, OnPurchaseAnswer);

@@ -39,6 +39,7 @@ public class PlayerModelBehaviour : MonoBehaviour
 		{
 			m_damageFactor = powerup.Value;
 			m_damageFactorUntil = Time.time + powerup.ExpirationTime;
+			AudioManager.Play(EnemiesManager.Instance.Data.PowerupSoundOn);
 		}
 		else
 			SaveManager.Instance.softCurrency += (int)powerup.Value;
@@ -46,6 +47,11 @@ public class PlayerModelBehaviour : MonoBehaviour
 
 	private void Update()
 	{
+		if (m_damageFactorUntil > 0f && Time.time >= m_damageFactorUntil)
+		{
+			m_damageFactorUntil = 0f;
+			AudioManager.Play(EnemiesManager.Instance.Data.PowerupSoundOff);
+		}
 		bool low = m_health > 0f && HealthRatio < Config.Instance.PlayerHitsReaction.m_blood_fog_health_level;
 		if (low == m_beeping)
 			return;
@@ -79,6 +85,7 @@ public class PlayerModelBehaviour : MonoBehaviour
 			return;
 		Transform eye = Camera.main.transform;
 		RaycastHit hit;
+		CameraController.Instance.LookAt(point);
 		EnemiesManager.Instance.AlertAllEnemies();
 		BroadcastMessage("Flash", null, SendMessageOptions.DontRequireReceiver);
 		if (!Physics.Raycast(new Ray(eye.position, point - eye.position), out hit, Mathf.Infinity, ~(1 << gameObject.layer)))
@@ -97,5 +104,9 @@ public class PlayerModelBehaviour : MonoBehaviour
 		hitParams.damage = float.Parse(weapon.Parameters["damage"].Value, CultureInfo.InvariantCulture) * (Time.time < m_damageFactorUntil ? m_damageFactor : 1f);
 		hitParams.weaponType = (WeaponParameters.WeaponType)Array.FindIndex(Enum.GetNames(typeof(WeaponParameters.WeaponType)), n => n.StartsWith(weapon.Parameters["type"].Value));
 		target.onHit(hitParams);
+		hit.collider.gameObject.SendMessageUpwards("DoHitEffect", hit, SendMessageOptions.DontRequireReceiver);
+		Utils.ShowEnemiesValue(hit.point, hitParams.damage);
+		if (hitParams.bodyPart == HitParametersObject.BodyPart.Head)
+			Utils.ShowCritText(hit.point);
 	}
 }

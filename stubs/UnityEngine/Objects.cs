@@ -125,6 +125,12 @@ namespace UnityEngine
 			return t != null ? Clone(original, t.position, t.rotation) : Copy(original);
 		}
 
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Source(original);
+			return Clone(original, position, rotation);
+		}
+
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			return (T)Instantiate((Object)original);

@@ -47,6 +47,12 @@ public class MenuTests
 		Assert.Contains("SetPlayerBackpack(wpn_m29, wpn_svd,", Say("equip", "wpn_svd 1"));
 		Assert.Contains("SetSettings(true, false,", Say("setting", "music off"));
 		Assert.False(save.settingsMusic);
+		// an item priced in gold only is charged in gold from the cash button too
+		save.hardCurrency = 12;
+		Say("panel", "airstrike_03 buy_equip sc");
+		Assert.Equal(0, save.hardCurrency);
+		Assert.Equal(500, save.softCurrency);
+		Assert.Equal(1, save.inventory.GetItemQuantity("airstrike_03"));
 	}
 
 	[Fact]

@@ -107,4 +107,20 @@ public class MissionTests
 		Assert.Equal(2, Living().Length);
 		Assert.Equal("Level_Bindad", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void ArcadeEnemiesKeepUniqueNamesWhenThePoolIsRefilled()
+	{
+		// general_1 leaves the pool when the third wave starts, general_2 (just killed) stays in it
+		SaveManager save = Play("missionType='arcade'", "wave_bindad_m1_1", "wave_bindad_arcade_3", "wave_bindad_arcade_3");
+		EngineHost.RunSeconds(4f);
+		Shoot(GameObject.Find("general_1").GetComponent<EnemyBehaviourHuman>());
+		EngineHost.RunSeconds(4f);
+		for (int i = 0; i < 60 && save.GetArcadeStatsForLocation("bindad", "waves") < 3; i++, EngineHost.RunSeconds(1f))
+			foreach (EnemyBehaviourHuman soldier in Living())
+				Shoot(soldier);
+		EngineHost.RunSeconds(1f);
+		string[] names = Object.FindObjectsOfType(typeof(EnemyInstance)).Select(e => e.name).ToArray();
+		Assert.Equal(names.Length, names.Distinct().Count());
+	}
 }

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 
 namespace Game.Tests;
@@ -84,5 +85,40 @@ public class PowersTests
 		Assert.Equal(45f, Camera.main.fieldOfView, 1);
 		EngineHost.RunSeconds(0.5f);
 		Assert.Equal(30f, Camera.main.fieldOfView, 3);
+		CameraController.Instance.SetShift(Vector3.forward);
+		CameraController.Instance.StarCameraFOVShiftChange(1f);
+		EngineHost.RunSeconds(0.5f);
+		Assert.Equal(30f, Camera.main.fieldOfView, 3);
+	}
+
+	[Fact]
+	public void AHitShowsTheDamageAndTheHealthBarOfTheSoldierUnderTheAim()
+	{
+		Level("wave_bindad_m2_2");
+		EngineHost.RunSeconds(6f);
+		Transform body = GameObject.Find("boss_1").transform.Find("Soldier(Clone)/Body");
+		GameObject.Find("Player").SendMessage("Shoot", body.GetComponent<Collider>().bounds.center);
+		EngineHost.RunFrame();
+		Assert.Equal("-100", GameObject.Find("Message").GetComponent<SpriteText>().Text);
+		Assert.True((bool)typeof(HealthBarGUI).GetField("m_visible", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(body.GetComponent<HealthBarGUI>()));
+	}
+
+	[Fact]
+	public void MusicSwitchedOnAgainPlaysAtItsVolumeAndASoldiersShotIsHeard()
+	{
+		MissionTests.Play(null);
+		AudioSource music = GameObject.Find("music_0").GetComponent<AudioSource>();
+		ScaleformMovie.active.SendCommand("setting", "music off");
+		EngineHost.RunSeconds(1f);
+		Assert.Equal(0f, music.volume);
+		ScaleformMovie.active.SendCommand("setting", "music on");
+		EngineHost.RunSeconds(1f);
+		Assert.True(music.isPlaying && music.volume == 1f);
+
+		Level();
+		AudioClip shot = EnemiesManager.Instance.Data.ShotSound;
+		for (int i = 0; i < 300 && !System.Array.Exists((AudioSource[])Object.FindObjectsOfType(typeof(AudioSource)), a => a.clip == shot && a.isPlaying); i++)
+			EngineHost.RunFrame();
+		Assert.Contains((AudioSource[])Object.FindObjectsOfType(typeof(AudioSource)), a => a.clip == shot && a.isPlaying);
 	}
 }

@@ -72,6 +72,8 @@ public class VehicleTests : IDisposable
 	{
 		Play("base", 3f);
 		Shoot("Driver");
+		Assert.Contains("Driver hit (Body), health", s_log.ToString());
+		Shoot("Driver");
 		EngineHost.RunSeconds(5f);
 		Transform jeep = GameObject.Find("jeep_1").transform;
 		Vector3 stopped = jeep.position;
@@ -80,7 +82,8 @@ public class VehicleTests : IDisposable
 		Assert.True(stopped == jeep.position && stopped.z > 40f);
 		Strike("jeep_1");
 		EngineHost.RunSeconds(20f);
-		Assert.Equal(4, s_log.ToString().Split("tank_1 fires").Length);
+		// two rounds of three shots within its shooting time
+		Assert.Equal(7, s_log.ToString().Split("tank_1 fires").Length);
 		Assert.Contains("tank_1 leaves", s_log.ToString());
 	}
 }
