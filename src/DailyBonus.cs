@@ -104,12 +104,12 @@ public class DailyBonus : MonoBehaviour
 		}
 		
 		// TimeSpan.Days counts whole days: 47 h apart gives 1 and increments; 23 h gives 0 and
-		// resets.
+		// keeps the count; 48 h gives 2 and resets.
 		if ((currDateTime - prevDateTime).Days == 1)
 		{
 			++_consequtiveDays;
 		}
-		else
+		else if ((currDateTime - prevDateTime).Days > 1)
 		{
 			_consequtiveDays = 0;
 		}									
@@ -138,7 +138,7 @@ public class DailyBonus : MonoBehaviour
 	
 	void OnApplicationPause(bool pause) 
 	{
-        if (pause == false && _pending == false)
+        if (pause == false && _pending == true)
 		{
 			ResetAndStartPending();
 		}

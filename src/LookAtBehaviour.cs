@@ -18,10 +18,13 @@ public class LookAtBehaviour : MonoBehaviour {
 		// update rotation
 		Vector3 targetPosition;
 		// calculate pos - to rotate only by one axis - Y 
+		if (m_oneAxisRotation)
 			targetPosition = new Vector3(m_lookAtTarget.position.x, transform.position.y, m_lookAtTarget.position.z);
+		else
+			targetPosition = m_lookAtTarget.position;
 		
-		// Uses this object's own height for the target, so rotation stays around Y. m_lookAtTarget
-		// must be set.
+		// With one-axis rotation the target takes this object's own height, so rotation stays around
+		// Y. m_lookAtTarget must be set.
 		m_transform.LookAt(targetPosition);
 	}
 	

@@ -35,8 +35,9 @@ public class MusicController : MonoBehaviour
 
 		public void SetVolume(float volume, float changeTime)
 		{
-			// Asking for the current volume again does not restart a fade that is already running.
-			if (m_audio.volume != volume)
+			// Asking again for the volume that a running fade heads to, or that is held, restarts
+			// nothing.
+			if ((m_changing ? m_targetVolume : m_audio.volume) != volume)
 			{
 				m_changeTime = changeTime;
 

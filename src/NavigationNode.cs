@@ -74,21 +74,21 @@ public class NavigationNode : MonoBehaviour
     }
 
     /// <summary>
-    /// Rebuilds this node's cover list. Entries from an earlier call are destroyed, together with
-    /// any NavigationNode beneath them. Then every "Cover" gets generated nodes, the two nearest
-    /// covers are kept, and every "Tower" is appended.
+    /// Rebuilds this node's cover list. Entries from an earlier call keep their scene object, but
+    /// the NavigationNode beneath them is destroyed. Then every "Cover" gets generated nodes, the
+    /// two nearest covers are kept, and every "Tower" is appended.
     /// </summary>
     public void FindAndStoreNearestCovers()
     {
         foreach (GameObject cover in m_nodeCovers)
         {
+            if (cover == null)
+                continue;
+
             NavigationNode node = cover.GetComponentInChildren<NavigationNode>();
 
             if (node != null)
                 Destroy(node);
-
-            if (cover != null)
-                Destroy(cover);
         }
 
         m_nodeCovers.Clear();
@@ -105,7 +105,8 @@ public class NavigationNode : MonoBehaviour
 
             cover.SetActive(false);
             NavigationNode coverNodeAbove = ((GameObject)GameObject.Instantiate(Resources.Load("NavigationNode_Cover_Above"))).GetComponent<NavigationNode>();
-            coverNodeAbove.transform.position = cover.transform.position;
+            // The prefab's own position is its height above the cover.
+            coverNodeAbove.transform.position += cover.transform.position;
             cover.SetActive(true);
 
             coverNodeAbove.m_nodeCoverType = NodeCoverType.None;

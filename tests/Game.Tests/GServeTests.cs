@@ -98,6 +98,9 @@ public class GServeTests : IDisposable
 		GServeAsyncNetworking net = Client(m_url);
 		Ok(net.CreateUserCreationRequest("carol", "pw"));
 		Failed(UserCreationRequest.USER_EXISTS_FAILURE_CODE_STRING, net.CreateUserCreationRequest("carol", "other"));
+		// A composite request hears that its step failed.
+		UserIdentity nobody = new UserIdentity("dave", "pw", 9, 1009);
+		Assert.Equal(RequestStatus.Failed, Run(net.CreateSendFriendshipInvitationRequest(nobody, nobody, "hi")).status);
 		
 		// A response of another protocol version is discarded unread.
 		LaterLoginRequest later = Run(new LaterLoginRequest(net));

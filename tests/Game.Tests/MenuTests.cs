@@ -67,13 +67,17 @@ public class MenuTests
 		Assert.Null(save.weaponInstances.Get("wpn_svd"));
 	}
 
-	// The soft currency a new start gives, the last bonus being that many hours ago.
-	private static int BonusAfter(int hours)
+	// The soft currency a new start (or a resume) gives, the last bonus being that many hours ago.
+	private static int BonusAfter(int hours, bool resume = false)
 	{
 		int soft = SaveManager.Instance.softCurrency;
 		SaveManager.Instance.Save();
 		Burstly.Json.SetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, DateTime.UtcNow.AddHours(-hours));
-		return Boot(false).softCurrency - soft;
+		if (!resume)
+			return Boot(false).softCurrency - soft;
+		GameObject.Find("DailyBonus component").SendMessage("OnApplicationPause", false);
+		EngineHost.RunFrame();
+		return SaveManager.Instance.softCurrency - soft;
 	}
 
 	[Fact]
@@ -83,6 +87,8 @@ public class MenuTests
 		Assert.Equal(200, BonusAfter(25));
 		Assert.Equal(300, BonusAfter(25));
 		Assert.Equal(0, BonusAfter(1));
+		// a resume on the next day checks again and keeps the count
+		Assert.Equal(400, BonusAfter(25, true));
 		Assert.Equal(100, BonusAfter(49));
 	}
 }

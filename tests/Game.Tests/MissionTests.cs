@@ -94,6 +94,17 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void CoversFoundAgainStayInTheLevelAndTheirNodesAreClassedByHeight()
+	{
+		Play("missionType='base'", "wave_bindad_m1_1");
+		((GameObject)Resources.Load("NavigationNode_Cover_Above")).transform.position = Vector3.up;
+		GameObject.Find("PathLeft3").GetComponent<NavigationNode>().FindAndStoreNearestCovers();
+		EngineHost.RunFrame();
+		NavigationNode[] nodes = GameObject.Find("Sandbags").GetComponentsInChildren<NavigationNode>();
+		Assert.Contains(nodes, n => n.m_nodeDistanceType == NavigationNode.NodeDistanceType.Medium);
+	}
+
+	[Fact]
 	public void AnArcadeRunRepeatsItsWavesAndKeepsItsScore()
 	{
 		SaveManager save = Play("missionType='arcade'", "wave_bindad_m1_1");

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using Zenmetor.AsyncNetworking.GServe.MessageSerialization;
 using Zenmetor.Burstly.Internal;
@@ -206,10 +207,10 @@ namespace Zenmetor.AsyncNetworking.GServe
                 ResponseMessageJSONWrapper wrapper = null;
                 try
                 {
-                    wrapper = JsonMapper.ToObject<ResponseMessageJSONWrapper>(e.Result); 
-                    // parsed becomes true even when the message is null, so such a reply is not
-                    // recorded as a failure.
-                    parsed = true;
+                    // The reply of a failed upload is read from the error's response, as Result throws.
+                    wrapper = JsonMapper.ToObject<ResponseMessageJSONWrapper>(new StreamReader(((WebException)e.Error).Response.GetResponseStream()).ReadToEnd());
+                    // A reply without a message is recorded as a failure below.
+                    parsed = wrapper.message != null;
                 }
                 catch (Exception) { }
 
