@@ -32,7 +32,7 @@ public class DailyBonus : MonoBehaviour
 		
 		// Needs a GameObject named "ZenmetorAdIntegration" with a Burstly component. Otherwise
 		// GetComponent is called on null and throws.
-		Burstly.LoadJson( GameObject.Find("ZenmetorAdIntegration").GetComponent<Burstly>() );
+		Burstly.SetInstance( GameObject.Find("ZenmetorAdIntegration").GetComponent<Burstly>() );
 		
 		if (string.IsNullOrEmpty(saveData))
 		{
@@ -46,14 +46,14 @@ public class DailyBonus : MonoBehaviour
 		
 		DailyBonus.UseServerTime = useServerTime;
 		
-		DateTime serverTime = Burstly.Json.TrueTime();
+		DateTime serverTime = Burstly.Instance.TrueTime();
 		Logger.Instance.Debug("DailyBonus.Init: Server time " + serverTime);
 		// MinValue means no true time is available yet, so the fallback below supplies one.
 		if (serverTime == DateTime.MinValue)
 		{
 			RequestTrueLocalTime(
 				delegate(DateTime true_time) {
-					Burstly.Json.On_Inited(true_time);
+					Burstly.Instance.On_Inited(true_time);
 				}
 			);
 		}		
@@ -76,7 +76,7 @@ public class DailyBonus : MonoBehaviour
 			_pending == true)
 			return;
 	
-		DateTime currDateTime = Burstly.Json.TrueTime();
+		DateTime currDateTime = Burstly.Instance.TrueTime();
 		if (currDateTime == DateTime.MinValue)
 		{
 			Logger.Instance.Error("DailyBonus->Update: Cant get true time!");
@@ -87,13 +87,13 @@ public class DailyBonus : MonoBehaviour
 		
 		Logger.Instance.Debug("DailyBonus->Update: " + currDateTime);
 		
-		DateTime prevDateTime = Burstly.Json.GetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER);
+		DateTime prevDateTime = Burstly.Instance.GetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER);
 		// On the first run there is no saved date. The current time is stored with zero days and
 		// _pending is cleared, so the next frame checks again.
 		if (prevDateTime == DateTime.MinValue)
 		{
 			Logger.Instance.Warning("DailyBonus->Update: Initial save data");
-			Burstly.Json.SetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, currDateTime);
+			Burstly.Instance.SetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, currDateTime);
 			Burstly _burstly = GameObject.Find("ZenmetorAdIntegration").GetComponent<Burstly>() as Burstly;
 			_burstly.SetInitialConsequentialDays(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, new BurstlyConsequentialDays(0, currDateTime));
 			_burstly.SaveInitialConsequentialDays();
@@ -117,9 +117,9 @@ public class DailyBonus : MonoBehaviour
 		// A new day: the count and the date are stored, and the day's reward is given.
 		if ((currDateTime - prevDateTime).Days >= 1)
 		{
-			Burstly.Json.SetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, currDateTime);
-			Burstly.Json.SetInitialConsequentialDays(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, new BurstlyConsequentialDays(_consequtiveDays, currDateTime));
-			Burstly.Json.SaveInitialConsequentialDays();
+			Burstly.Instance.SetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, currDateTime);
+			Burstly.Instance.SetInitialConsequentialDays(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, new BurstlyConsequentialDays(_consequtiveDays, currDateTime));
+			Burstly.Instance.SaveInitialConsequentialDays();
 			GiveReward();
 		}
 	}
@@ -159,7 +159,7 @@ public class DailyBonus : MonoBehaviour
 	
 	void TimeRecievedCallback(DateTime true_time)
 	{
-		Burstly.Json.On_Inited(true_time);
+		Burstly.Instance.On_Inited(true_time);
 	}
 	
 	/// <summary>

@@ -72,7 +72,7 @@ public class MenuTests
 	{
 		int soft = SaveManager.Instance.softCurrency;
 		SaveManager.Instance.Save();
-		Burstly.Json.SetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, DateTime.UtcNow.AddHours(-hours));
+		Burstly.Instance.SetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, DateTime.UtcNow.AddHours(-hours));
 		if (!resume)
 			return Boot(false).softCurrency - soft;
 		GameObject.Find("DailyBonus component").SendMessage("OnApplicationPause", false);

@@ -26,26 +26,26 @@ namespace Zenmetor.Burstly
 	}
 
 	/// <summary>
-	/// The ad integration's component on the "ZenmetorAdIntegration" object. LoadJson makes a
-	/// component the one that Json returns; it keeps the true time and the dates saved per identifier
-	/// in PlayerPrefs.
+	/// The ad integration's component on the "ZenmetorAdIntegration" object. SetInstance makes a
+	/// component the one that Instance returns; it keeps the true time and the dates saved per
+	/// identifier in PlayerPrefs.
 	/// </summary>
 	public class Burstly : MonoBehaviour
 	{
-		private static Burstly m_json;
+		private static Burstly m_instance;
 
 		private DateTime m_trueTime = DateTime.MinValue;
 		private float m_trueTimeReceivedAt;
 		private Dictionary<BurstlyNativeIdentifier, BurstlyConsequentialDays> m_initialDays = new Dictionary<BurstlyNativeIdentifier, BurstlyConsequentialDays>();
 
-		public static Burstly Json
+		public static Burstly Instance
 		{
-			get { return m_json; }
+			get { return m_instance; }
 		}
 
-		public static void LoadJson(Burstly burstly)
+		public static void SetInstance(Burstly burstly)
 		{
-			m_json = burstly;
+			m_instance = burstly;
 		}
 
 		/// <summary>
