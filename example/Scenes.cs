@@ -155,7 +155,7 @@ public static class Scenes
 		foreach (UseableItem item in Config.Instance.Useable.Items)
 		{
 			bool medikit = item.Id.StartsWith("medikit");
-			UseableButton button = (UseableButton)Off(item.AssetFilename, medikit ? typeof(MedikitScript) : typeof(AirstrikeScript));
+			UseableButton button = (UseableButton)Inactive(item.AssetFilename, medikit ? typeof(MedikitScript) : typeof(AirstrikeScript));
 			new GameObject("Value").AddComponent<SpriteText>().transform.parent = button.transform;
 			button.item = item;
 			button.Group = item.HudSlot;
@@ -169,7 +169,7 @@ public static class Scenes
 		}
 		GameObject explosion = Prefab("Explosion", typeof(Explosion), typeof(Autodestruct));
 		explosion.GetComponent<Autodestruct>().m_time = 2f;
-		FakeStrike strike = (FakeStrike)Off("FakeStrike", typeof(FakeStrike), typeof(AudioSource));
+		FakeStrike strike = (FakeStrike)Inactive("FakeStrike", typeof(FakeStrike), typeof(AudioSource));
 		strike.m_explosionPrefab = explosion.GetComponent<Explosion>();
 		strike.m_initialDelay = 2f;
 		strike.m_wavesCount = 3;
@@ -194,7 +194,7 @@ public static class Scenes
 
 		for (int i = 0; i < 3; i++)
 			new GameObject("DropPoint" + i).AddComponent<DropPoint>().transform.position = new Vector3(i * 6f - 6f, 0.5f, 20f);
-		ESDManager drops = (ESDManager)Off("ESDManager", typeof(ESDManager), typeof(AudioSource));
+		ESDManager drops = (ESDManager)Inactive("ESDManager", typeof(ESDManager), typeof(AudioSource));
 		drops.audio.playOnAwake = false;
 		drops.audio.clip = Clip("box_fall");
 		drops.Box = Prefab("SupplyBox", typeof(Animation), typeof(Collider));
@@ -225,7 +225,7 @@ public static class Scenes
 		hud.AddComponent<AmbientRandom>().m_sounds = new AudioClip[] { Clip("ambient_1"), Clip("ambient_2") };
 	}
 
-	private static Component Off(string name, params System.Type[] types)
+	private static Component Inactive(string name, params System.Type[] types)
 	{
 		GameObject go = new GameObject(name);
 		go.SetActive(false);

@@ -13,10 +13,10 @@ public class DelayedCollider : MonoBehaviour
     {
         m_collider = collider;
         // The collider is switched on after m_enableAfter seconds. Nothing here turns it off.
-        StartCoroutine(querEnableCollider());
+        StartCoroutine(EnableColliderAfterDelay());
     }
 
-    private IEnumerator querEnableCollider()
+    private IEnumerator EnableColliderAfterDelay()
     {
         yield return new WaitForSeconds(m_enableAfter);
         m_collider.enabled = true;

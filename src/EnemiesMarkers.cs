@@ -47,7 +47,7 @@ public class EnemiesMarkers : MonoBehaviour
     }
     private Rect m_shotingMarkerRect = new Rect();
     private Rect m_hittingMarkerRect = new Rect();
-    private Rect m_grenadeMarketRect = new Rect();
+    private Rect m_grenadeMarkerRect = new Rect();
 
     private EnemyBehaviourHuman[] m_enemies = null;
     /// <summary>
@@ -63,7 +63,7 @@ public class EnemiesMarkers : MonoBehaviour
         m_cameraTransform = Camera.main.transform;
         FillRectFromTexture(shotingMarkerTexture, ref m_shotingMarkerRect);
         FillRectFromTexture(hittingMarkerTexture, ref m_hittingMarkerRect);
-        FillRectFromTexture(grenadeMarkerTexture, ref m_grenadeMarketRect);
+        FillRectFromTexture(grenadeMarkerTexture, ref m_grenadeMarkerRect);
     }
 
     void Update()
@@ -90,7 +90,7 @@ public class EnemiesMarkers : MonoBehaviour
     void OnGUI()
     { 
         Texture2D[] textures = { shotingMarkerTexture, hittingMarkerTexture, grenadeMarkerTexture };
-        Rect[] rects = { m_shotingMarkerRect, m_hittingMarkerRect, m_grenadeMarketRect };
+        Rect[] rects = { m_shotingMarkerRect, m_hittingMarkerRect, m_grenadeMarkerRect };
         Vector2 centre = new Vector2(Screen.width / 2f, Screen.height / 2f);
         m_backupMatrix = GUI.matrix;
         for (int i = 0; i < m_enemies.Length; i++)

@@ -9,7 +9,7 @@ public class MenuTest : MonoBehaviour
 	
 	ScaleformMovie m_movie;
 	
-	List<string> S;
+	List<string> m_weaponIds;
 
 	private void Start () {
 		m_movie = GetComponent<ScaleformMovie>();
@@ -32,11 +32,11 @@ public class MenuTest : MonoBehaviour
 	
 	private void SetFilter(string filterName)
 	{
-		S = new List<string>();
+		m_weaponIds = new List<string>();
 		foreach (CfgWeaponItem weapon in Config.Instance.Weapons.Items)
 			if (filterName == "" || weapon.RecommendType == filterName)
-				S.Add(weapon.Id);
-		m_movie.Call("SetWeapons", S);
+				m_weaponIds.Add(weapon.Id);
+		m_movie.Call("SetWeapons", m_weaponIds);
 	}
 
 	private void GetStats (string weaponID)
