@@ -65,8 +65,8 @@ public class MissionData
 	private float m_timeLimitValue;
 
 	/// <summary>
-	/// Reads the mission's attributes and its children: waves/wave, the reward_* elements,
-	/// covers/cover and playerCovers/playerCover. A missing reward reads as an empty one.
+	/// Reads the mission's attributes and its children: waves/wave, the reward_* elements and
+	/// covers/cover. A missing reward reads as an empty one.
 	/// </summary>
 	public MissionData(XmlNode node)
 	{

@@ -54,8 +54,8 @@ namespace UnityEngine
 	/// <summary>
 	/// Loads from the Resources folder beside the program (the game's src/Resources copied to the
 	/// output): the file in the path's folder whose name without extension is the path's last part.
-	/// .xml, .txt, .bytes, .json and .csv give a TextAsset; .prefab gives a GameObject template (an
-	/// empty one, whatever the file holds) that Instantiate copies; other kinds give null.
+	/// .xml gives a TextAsset; .prefab gives a GameObject template (an empty one, whatever the file
+	/// holds) that Instantiate copies; other kinds give null.
 	/// </summary>
 	public static class Resources
 	{
