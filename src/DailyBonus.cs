@@ -94,7 +94,7 @@ public class DailyBonus : MonoBehaviour
 		{
 			Logger.Instance.Warning("DailyBonus->Update: Initial save data");
 			Burstly.Instance.SetLastSaveDate(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, currDateTime);
-			Burstly _burstly = GameObject.Find("ZenmetorAdIntegration").GetComponent<Burstly>() as Burstly;
+			Burstly _burstly = GameObject.Find("ZenmetorAdIntegration").GetComponent<Burstly>();
 			_burstly.SetInitialConsequentialDays(BurstlyNativeIdentifier.PRODUCTION_NATIVE_IDENTIFIER, new BurstlyConsequentialDays(0, currDateTime));
 			_burstly.SaveInitialConsequentialDays();
 			// The first start is the first day.

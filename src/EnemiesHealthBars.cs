@@ -27,7 +27,7 @@ public class EnemiesHealthBars : MonoBehaviour {
 
         // Hides the bar either when the show time has run out or when the tracked enemy object was
         // deactivated in the hierarchy.
-        if ((m_showTimeLeft < -0f) || ((m_enemyCollider != null) && (m_enemyCollider.gameObject.activeInHierarchy == false)))
+        if ((m_showTimeLeft < 0f) || ((m_enemyCollider != null) && (m_enemyCollider.gameObject.activeInHierarchy == false)))
         {
             EnemyBehaviourHuman enemyBehaviour = null;
             BossBehaviour bossBehaviour = null;

@@ -100,7 +100,7 @@ public class EnemiesMarkers : MonoBehaviour
                 continue;
             Rect rect = rects[marker];
             rect.x = centre.x - rect.width / 2f;
-            rect.y = centre.y - (marker == 0 ? shotingCircleRadius : enemyCircleRadius) - rect.height / 2f;
+            rect.y = centre.y - (marker == (int)TextureMarker.Shoting ? shotingCircleRadius : enemyCircleRadius) - rect.height / 2f;
             GUIUtility.RotateAroundPivot(m_markerAngles[i], centre);
             GUI.DrawTexture(rect, textures[marker]);
             GUI.matrix = m_backupMatrix;

@@ -459,13 +459,12 @@ public class Menu : MonoBehaviour
 
 	private void SetStoreItem(StoreItem s_item)
 	{
-		StoreItem s = s_item;
 		ArrayList stats = new ArrayList();
-		foreach (StoreItem.Stat stat in s.Stats)
+		foreach (StoreItem.Stat stat in s_item.Stats)
 			if (stat.Name != null)
 				stats.Add(new DictionaryEntry(T(stat.Name), stat.Value));
-		bool locked = !Main_Test_Script.dbg_unlock_all_weapons && s.LevelLock > SaveManager.Instance.currentChapter + 1;
-		CallScaleform("SetStoreItem", s.Id, s.FilterNumber, s.PressAction, T(s.Name), T(s.Desc), s.Image, s.Quantity, s.PriceSoft, s.PriceHard, s.PriceSoftOld, s.PriceHardOld, s.PanelBack, s.StarCount, s.PanelBadge, T(s.BadgeText), s.SortOrder, s.GameplayAvailable, locked, Owned(s.Id), stats);
+		bool locked = !Main_Test_Script.dbg_unlock_all_weapons && s_item.LevelLock > SaveManager.Instance.currentChapter + 1;
+		CallScaleform("SetStoreItem", s_item.Id, s_item.FilterNumber, s_item.PressAction, T(s_item.Name), T(s_item.Desc), s_item.Image, s_item.Quantity, s_item.PriceSoft, s_item.PriceHard, s_item.PriceSoftOld, s_item.PriceHardOld, s_item.PanelBack, s_item.StarCount, s_item.PanelBadge, T(s_item.BadgeText), s_item.SortOrder, s_item.GameplayAvailable, locked, Owned(s_item.Id), stats);
 	}
 
 	private void ScrollMap(float dx, float dy)

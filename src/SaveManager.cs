@@ -256,8 +256,7 @@ public class SaveManager : MonoBehaviour
 	/// </summary>
 	public void resetArcadeForLocation(string location_id)
 	{
-		XmlNode node = GetLocationNode(location_id);
-		SetValue(node, MissionIndexName(MissionData.Type.Arcade), 0);
+		SetValue(GetLocationNode(location_id), MissionIndexName(MissionData.Type.Arcade), 0);
 		SetArcadeScores(location_id, 0);
 		SetArcadeResetFlag(location_id, false);
 		SetArcadeHealth(location_id, 1f);

@@ -25,8 +25,7 @@ public class SntpServer
 			Console.Error.WriteLine("usage: SntpServer PORT");
 			return 1;
 		}
-		SntpServer server = new SntpServer();
-		Console.WriteLine("SNTP stand-in listening on 127.0.0.1:" + server.Start(port));
+		Console.WriteLine("SNTP stand-in listening on 127.0.0.1:" + new SntpServer().Start(port));
 		Thread.Sleep(Timeout.Infinite);
 		return 0;
 	}

@@ -180,8 +180,7 @@ namespace UnityEngine
 						foreach (XmlElement e in doc.DocumentElement.ChildNodes)
 						{
 							string v = e.InnerText;
-							CultureInfo c = CultureInfo.InvariantCulture;
-							s_values[e.GetAttribute("key")] = e.Name == "int" ? (object)int.Parse(v, c) : v;
+							s_values[e.GetAttribute("key")] = e.Name == "int" ? (object)int.Parse(v, CultureInfo.InvariantCulture) : v;
 						}
 					}
 				}
